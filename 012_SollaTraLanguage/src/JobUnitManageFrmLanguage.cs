@@ -1,0 +1,9 @@
+namespace SollaTra.Language
+{
+    /// <summary>
+    /// This class has no members, so nothing reads messages from it.
+    /// </summary>
+    class JobUnitManageFrmLanguage
+    {
+    }
+}

@@ -1,0 +1,5 @@
+using SollaTra.Drivers;
+
+namespace SollaTra.SysJob
+{
+}

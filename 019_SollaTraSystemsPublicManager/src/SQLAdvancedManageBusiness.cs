@@ -1,0 +1,111 @@
+using System;
+using System.Data;
+using System.Data.Common;
+using FirebirdSql.Data.FirebirdClient;
+
+namespace SollaTra.Systems.PublicManager
+{
+    /// <summary>
+    /// 执行SQL语句，增加、删除、编辑、浏览
+    /// </summary>
+    public class SQLAdvancedManageBusiness
+    {
+        /// <summary>
+        /// Shared by every instance, and Fill appends to it without clearing, so rows from earlier
+        /// SELECTs stay in the set.
+        /// </summary>
+        private static DataSet dataResult = new DataSet();
+        private static string sql = null;
+
+        public delegate void DataResultChangedHandle(ItemEventArgs e);                                                          //定义事件处理函数类型
+        public DataResultChangedHandle OnDataResultChanged;                                                                     //定义事件变量
+        //触发事件
+        void DataResultChanged(object sender, ItemEventArgs e)
+        {
+            //调用对应的事件函数
+            if (OnDataResultChanged != null)
+            {
+                // The sender is not passed on; handlers receive only the event args, which carry
+                // no result data.
+                OnDataResultChanged(e);
+            }
+        }
+        /// <summary>
+        /// 设置并执行Sql语句
+        /// </summary>
+        public string Sql
+        {
+            set
+            {
+                // Assigning runs the statement immediately with an empty connection string, so the
+                // open step depends on how FbConnection treats that.
+                sql = value;
+                this.OnSqlChanged(sql, "");
+            }
+        }
+        /// <summary>
+        /// 获取执行结果
+        /// </summary>
+        public DataSet DataResult
+        {
+            get 
+            {
+                return dataResult; 
+            }
+        }
+        /// <summary>
+        /// 执行Sql语句
+        /// </summary>
+        /// <param name="key"></param>
+        /// <param name="connectstr"></param>
+        private void OnSqlChanged(string key, string connectstr)
+        {
+            FbCommand cmdUsers = null;
+            FbDataAdapter daUsers = null;
+
+            FbConnection conn = new FbConnection();
+            conn.ConnectionString = connectstr;
+            conn.Open();
+            if (conn.State != ConnectionState.Open)
+            {
+                // Code 9001 marks a connection failure, 9002 a statement failure.
+                throw new SQLException(this.ToString(), 9001L, "连接数据库失败!");
+            }
+            // The whole statement is upper-cased, so quoted string literals and quoted identifiers
+            // are changed before execution.
+            key = key.ToUpper();
+            // Only text beginning with SELECT returns rows; leading spaces or comments route a
+            // query to ExecuteNonQuery instead.
+            if (key.StartsWith("SELECT"))
+            {
+                try
+                {
+                    daUsers = new FbDataAdapter(key, conn);
+                    daUsers.Fill(dataResult);
+                    this.DataResultChanged(null,new ItemEventArgs());
+                }
+                catch
+                {
+                    // The provider's error detail is dropped; callers only see code 9002.
+                    throw new SQLException(this.ToString(), 9002L, "SQL执行失败!");
+                }
+                
+            }
+            else
+            {
+                try
+                {
+                    cmdUsers = new FbCommand(key, conn);
+                    cmdUsers.ExecuteNonQuery();
+                    this.DataResultChanged(null, new ItemEventArgs());
+                }
+                catch 
+                {
+                    throw new SQLException(this.ToString(), 9002L, "SQL执行失败!");
+                }
+            }
+            // Reached only on success; when an exception is thrown the connection is left open.
+            conn.Close();
+        }
+    }//类定义结束
+}//语句块结束
