@@ -1,5 +1,4 @@
 using System;
-using SollaTra.Systems.Public;
 using SollaTra.Systems.PublicManager;
 
 namespace SollaTra.Language

@@ -1,6 +1,5 @@
 using System;
 using SollaTra.Systems.PublicManager;
-using SollaTra.Systems.PublicManager.Settings;
 
 namespace SollaTra.Language
 {

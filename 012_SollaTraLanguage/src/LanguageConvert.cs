@@ -149,7 +149,7 @@ public class LanguageConvert {
 			nfi = new CultureInfo(cultureName, false).NumberFormat;
 			switch (decimalSeparator)
 			{
-				case DecimalType.System:
+				case DecimalType.Windows:
 					// The parse without a format provider uses the current thread culture,
 					// including user overrides, rather than nfi.
 					return double.Parse(dis);
@@ -199,7 +199,7 @@ public class LanguageConvert {
 			nfi = new CultureInfo(cultureName, false).NumberFormat;
 			switch (decimalSeparator)
 			{
-				case DecimalType.System:
+				case DecimalType.Windows:
 					return float.Parse(dis);
 
 				case DecimalType.Comma:
@@ -242,7 +242,7 @@ public class LanguageConvert {
 			nfi = new CultureInfo(cultureName, false).NumberFormat;
 			switch (decimalSeparator)
 			{
-				case DecimalType.System:
+				case DecimalType.Windows:
 					return dou.ToString();
 
 				case DecimalType.Comma:
@@ -283,7 +283,7 @@ public class LanguageConvert {
 			nfi = new CultureInfo(cultureName, false).NumberFormat;
 			switch (decimalSeparator)
 			{
-				case DecimalType.System:
+				case DecimalType.Windows:
 					return flo.ToString();
 
 				case DecimalType.Comma:
@@ -886,7 +886,7 @@ public class LanguageConvert {
 				nfi.CurrencySymbol = currencyFormat;
 			switch (currencySeparator)
 			{
-				case DecimalType.System:
+				case DecimalType.Windows:
 					break;
 
 				case DecimalType.Comma:

@@ -102,7 +102,8 @@ namespace SollaTra.Systems.PublicManager
         /// Explicit values; renumbering would change anything stored as an integer.
         /// </summary>
         SOLLATRA = 0,
-        CINA = 1
+        CINA = 1,
+        CompletedRate = 2
     };
     /// <summary>
     /// 数据上传器类型
@@ -115,7 +116,8 @@ namespace SollaTra.Systems.PublicManager
         Socket=0,
         Ftp=1,
         Email=2,
-        Service=3
+        Service=3,
+        Caixin98=4
     };
     /// <summary>
     /// 统计上传方式
@@ -135,7 +137,8 @@ namespace SollaTra.Systems.PublicManager
     {
         csv = 0,
         txt = 1,
-        xml = 2
+        xml = 2,
+        Log = 3
     };
 
     /// <summary>
@@ -156,7 +159,12 @@ namespace SollaTra.Systems.PublicManager
         Dispense = 0,
         Driver = 1,
         Job = 2,
-        Periphery = 3
+        Periphery = 3,
+        PublicDll = 4,
+        SCMConstract = 5,
+        TintLanguage = 6,
+        d_SollaTra_BatchCom_Update = 7,
+        AllotCansColor = 8
     }
 
     /// <summary>
@@ -165,7 +173,11 @@ namespace SollaTra.Systems.PublicManager
     public enum LanguageUnit : int
     {
         Forms = 0,
-        Units = 1
+        Units = 1,
+        DefaultLanguage = 2,
+        Project = 3,
+        ChineseSimple = 4,
+        SollaTraMiddleware = 5
     }
 
     /// <summary>
@@ -192,14 +204,15 @@ namespace SollaTra.Systems.PublicManager
     public enum PriceDisplayType : long
     {
         SollaTra = 0,
-        Nippon = 1
+        Nippon = 1,
+        Principal = 2
     }
     /// <summary>
     /// 导出类型
     /// </summary>
     public enum ExportType : long 
     {
-        SollaTra = 0, Nippon = 1
+        SollaTra = 0, Nippon = 1, SourcePrice = 2
     }
     /// <summary>
     /// Underlying type is the default int, unlike the long-based export and price enums.
