@@ -657,7 +657,7 @@ namespace ImportColorant
             string ppath = System.Windows.Forms.Application.StartupPath.ToString();
             // Config lives beside the startup folder, not inside it. For example, C:\App\Bin
             // becomes C:\App\Config\ComponentConfig.xml.
-            ppath = ppath.Substring(0, ppath.LastIndexOf('\\'));
+            ppath = ppath.Substring(0, ppath.LastIndexOf(Path.DirectorySeparatorChar));
             //判断Config文件是否存在
             string dirPath=ppath + "\\Config";
             ppath = ppath + "\\Config\\ComponentConfig.xml";
@@ -751,7 +751,7 @@ namespace ImportColorant
             try
             {
                 string ppath = System.Windows.Forms.Application.StartupPath.ToString();
-                ppath = ppath.Substring(0, ppath.LastIndexOf('\\'));
+                ppath = ppath.Substring(0, ppath.LastIndexOf(Path.DirectorySeparatorChar));
                 ppath = ppath + "\\Config\\ComponentConfig.xml";
                 XmlDocument doc = new XmlDocument();
                 // The root is appended first, then the declaration is inserted before it. The

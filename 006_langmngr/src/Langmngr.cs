@@ -94,9 +94,9 @@ namespace langmngr
         /// </summary>
 		public Langmngr()
 		{
-            // The default path selects the "all" root, which every path walk starts from.
+            // The default path selects the "All" root, which every path walk starts from.
             languagesTable = new DataTable();
-            nodePath.Add("all");
+            nodePath.Add("All");
             projectName = "";
 
 		}
@@ -251,7 +251,7 @@ namespace langmngr
             // settings. GetLangInfo parses it back with DateTime.Parse.
             nodeDate.InnerText = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", DateTimeFormatInfo.InvariantInfo);
             xmlDoc.Save(langFile);
-            return false;
+            return true;
         }
         /// <summary>
         /// Based on the file, create
@@ -290,7 +290,7 @@ namespace langmngr
                 nodeCount.InnerText = newlocale.ToString();
                 nodeDate.InnerText = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", DateTimeFormatInfo.InvariantInfo);
                 xmlDoc.Save(langFile);
-                return false;
+                return true;
             }
         }
 

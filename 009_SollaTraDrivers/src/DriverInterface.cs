@@ -79,6 +79,7 @@ namespace SollaTra.Drivers
         PistonPump = 1,
         ReversiblePumpAndInjected = 2,
         NoKindow = 3,
+        SOT = 4,
     }
     #endregion  Systems Constants
 

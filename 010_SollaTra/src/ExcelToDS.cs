@@ -8,6 +8,7 @@ using System.Data.Common;
 using System.Threading;
 
 using System.IO;
+using SollaTra.DataConvert.Language;
 
 namespace SollaTra
 {
@@ -37,7 +38,7 @@ namespace SollaTra
             private DataSet _errordata;
             private string _constring;
             /// <summary>
-            /// 1033 is the default; nothing in this class reads LanguageID.
+            /// 1033 is the default; GetDataProc takes its error texts in this language.
             /// </summary>
             private int _languageID = 1033;
             //--------------------------
@@ -104,21 +105,23 @@ namespace SollaTra
             private void GetDataProc()
             {
                 OleDbConnection conn = null;
+                UnitExcelToDsLanguage uetds = UnitExcelToDsLanguage.Instance();
+                uetds.LanguageID = _languageID;
                 try
                 {
                     DataSet ds = new DataSet();
-                    // A missing path gives key MessInfo1 and a missing file gives MessInfo2;
+                    // A missing path gives text MessInfo1 and a missing file gives MessInfo2;
                     // neither throws, and dataCompleted is not raised.
                     if (string.IsNullOrEmpty(_xlsPathName))
                     {
                         if (errorMessage != null && errorMessage != null)
-                            errorMessage("uetds.MessInfo1_Text");
+                            errorMessage(uetds.MessInfo1_Text);
                         return;
                     }
                     if (!File.Exists(_xlsPathName))
                     {
                         if (errorMessage != null && errorMessage != null)
-                            errorMessage("uetds.MessInfo2_Text");
+                            errorMessage(uetds.MessInfo2_Text);
                         return;
                     }
                     // The connection string must come from ConString set beforehand; the file path
@@ -170,11 +173,11 @@ namespace SollaTra
                         conn.Close();
                     if (errorMessage != null)
                     {
-                        // Errors raised by the Jet provider become a message key; any other error
-                        // passes its raw text, so handlers receive either a key or free text.
+                        // Errors raised by the Jet provider become text MessInfo3; any other error
+                        // passes its raw text.
                         if (ez.Source == "Microsoft JET Database Engine")
                         {
-                            errorMessage("uetds.MessInfo3_Text");
+                            errorMessage(uetds.MessInfo3_Text);
                         }
                         else
                         {

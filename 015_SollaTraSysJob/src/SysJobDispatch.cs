@@ -6,7 +6,6 @@ using System.Threading;
 using System.Collections;
 using SollaTra.Drivers ;
 using SollaTra.Systems.Configuration ;
-using SollaTra.Systems.Configuration.Enum ;
 using SollaTra.Systems ;
 using SollaTra.Language;
 
@@ -494,7 +493,8 @@ namespace SollaTra.SysJob
             dispenserDriver.StartInit(DriverConfigFile);      
             busyIdle = false;
             mixerControls = dispenserDriver.MixerInfo;
-            // The mixer thread is created here but not started. StartMixingThread starts it.
+            // The mixer thread is created here and started below by StartMixingThread on a
+            // dispenser-mixer machine.
             mixerThread = new Thread(new ThreadStart(MixerJobBegin));
 
             lock (syncPort)
@@ -511,6 +511,7 @@ namespace SollaTra.SysJob
                 }
                 Thread.Sleep(0);
             }
+            StartMixingThread();
             
          }
 
@@ -1627,10 +1628,10 @@ namespace SollaTra.SysJob
             List<ICanister> CanisterS = null;
             for (int i = 0; i < CanisterCount; i++)
             {
-                // Protocols other than Telsta and Sayaka_A1 add no refill jobs here.
+                // Protocols other than PistonPump and PistonPumpAndInjected add no refill jobs here.
                 switch (DispenserProto)
                 {
-                    case DispenserProtocol.Telsta:
+                    case DispenserProtocol.PistonPump:
                         {
                             //得到组份对应的加料容器
                             sysIngredient = sysjob.Ingredients[i];
@@ -1650,7 +1651,7 @@ namespace SollaTra.SysJob
                             }
                         }
                         break;
-                    case DispenserProtocol.Sayaka_A1:
+                    case DispenserProtocol.PistonPumpAndInjected:
                         {
                             //得到组份对应的加料容器
                             sysIngredient = sysjob.Ingredients[i];
@@ -1660,7 +1661,7 @@ namespace SollaTra.SysJob
                                 throw new JobException(ToString(), jobLanguage.NoCanister);
                             }
 
-                            // For Sayaka_A1, doses below LargeDefineAmount are drawn from one
+                            // For PistonPumpAndInjected, doses below LargeDefineAmount are drawn from one
                             // canister. Refill is requested for the first canister only when none
                             // of the canisters holds more than the dose.
                             if (dispenserDriver.LargeDefineAmount > sysIngredient.PreferredAmount)
@@ -2667,10 +2668,10 @@ namespace SollaTra.SysJob
                         
                     #region 启动振荡
                     case EnumJobType.jtStartAgitate:
-                        // Sayaka_A1 and SOT agitate listed channels only. Other protocols switch
+                        // PistonPumpAndInjected and SOT agitate listed channels only. Other protocols switch
                         // agitation for all channels. Either way, the job has no completion event
                         // and is finished straight away.
-                        if (Dispenser.DispenserType == DispenserProtocol.Sayaka_A1 || Dispenser.DispenserType == DispenserProtocol.SOT)
+                        if (Dispenser.DispenserType == DispenserProtocol.PistonPumpAndInjected || Dispenser.DispenserType == DispenserProtocol.SOT)
                         {
                             sysjob.State = EnumJobState.jsProcessing;
                             //获取通道列表
@@ -2703,7 +2704,7 @@ namespace SollaTra.SysJob
 
                     #region 停止振荡
                     case EnumJobType.jtStopAgitate:
-                        if (Dispenser.DispenserType == DispenserProtocol.Sayaka_A1 || Dispenser.DispenserType == DispenserProtocol.SOT)
+                        if (Dispenser.DispenserType == DispenserProtocol.PistonPumpAndInjected || Dispenser.DispenserType == DispenserProtocol.SOT)
                         {
                             sysjob.State = EnumJobState.jsProcessing;
                             //获取通道列表

@@ -38,7 +38,7 @@ namespace SollaTra.SysJob
 
         /// <summary>
         /// Returns null whenever first is false, even if waiting jobs exist. Only jobs in state
-        /// jsNone are candidates; null if there are none.
+        /// jsPending are candidates; null if there are none.
         /// </summary>
         public ISysJobInfo Next(Boolean first)
         {
@@ -54,7 +54,7 @@ namespace SollaTra.SysJob
                 for (int i = 0; i < List.Count; i++)
                 {
                     nextJob = (ISysJobInfo)List[i];
-                    if (nextJob.State == EnumJobState.jsNone)
+                    if (nextJob.State == EnumJobState.jsPending)
                     {
                         tempQueue.Add(nextJob);
                     }

@@ -266,6 +266,7 @@ namespace SollaTra.Systems.Configuration
             if (t_Node == null)
             {
                 //没有相应的通导致，不能修改,加入配置项
+                t_Node = xmlConfig.SelectSingleNode(XmlRoot).AppendChild(xmlConfig.CreateElement("Channel" + index.ToString()));
                 t_Node.AppendChild(CreateNode(Item, value));
                 xmlConfig.Save(configFile);
                 bReturn = true;
@@ -291,6 +292,25 @@ namespace SollaTra.Systems.Configuration
             }
             
             return bReturn;
+        }
+
+        /// <summary>
+        /// 修改药量文件中本通道的状态项, adding the channel node or item when missing
+        /// </summary>
+        private bool SetLevelValue(string Item, string value)
+        {
+            XmlNode node = xmlLevel.SelectSingleNode(LevelPos + channelId.ToString());
+            if (node == null)
+            {
+                node = xmlLevel.SelectSingleNode("Level/Channels").AppendChild(xmlLevel.CreateElement("Channel" + channelId.ToString()));
+            }
+            if (node[Item] == null)
+            {
+                node.AppendChild(xmlLevel.CreateElement(Item));
+            }
+            node[Item].InnerText = value;
+            xmlLevel.Save(levelFile);
+            return true;
         }
 
         #endregion
@@ -336,7 +356,7 @@ namespace SollaTra.Systems.Configuration
             set
             {
                 if (StepPerUpSpeed == value) return;
-                if (SetValue("StepPerUpSpeed", value.ToString()))
+                if (SetValue("StepperUpSpeed", value.ToString()))
                 {
                     stepPerUpSpeed = value;
                 }
@@ -352,7 +372,7 @@ namespace SollaTra.Systems.Configuration
             set
             {
                 if (stepPerDownSpeed == value) return;
-                if (SetValue("StepPerDownSpeed", value.ToString()))
+                if (SetValue("StepperDownSpeed", value.ToString()))
                 {
                     stepPerDownSpeed = value;
                 }
@@ -384,7 +404,7 @@ namespace SollaTra.Systems.Configuration
             set
             {
                 if (purgeAmount == value) return;
-                if (SetValue("PurgeAmout", LanguageConvert.ConvertDouToConfigStr(value)))
+                if (SetValue("PurgeAmount", LanguageConvert.ConvertDouToConfigStr(value)))
                 {
                     purgeAmount = value;
                 }
@@ -432,7 +452,7 @@ namespace SollaTra.Systems.Configuration
             set
             {
                 if (minimumSteps == value) return;
-                if (SetValue("MiniMumSteps", value.ToString()))
+                if (SetValue("MinimumSteps", value.ToString()))
                 {
                     minimumSteps = value;
                 }
@@ -661,7 +681,7 @@ namespace SollaTra.Systems.Configuration
             set
             {
                 if (primingInterval == value) return;
-                if (SetValue("PurgeInterval",value.ToString()))
+                if (SetValue("PrimingInterVal",value.ToString()))
                 {
                     primingInterval = value;
                 }
@@ -693,7 +713,7 @@ namespace SollaTra.Systems.Configuration
             set
             {
                 if (givesMouthJam == value) return;
-                if (SetValue("GivesMouthJam", value.ToString()))
+                if (SetLevelValue("GivesMouthJam", value.ToString()))
                 {
                     givesMouthJam = value;
                 }
@@ -709,7 +729,7 @@ namespace SollaTra.Systems.Configuration
             set
             {
                 if (primingStrokesBeforePurge == value) return;
-                if (SetValue("PrimingSterokesBeforePurge", value.ToString()))
+                if (SetValue("PrimingStrokesBeforePurge", value.ToString()))
                 {
                     primingStrokesBeforePurge = value;
                 }
@@ -741,7 +761,7 @@ namespace SollaTra.Systems.Configuration
             set
             {
                 if (feedbackUsage == value) return;
-                if (SetValue("FeedBackUsage", value.ToString()))
+                if (SetValue("FeedbackUsage", value.ToString()))
                 {
                     feedbackUsage = value;
                 }

@@ -43,7 +43,7 @@ namespace SollaTra.Systems.Configuration
         private const string className = "SollaTra.Systems.Configuration.DriverFile";
         public const string CCAPunch = "DriverInfo/Punch";
         private string driverConfigFile;   //Easytint.Cca file
-        private string levelConfigFile;    //Easytint.lev file
+        private string levelConfigFile = "";    //Easytint.lev file
         private XmlDocument driverConfig;
         private XmlDocument levelConfig;
         private string mixerConfigFile;
@@ -128,7 +128,8 @@ namespace SollaTra.Systems.Configuration
 
         #region  重设配置文件
         /// <summary>
-        /// Records the level file path under Dispenser/DispenserStateFile and saves the CCA file.
+        /// Records the level file name (relative to the CCA folder, as the constructor reads it back)
+        /// under Dispenser/DispenserStateFile and saves the CCA file.
         /// The save happens only if the helper reports success.
         /// </summary>
         private bool SetLevelFileValue()
@@ -137,7 +138,7 @@ namespace SollaTra.Systems.Configuration
             {
                 XmlNode parentNode = driverConfig.SelectSingleNode(CCADispenser);
 
-                if( XmlHelper.SetItemValue(parentNode, "DispenserStateFile", levelConfigFile))
+                if( XmlHelper.SetItemValue(parentNode, "DispenserStateFile", levelConfigFile.Substring(GetPath().Length)))
                 {
                    driverConfig.Save(driverConfigFile);
                     return true; 
@@ -164,6 +165,7 @@ namespace SollaTra.Systems.Configuration
         {
             int i = 0;
             driverConfigFile = XmlFile;
+            LocaleID = SollaTra.Systems.PublicManager.ConfigurationMain.LanguageID;
 
             if (!File.Exists(driverConfigFile))
                 throw new DriverFileException(className, lan.DriverConfigNoNentiry);

@@ -12,6 +12,7 @@ namespace SollaTra.Systems.Configuration {
         #region Constructor
 
         public MixerContorls( string ConfigFile ) {
+            lang = DriverLanguage.Instance( SollaTra.Systems.PublicManager.ConfigurationMain.LanguageID );
             xmlConfig = new XmlDocument();
             xmlConfig.Load( ConfigFile );
         }

@@ -44,7 +44,7 @@ namespace SollaTra.Systems.PublicManager
         private static string baseSetPath = @"\Base.xml";
         private static string dataBaseSetPath = @"\Database.xml";
         private static string userSetPath = @"\User.xml";
-        private static string driverSetPath = @"Driver.xml";
+        private static string driverSetPath = @"\Driver.xml";
         private static string scaleInfoSetPath = @"\Scale";
         private static string schemeTaskSetPath = @"\SchemeTask.xml";
         private static string baseTaskSetPath = @"\BaseTask.xml";

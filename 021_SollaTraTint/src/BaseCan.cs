@@ -874,7 +874,9 @@ namespace SollaTra.Tint
         public enum ShowStyle : long
         {
             Horizontal,
-            Vertical
+            Vertical,
+            // The job status window's name for the upright can with horizontal text.
+            BarrelNoneText = Horizontal
         }
 		#region Component Designer generated code
 		/// <summary> 
