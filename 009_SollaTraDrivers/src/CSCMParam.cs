@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using SollaTra.Language;
-using SollaTra.Systems.PublicIni;
 using System.IO.Ports;
 namespace SollaTra.Drivers
 {

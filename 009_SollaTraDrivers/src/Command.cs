@@ -1,4 +1,3 @@
-using SollaTra.CommandFiniens;
 
 namespace SollaTra.Drivers
 {
@@ -456,7 +455,7 @@ namespace SollaTra.Drivers
         {
             System.Collections.Generic.List<string> commands = new System.Collections.Generic.List<string>();
             // Restores the stored 1A start-up parameter before switching the machine off.
-            commands.Add(SollaTra.CommandFiniens.CmddeFiniens.ModificationStartupParameter("1A", DispenserCommon.Dispenser1A));
+            commands.Add(SollaTra.Drivers.CmddeFiniens.ModificationStartupParameter("1A", DispenserCommon.Dispenser1A));
             commands.Add(CmddeFiniens.DownMachine);
             return commands;
         }
@@ -465,11 +464,11 @@ namespace SollaTra.Drivers
         {
             if (Opened)
             {
-                return SollaTra.CommandFiniens.CmddeFiniens.OpenValve;
+                return SollaTra.Drivers.CmddeFiniens.OpenValve;
             }
             else
             {
-                return SollaTra.CommandFiniens.CmddeFiniens.CloseValve;
+                return SollaTra.Drivers.CmddeFiniens.CloseValve;
             }
         }
 
@@ -477,7 +476,7 @@ namespace SollaTra.Drivers
 
         public string ContinueWork()
         {
-            return SollaTra.CommandFiniens.CmddeFiniens.ContinueExecute;
+            return SollaTra.Drivers.CmddeFiniens.ContinueExecute;
         }
 
         /// <summary>

@@ -279,8 +279,8 @@ namespace SollaTra.SysFrm
 					double preferredAmount=ingredients[i].PreferredAmount;
 					double dispensedAmount=ingredients[i].DispensedAmount;
 					string unit;
-					if(ingredients[i].AmountUnit==AmountUnit.Pounds){unit="";}
-					else if(ingredients[i].AmountUnit==AmountUnit.Ounces){unit="";}
+					if(ingredients[i].AmountUnit==AmountUnit.unitKilogram){unit="";}
+					else if(ingredients[i].AmountUnit==AmountUnit.unitLiter){unit="";}
 					else{unit="";}
 					// Amounts are rounded to three places, e.g. a dispensed 1.23456 shows as
 					// 1.235.
@@ -316,7 +316,7 @@ namespace SollaTra.SysFrm
 
 			// Hide only once the dispenser reports the can removed; otherwise the click does
 			// nothing and the dialog keeps waiting.
-			if (sysJobDispatch.Dispenser.CanState == CanState.Removed)
+			if (sysJobDispatch.Dispenser.CanState == CanState.CanAbsent)
 			{
 				this.Hide();
 			}
@@ -326,7 +326,7 @@ namespace SollaTra.SysFrm
 		private void btnCanPlaced_Click(object sender, System.EventArgs e)
 		{
 			// Hide only once the dispenser reports the can placed; otherwise the click is ignored.
-			if (sysJobDispatch.Dispenser.CanState == CanState.Placed)
+			if (sysJobDispatch.Dispenser.CanState == CanState.CanPresent)
 			{
 				this.Hide();
 			}
@@ -351,7 +351,7 @@ namespace SollaTra.SysFrm
 					{
 						if(jobQueue[i].RelationJobID==relationJobID)
 						{
-							if(jobQueue[i].State == EnumJobState.Fulfilled || jobQueue[i].State == EnumJobState.Prepared)
+							if(jobQueue[i].State == EnumJobState.jsPending || jobQueue[i].State == EnumJobState.jsProcessing)
 							{
 								lstSubJob.Add(jobQueue[i]);
 							}
@@ -368,7 +368,7 @@ namespace SollaTra.SysFrm
 				for(int i=0;i<lstSubJob.Count;i++)
 				{
 					this.frmJobStatus.DelJobQueue(lstSubJob[i].JobID);
-					lstSubJob[i].State = EnumJobState.Aborting;
+					lstSubJob[i].State = EnumJobState.jsSuspended;
 				}
 
 			}

@@ -313,7 +313,7 @@ namespace SollaTra.SysFrm
 		/// </summary>
 		private void btnCanRemoved_Click(object sender, System.EventArgs e)
 		{
-			if(sysJobDispatch.Dispenser.CanState ==CanState.Removed)
+			if(sysJobDispatch.Dispenser.CanState ==CanState.CanAbsent)
 			{
 				this.Hide();
 			}
@@ -324,7 +324,7 @@ namespace SollaTra.SysFrm
 		/// </summary>
 		private void btnCanPlaced_Click(object sender, System.EventArgs e)
 		{
-			if(sysJobDispatch.Dispenser.CanState == CanState.Placed)
+			if(sysJobDispatch.Dispenser.CanState == CanState.CanPresent)
 			{
 				this.Hide();
 			}

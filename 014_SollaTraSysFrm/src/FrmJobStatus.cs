@@ -463,19 +463,19 @@ namespace SollaTra.SysFrm
             TubShow = false;
             switch (sysJobDispatch.Dispenser.DispenserType)
             {
-                case DispenserProtocol.DispenserCan:
+                case DispenserProtocol.PistonPumpAndInjected:
                     progressBar1.Visible = false;
                     btnSuspend.Visible = false;
                     break;
-                case DispenserProtocol.DispenserTub:
+                case DispenserProtocol.PistonPump:
                     break;
-                case DispenserProtocol.DispenserMMT:
+                case DispenserProtocol.ReversiblePumpAndInjected:
                     break;
             }
             // Only DispenserTub keeps the progress bar after this point. DispenserCan also loses
             // the suspend button above.
-            if ((sysJobDispatch.Dispenser.DispenserType == DispenserProtocol.DispenserCan)||
-                (sysJobDispatch.Dispenser.DispenserType == DispenserProtocol.DispenserMMT))
+            if ((sysJobDispatch.Dispenser.DispenserType == DispenserProtocol.PistonPumpAndInjected)||
+                (sysJobDispatch.Dispenser.DispenserType == DispenserProtocol.ReversiblePumpAndInjected))
             {
                 progressBar1.Visible = false;
             }
@@ -639,8 +639,8 @@ namespace SollaTra.SysFrm
             // Entries that are neither queued nor executing add no row.
             int index = sysJobDispatch.JobQueue.Count - 1;
 
-            if ((sysJobDispatch.JobQueue[index].State == EnumJobState.eJS_Queued) || 
-                (sysJobDispatch.JobQueue[index].State == EnumJobState.eJS_Executing))
+            if ((sysJobDispatch.JobQueue[index].State == EnumJobState.jsPending) || 
+                (sysJobDispatch.JobQueue[index].State == EnumJobState.jsProcessing))
             {
                 ListViewItem newItem = new ListViewItem();                                //初始化 ListViewItem 实例
 			    newItem.Text = Convert.ToString(sysJobDispatch.JobQueue[index].JobID);      //ID
@@ -650,43 +650,43 @@ namespace SollaTra.SysFrm
                 // Job types without a case, such as mixing, get an empty name.
                 switch (sysJobDispatch.JobQueue[index].JobType)
                 {
-                    case EnumJobType.eJT_Dispense:
+                    case EnumJobType.jtDispense:
                         sJobName = jtDispense_Name;
                         break;
-                    case EnumJobType.eJT_MultiDispense:
+                    case EnumJobType.jtMultiDispense:
                         sJobName = jtMultiDispense_Name;
                         break;
-                    case EnumJobType.eJT_RefillCanister:
+                    case EnumJobType.jtRefillCanister:
                         sJobName = jtRefillCanister_Name;
                         break;
-                    case EnumJobType.eJT_PurgeAllChannels:
+                    case EnumJobType.jtPurgeAllChannels:
                         sJobName = jtPurgeAllChannels_Name;
                         break;
-                    case EnumJobType.eJT_PurgeSingleChannels:
+                    case EnumJobType.jtPurgeSingleChannels:
                          sJobName = jtPurgeSingleChannels_Name;
                     break;
-                    case EnumJobType.eJT_PurgeSmartChannels:
+                    case EnumJobType.jtPurgeSmartChannels:
                         sJobName = jtPurgeSmartChannels_Name;
                         break;
-                    case EnumJobType.eJT_DispenserReset:
+                    case EnumJobType.jtDispenserReset:
                         sJobName = jtDispenserReset_Name;
                         break;
-                    case EnumJobType.eJT_StartAgitate:
+                    case EnumJobType.jtStartAgitate:
                         sJobName = jtStartAgitate_Name;
                         break;
-                    case EnumJobType.eJT_StartCirculate:
+                    case EnumJobType.jtStartCirculate:
                         sJobName = jtStartCirculate_Name;
                         break;
-                    case EnumJobType.eJT_JobTypeNotSet:
+                    case EnumJobType.jtJobTypeNotSet:
                         sJobName = jtJobTypeNotSet_Name;
                         break;
-                    case EnumJobType.eJT_CleanALLChannels:
+                    case EnumJobType.jtCleanALLChannels:
                         sJobName = jtCleanALLChannels_Name;
                         break;
-                    case EnumJobType.eJT_CleanSingleChannels:
+                    case EnumJobType.jtCleanSingleChannels:
                         sJobName = jtCleanSingleChannels_Name;
                         break;
-                    case EnumJobType.eJT_BackFlowChannels:
+                    case EnumJobType.jtBackFlow:
                         sJobName = jtBackFlowChannels_Name;
                         break;
                 }
@@ -784,51 +784,51 @@ namespace SollaTra.SysFrm
                 // UpdateMixerJobQueue.
                 for (int i = 0; i < sysJobDispatch.JobQueue.Count; i++)
                 {
-                    if ((sysJobDispatch.JobQueue[i].State == EnumJobState.eJS_Queued) ||
-                        (sysJobDispatch.JobQueue[i].State == EnumJobState.eJS_Executing))
+                    if ((sysJobDispatch.JobQueue[i].State == EnumJobState.jsPending) ||
+                        (sysJobDispatch.JobQueue[i].State == EnumJobState.jsProcessing))
                     {
                         ListViewItem newItem = new ListViewItem();                                      //初始化 ListViewItem 实例
                         newItem.Text = Convert.ToString(sysJobDispatch.JobQueue[i].JobID);              //ID
                         string sJobName = "";
                         switch (sysJobDispatch.JobQueue[i].JobType)
                         {
-                            case EnumJobType.eJT_Dispense:
+                            case EnumJobType.jtDispense:
                                 sJobName = jtDispense_Name;
                                 break;
-                            case EnumJobType.eJT_MultiDispense:
+                            case EnumJobType.jtMultiDispense:
                                 sJobName = jtMultiDispense_Name;
                                 break;
-                            case EnumJobType.eJT_RefillCanister:
+                            case EnumJobType.jtRefillCanister:
                                 sJobName = jtRefillCanister_Name;
                                 break;
-                            case EnumJobType.eJT_PurgeAllChannels:
+                            case EnumJobType.jtPurgeAllChannels:
                                 sJobName = jtPurgeAllChannels_Name;
                                 break;
-                            case EnumJobType.eJT_PurgeSingleChannels:
+                            case EnumJobType.jtPurgeSingleChannels:
                                 sJobName = jtPurgeSingleChannels_Name;
                                 break;
-                            case EnumJobType.eJT_PurgeSmartChannels:
+                            case EnumJobType.jtPurgeSmartChannels:
                                 sJobName = jtPurgeSmartChannels_Name;
                                 break;
-                            case EnumJobType.eJT_DispenserReset:
+                            case EnumJobType.jtDispenserReset:
                                 sJobName = jtDispenserReset_Name;
                                 break;
-                            case EnumJobType.eJT_StartAgitate:
+                            case EnumJobType.jtStartAgitate:
                                 sJobName = jtStartAgitate_Name;
                                 break;
-                            case EnumJobType.eJT_StartCirculate:
+                            case EnumJobType.jtStartCirculate:
                                 sJobName = jtStartCirculate_Name;
                                 break;
-                            case EnumJobType.eJT_JobTypeNotSet:
+                            case EnumJobType.jtJobTypeNotSet:
                                 sJobName = jtJobTypeNotSet_Name;
                                 break;
-                            case EnumJobType.eJT_CleanALLChannels:
+                            case EnumJobType.jtCleanALLChannels:
                                 sJobName = jtCleanALLChannels_Name;
                                 break;
-                            case EnumJobType.eJT_CleanSingleChannels:
+                            case EnumJobType.jtCleanSingleChannels:
                                 sJobName = jtCleanSingleChannels_Name;
                                 break;
-                            case EnumJobType.eJT_BackFlowChannels:
+                            case EnumJobType.jtBackFlow:
                                 sJobName = jtBackFlowChannels_Name;
                                 break;
                         }                       
@@ -963,7 +963,7 @@ namespace SollaTra.SysFrm
                     ISysJobInfo sysjob = sysJobDispatch.JobQueue.JobByID(jobID);
                     if (sysJobDispatch.Dispenser.GetDriverCfg().IntegratedControl == 1)
                     {
-                        if (sysjob.JobType == EnumJobType.eJT_MultiDispense || sysjob.JobType == EnumJobType.eJT_Dispense)
+                        if (sysjob.JobType == EnumJobType.jtMultiDispense || sysjob.JobType == EnumJobType.jtDispense)
                         {
                             if (listViewItem.SubItems.Count > 6)
                             {
@@ -984,7 +984,7 @@ namespace SollaTra.SysFrm
                     }
 
                     // An executing job cannot be cancelled from the queue list.
-                    if (sysjob.State == EnumJobState.eJS_Executing)
+                    if (sysjob.State == EnumJobState.jsProcessing)
                     {
                         MessageBox.Show(jobLanguage.LvJobQueueJobOnExcute);
                         return;
@@ -1002,11 +1002,11 @@ namespace SollaTra.SysFrm
                     if (dr == DialogResult.OK)
                     {
                         // JOB queue refresh trigger, do not set resequence == true!
-                        sysJobDispatch.JobQueue.JobByID(jobID).State = EnumJobState.eJS_Aborted;
+                        sysJobDispatch.JobQueue.JobByID(jobID).State = EnumJobState.jsSuspended;
                         this.listViewJobQueue.SelectedItems[0].Remove();
                         if (sysJobDispatch.Dispenser.GetDriverCfg().IntegratedControl == 1)
                         {
-                            if (sysjob.JobType == EnumJobType.eJT_Dispense || sysjob.JobType == EnumJobType.eJT_MultiDispense)
+                            if (sysjob.JobType == EnumJobType.jtDispense || sysjob.JobType == EnumJobType.jtMultiDispense)
                             {
                                 // Only RelationJobID values above 100 are treated as links to a
                                 // mixer job. The mixer job is aborted only while it is still
@@ -1015,9 +1015,9 @@ namespace SollaTra.SysFrm
                                 {
                                     DelMixerJobQueue(sysjob.RelationJobID);
                                     ISysJobInfo sysMixingjob = sysJobDispatch.MixerJobQueue.JobByID(sysjob.RelationJobID);
-                                    if (sysMixingjob != null && sysMixingjob.State == EnumJobState.eJS_Queued)
+                                    if (sysMixingjob != null && sysMixingjob.State == EnumJobState.jsPending)
                                     {
-                                        sysMixingjob.State = EnumJobState.eJS_Aborted;
+                                        sysMixingjob.State = EnumJobState.jsSuspended;
                                     }
                                 }
 
@@ -1071,7 +1071,7 @@ namespace SollaTra.SysFrm
 
                     // Executing jobs and split jobs can neither be moved nor be passed by another
                     // job.
-                    if (JobLayer1.State == EnumJobState.eJS_Executing)
+                    if (JobLayer1.State == EnumJobState.jsProcessing)
                     {
                         MessageBox.Show(jobLanguage.LvJobQueueJobOnExcute);
                         return;
@@ -1093,7 +1093,7 @@ namespace SollaTra.SysFrm
                     // 修改从JOB队列的序号 上移一位
                     ISysJobInfo JobLayer2 = sysJobDispatch.JobQueue.JobByID(jobID2);
 
-                    if (JobLayer2.State == EnumJobState.eJS_Executing)
+                    if (JobLayer2.State == EnumJobState.jsProcessing)
                     {
                         MessageBox.Show(jobLanguage.LvJobQueueJobOnExcute);
                         return;
@@ -1158,7 +1158,7 @@ namespace SollaTra.SysFrm
                     // 修改从JOB队列的序号 下移一位
                     ISysJobInfo JobLayer1 = sysJobDispatch.JobQueue.JobByID(jobID1);
 
-                    if (JobLayer1.State == EnumJobState.eJS_Executing)
+                    if (JobLayer1.State == EnumJobState.jsProcessing)
                     {
                         MessageBox.Show(jobLanguage.LvJobQueueJobOnExcute);
                         return;
@@ -1189,7 +1189,7 @@ namespace SollaTra.SysFrm
                     // 修改从JOB队列的序号 下移一位
                     ISysJobInfo JobLayer2 = sysJobDispatch.JobQueue.JobByID(jobID2);
 
-                    if (JobLayer2.State == EnumJobState.eJS_Executing)
+                    if (JobLayer2.State == EnumJobState.jsProcessing)
                     {
                         MessageBox.Show(jobLanguage.LvJobQueueJobOnExcute);
                         return;
@@ -1239,14 +1239,14 @@ namespace SollaTra.SysFrm
                 // browser, and other types are left as they are.
                 switch (sysJobDispatch.Dispenser.DispenserType)
                 {
-                    case DispenserProtocol.DispenserTub:
+                    case DispenserProtocol.PistonPump:
                         // All animation paths start from the parent of the startup folder.
                         string webPath = Directory.GetParent(Application.StartupPath).FullName + ManageFrm.ImagesPath + ManageFrm.AVIPath + ManageFrm.PreparingPath;
                         pBAviPlay.Parent = this.gBAvi;
                         pBAviPlay.Navigate(webPath);
                         pBAviPlay.Visible = false;
                         break;
-                    case DispenserProtocol.DispenserCan:
+                    case DispenserProtocol.PistonPumpAndInjected:
                         pBAviPlay.Visible = false;
                         break;
                 }
@@ -1269,14 +1269,14 @@ namespace SollaTra.SysFrm
             string FileServerPath = Directory.GetParent(Application.StartupPath).FullName + ManageFrm.ImagesPath + ManageFrm.AVIPath + ManageFrm.PumpingPath;
             switch (sysJobDispatch.Dispenser.DispenserType)
             {
-                case DispenserProtocol.DispenserCan:
+                case DispenserProtocol.PistonPumpAndInjected:
                     // Can dispensers use the multi-pumping animation. Tub and MMT keep the default
                     // pumping path.
                     FileServerPath = Directory.GetParent(Application.StartupPath).FullName + ManageFrm.ImagesPath + ManageFrm.AVIPath + ManageFrm.PumpingMultPath;
                     break;
-                case DispenserProtocol.DispenserTub:
+                case DispenserProtocol.PistonPump:
                     break;
-                case DispenserProtocol.DispenserMMT:
+                case DispenserProtocol.ReversiblePumpAndInjected:
                     break;
             }
             
@@ -1324,8 +1324,8 @@ namespace SollaTra.SysFrm
                         {
                             if (queue[i].RelationJobID == relationJobID)
                             {
-                                if (queue[i].State == EnumJobState.eJS_Queued ||
-                                    queue[i].State == EnumJobState.eJS_Executing)
+                                if (queue[i].State == EnumJobState.jsPending ||
+                                    queue[i].State == EnumJobState.jsProcessing)
                                 {
                                     delJobs.Add(queue[i]);
                                 }
@@ -1350,7 +1350,7 @@ namespace SollaTra.SysFrm
                     DelJobQueue(jodOnProcessing.JobID);
                     if (sysJobDispatch.Dispenser.GetDriverCfg().IntegratedControl == 1)
                     {
-                        if (jodOnProcessing.JobType == EnumJobType.eJT_Dispense || jodOnProcessing.JobType == EnumJobType.eJT_MultiDispense)
+                        if (jodOnProcessing.JobType == EnumJobType.jtDispense || jodOnProcessing.JobType == EnumJobType.jtMultiDispense)
                         {
                             DelMixerJobQueue(jodOnProcessing.RelationJobID);
                         }
@@ -2107,15 +2107,15 @@ namespace SollaTra.SysFrm
             // Only the last mixer queue entry is examined. Entries that are neither executing nor
             // queued add no row.
             int index = sysJobDispatch.MixerJobQueue.Count - 1;
-            if (sysJobDispatch.MixerJobQueue[index].State == EnumJobState.eJS_Executing ||
-                     sysJobDispatch.MixerJobQueue[index].State == EnumJobState.eJS_Queued)
+            if (sysJobDispatch.MixerJobQueue[index].State == EnumJobState.jsProcessing ||
+                     sysJobDispatch.MixerJobQueue[index].State == EnumJobState.jsPending)
             {
                 ListViewItem newItem = new ListViewItem();                                //初始化 ListViewItem 实例
                 newItem.Text = Convert.ToString(sysJobDispatch.MixerJobQueue[index].JobID);      //ID
                 string sJobName = "";
                 switch (sysJobDispatch.MixerJobQueue[index].JobType)
                 {
-                    case EnumJobType.eJT_Mixing:
+                    case EnumJobType.jtMixing:
                         sJobName = jobFrmJobStatusLanguage.ListViewJobQueue_JobName_Mixing;
                         break;
                 }
@@ -2285,7 +2285,7 @@ namespace SollaTra.SysFrm
                     // Mixer jobs are checked only for the executing state, with no split or link
                     // checks. The swap then works like btnUp: Sequence values are exchanged and
                     // Resequencing is set.
-                    if (JobLayer1.State == EnumJobState.eJS_Executing)
+                    if (JobLayer1.State == EnumJobState.jsProcessing)
                     {
                         MessageBox.Show(jobLanguage.LvJobQueueJobOnExcute);
                         return;
@@ -2297,7 +2297,7 @@ namespace SollaTra.SysFrm
 
                     int jobID2 = Convert.ToInt32(this.lvMixerJobQueue.Items[index - 1].Text);
                     ISysJobInfo JobLayer2 = sysJobDispatch.MixerJobQueue.JobByID(jobID2);
-                    if (JobLayer2.State == EnumJobState.eJS_Executing)
+                    if (JobLayer2.State == EnumJobState.jsProcessing)
                     {
                         MessageBox.Show(jobLanguage.LvJobQueueJobOnExcute);
                         return;
@@ -2341,7 +2341,7 @@ namespace SollaTra.SysFrm
 
                     ISysJobInfo JobLayer1 = sysJobDispatch.MixerJobQueue.JobByID(jobID1);
 
-                    if (JobLayer1.State == EnumJobState.eJS_Executing)
+                    if (JobLayer1.State == EnumJobState.jsProcessing)
                     {
                         MessageBox.Show(jobLanguage.LvJobQueueJobOnExcute);
                         return;
@@ -2355,7 +2355,7 @@ namespace SollaTra.SysFrm
                     int jobID2 = Convert.ToInt32(this.lvMixerJobQueue.Items[index + 1].Text);
                     ISysJobInfo JobLayer2 = sysJobDispatch.MixerJobQueue.JobByID(jobID2);
 
-                    if (JobLayer2.State == EnumJobState.eJS_Executing)
+                    if (JobLayer2.State == EnumJobState.jsProcessing)
                     {
                         MessageBox.Show(jobLanguage.LvJobQueueJobOnExcute);
                         return;
@@ -2408,7 +2408,7 @@ namespace SollaTra.SysFrm
                         return; 
                     }
 
-                    if (sysjob.State == EnumJobState.eJS_Executing)
+                    if (sysjob.State == EnumJobState.jsProcessing)
                     {
                         // While MixerJobState is false, an executing mixer job cannot be cancelled
                         // at all.
@@ -2424,7 +2424,7 @@ namespace SollaTra.SysFrm
                             // marked Aborted.
                             sysJobDispatch.Dispenser.AbortMixerJob(Convert.ToInt32(sysjob.GetAttribute("MixingIndex")));
 
-                            sysjob.State = EnumJobState.eJS_Cancelled;
+                            sysjob.State = EnumJobState.jsCancelled;
                             DelMixerJobQueue(sysjob.JobID);
                         }
                     }
@@ -2437,7 +2437,7 @@ namespace SollaTra.SysFrm
 
                         if (dr == DialogResult.OK)
                         {
-                            sysJobDispatch.MixerJobQueue.JobByID(jobID).State = EnumJobState.eJS_Aborted;
+                            sysJobDispatch.MixerJobQueue.JobByID(jobID).State = EnumJobState.jsSuspended;
                             this.lvMixerJobQueue.SelectedItems[0].Remove();
                         }
                     }

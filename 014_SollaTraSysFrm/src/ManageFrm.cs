@@ -60,7 +60,7 @@ namespace SollaTra.SysFrm
         private FrmClean frmClean;
         private FrmCanDispense frmCanDispense;
         private FrmBarCode frmBarCode;
-        private frmPunchDialog frmdialogPunch;
+        private PunchTipDialgo frmdialogPunch;
         private FrmErrorText frmErrorText;
         private FrmDispenseErrorText frmDispenseErrorText;
         private FrmMessageText frmMessageText;
@@ -512,7 +512,7 @@ namespace SollaTra.SysFrm
                 SysJob.EnumJobType enumJobType = this.sysJobDispatch.JobQueue.JobByID(jobID).JobType;
                 switch (enumJobType)
                 {
-                    case SysJob.EnumJobType.Dispense:
+                    case SysJob.EnumJobType.jtDispense:
                         this.frmJobStatus.CompletedPercentage = jobInfo.CompletedPercentage;
                         // The colorant log is reopened at every dispense start. Until the first
                         // dispense begins, UpdateColorantLog has no log and records nothing.
@@ -555,7 +555,7 @@ namespace SollaTra.SysFrm
                                     frmJobStatus.DelJobQueue(jobID);
                                     if (sysJobDispatch.Dispenser.GetDriverCfg().IntegratedControl == 1)
                                     {
-                                        if (jobInfo.JobType == SysJob.EnumJobType.Dispense || jobInfo.JobType == SysJob.EnumJobType.Dispense4CS)
+                                        if (jobInfo.JobType == SysJob.EnumJobType.jtDispense || jobInfo.JobType == SysJob.EnumJobType.jtMultiDispense)
                                         {
                                             frmJobStatus.DelMixerJobQueue(jobInfo.RelationJobID);
                                         }
@@ -580,7 +580,7 @@ namespace SollaTra.SysFrm
                                     frmJobStatus.DelJobQueue(jobID);
                                     if (sysJobDispatch.Dispenser.GetDriverCfg().IntegratedControl == 1)
                                     {
-                                        if (jobInfo.JobType == SysJob.EnumJobType.Dispense || jobInfo.JobType == SysJob.EnumJobType.Dispense4CS)
+                                        if (jobInfo.JobType == SysJob.EnumJobType.jtDispense || jobInfo.JobType == SysJob.EnumJobType.jtMultiDispense)
                                         {
                                             frmJobStatus.DelMixerJobQueue(jobInfo.RelationJobID);
                                         }
@@ -636,12 +636,12 @@ namespace SollaTra.SysFrm
                         // and Echo plays pumping.
                         switch (this.sysJobDispatch.Dispenser.DispenserType)
                         {
-                            case DispenserProtocol.MicroMotion_Mode:
+                            case DispenserProtocol.ReversiblePumpAndInjected:
                                 break;
-                            case DispenserProtocol.Tintmeter_Mode:
+                            case DispenserProtocol.PistonPump:
                                 this.frmJobStatus.PlayTurningAvi();
                                 break;
-                            case DispenserProtocol.Echo_V1_Mode:
+                            case DispenserProtocol.PistonPumpAndInjected:
                                 this.frmJobStatus.PlayPumpingAvi();
                                 break;
                             default:
@@ -649,44 +649,44 @@ namespace SollaTra.SysFrm
                         }
                         break;
                     // Dispense4CS always plays the turning animation, whatever the dispenser type.
-                    case SysJob.EnumJobType.Dispense4CS:
+                    case SysJob.EnumJobType.jtMultiDispense:
                         this.frmJobStatus.CompletedPercentage = jobInfo.CompletedPercentage;
                         this.frmJobStatus.TubShow = false;
                         this.frmJobStatus.PlayTurningAvi();
                         break;
-                    case SysJob.EnumJobType.Mixing:
+                    case SysJob.EnumJobType.jtMixing:
                         this.frmJobStatus.TubShow = false;
                         this.frmJobStatus.TubShow = false;
                         this.frmJobStatus.PlayPumpingAvi();
                         break;
-                    case SysJob.EnumJobType.MaintFillCanister:
+                    case SysJob.EnumJobType.jtRefillCanister:
                         this.frmJobStatus.TubShow = false;
                         this.frmJobStatus.TubShow = false;
                         switch (this.sysJobDispatch.Dispenser.DispenserType)
                         {
-                            case DispenserProtocol.MicroMotion_Mode:
+                            case DispenserProtocol.ReversiblePumpAndInjected:
                                 break;
-                            case DispenserProtocol.Tintmeter_Mode:
+                            case DispenserProtocol.PistonPump:
                                 this.frmJobStatus.PlayTurningAvi();
                                 break;
-                            case DispenserProtocol.Echo_V1_Mode:
+                            case DispenserProtocol.PistonPumpAndInjected:
                                 this.frmJobStatus.PlayPreparingAvi();
                                 break;
                             default:
                                 break;
                         }
                         break;
-                    case SysJob.EnumJobType.Purge:
+                    case SysJob.EnumJobType.jtPurgeSingleChannels:
                         this.frmJobStatus.TubShow = false;
                         this.frmJobStatus.TubShow = false;
                         switch (this.sysJobDispatch.Dispenser.DispenserType)
                         {
-                            case DispenserProtocol.MicroMotion_Mode:
+                            case DispenserProtocol.ReversiblePumpAndInjected:
                                 break;
-                            case DispenserProtocol.Tintmeter_Mode:
+                            case DispenserProtocol.PistonPump:
                                 this.frmJobStatus.PlayTurningAvi();
                                 break;
-                            case DispenserProtocol.Echo_V1_Mode:
+                            case DispenserProtocol.PistonPumpAndInjected:
                                 this.frmJobStatus.PlayPumpingAvi();
                                 break;
                             default:
@@ -698,9 +698,9 @@ namespace SollaTra.SysFrm
                     case SysJob.EnumJobType.SmartDispense:
                     case SysJob.EnumJobType.UserDefined:
                         break;
-                    case SysJob.EnumJobType.Reset:
-                    case SysJob.EnumJobType.MaintClean:
-                    case SysJob.EnumJobType.Agitate:
+                    case SysJob.EnumJobType.jtDispenserReset:
+                    case SysJob.EnumJobType.jtCleanSingleChannels:
+                    case SysJob.EnumJobType.jtStartAgitate:
                     // Unknown job types land here. The inner switch has no default, so unknown
                     // dispenser types play nothing.
                     default:
@@ -708,13 +708,13 @@ namespace SollaTra.SysFrm
                         this.frmJobStatus.TubShow = false;
                         switch (this.sysJobDispatch.Dispenser.DispenserType)
                         {
-                            case DispenserProtocol.Tintmeter_Mode:
+                            case DispenserProtocol.PistonPump:
                                 this.frmJobStatus.PlayTurningAvi();
                                 break;
-                            case DispenserProtocol.Echo_V1_Mode:
+                            case DispenserProtocol.PistonPumpAndInjected:
                                 this.frmJobStatus.PlayPumpingAvi();
                                 break;
-                            case DispenserProtocol.MicroMotion_Mode:
+                            case DispenserProtocol.ReversiblePumpAndInjected:
                                 break;
                         }
                         break;
@@ -964,7 +964,7 @@ namespace SollaTra.SysFrm
                     {
                         // Only Tintmeter and Echo dispensers open the refill dialog. For other
                         // types, only the preparing animation below runs.
-                        case DispenserProtocol.Tintmeter_Mode:
+                        case DispenserProtocol.PistonPump:
                             int jobID = e.JobID;
 
                             #region Get Arrears
@@ -1013,7 +1013,7 @@ namespace SollaTra.SysFrm
                             }
                             break;
 
-                        case DispenserProtocol.Echo_V1_Mode:
+                        case DispenserProtocol.PistonPumpAndInjected:
                             jobID = e.JobID;
 
 
@@ -1125,13 +1125,13 @@ namespace SollaTra.SysFrm
                 SysJob.EnumJobType eType = jobInfo.JobType;
                 // Dialog requests for a job that is no longer PROCESSING are dropped. A late
                 // request after an abort therefore opens nothing.
-                if (jobInfo.State != SysJob.EnumJobState.PROCESSING)
+                if (jobInfo.State != SysJob.EnumJobState.jsProcessing)
                 {
                     return;
                 }
                 switch (eType)
                 {
-                    case SysJob.EnumJobType.Dispense:
+                    case SysJob.EnumJobType.jtDispense:
                         // Only message IDs 1 to 4 are acted on for a plain dispense job; other IDs
                         // show nothing.
                         switch (e.MessageID)
@@ -1151,17 +1151,17 @@ namespace SollaTra.SysFrm
 
                         }
                         break;
-                    case SysJob.EnumJobType.Dispense4CS:
+                    case SysJob.EnumJobType.jtMultiDispense:
                         // Dispense4CS jobs open the dispense window for every message ID.
                         FrmCanDispenseShow(jobInfo, e);
                         break;
-                    case SysJob.EnumJobType.Purge:
+                    case SysJob.EnumJobType.jtPurgeSingleChannels:
                         FrmCanPurgeShow(e);
                         break;
-                    case SysJob.EnumJobType.PurgeAll:
+                    case SysJob.EnumJobType.jtPurgeAllChannels:
                         FrmCanPurgeShow(e);
                         break;
-                    case SysJob.EnumJobType.SmartPurge:
+                    case SysJob.EnumJobType.jtPurgeSmartChannels:
                         FrmCanPurgeShow(e);
                         break;
                 }
@@ -1190,28 +1190,28 @@ namespace SollaTra.SysFrm
                 SysJob.EnumJobType eType = jobInfo.JobType;
                 switch (eType)
                 {
-                    case SysJob.EnumJobType.Dispense:
+                    case SysJob.EnumJobType.jtDispense:
                         this.FrmCanDispenseHide();
                         switch (this.sysJobDispatch.Dispenser.DispenserType)
                         {
-                            case DispenserProtocol.Echo_V1_Mode:
+                            case DispenserProtocol.PistonPumpAndInjected:
                                 break;
-                            case DispenserProtocol.MicroMotion_Mode:
+                            case DispenserProtocol.ReversiblePumpAndInjected:
                                 break;
-                            case DispenserProtocol.Tintmeter_Mode:
+                            case DispenserProtocol.PistonPump:
                                 break;
                         }
                         break;
-                    case SysJob.EnumJobType.Dispense4CS:
+                    case SysJob.EnumJobType.jtMultiDispense:
                         this.FrmCanDispenseHide();
                         break;
-                    case SysJob.EnumJobType.Purge:
+                    case SysJob.EnumJobType.jtPurgeSingleChannels:
                         this.FrmCanPurgeHide();
                         break;
-                    case SysJob.EnumJobType.PurgeAll:
+                    case SysJob.EnumJobType.jtPurgeAllChannels:
                         this.FrmCanPurgeHide();
                         break;
-                    case SysJob.EnumJobType.SmartPurge:
+                    case SysJob.EnumJobType.jtPurgeSmartChannels:
                         this.FrmCanPurgeHide();
                         break;
                 }
@@ -1579,13 +1579,13 @@ namespace SollaTra.SysFrm
                 SysJob.EnumJobType eType = jobInfo.JobType;
                 switch (eType)
                 {
-                    case SysJob.EnumJobType.Dispense:
+                    case SysJob.EnumJobType.jtDispense:
                         // On a Tintmeter dispenser, a first field of exactly "2" uses button style
                         // 3 instead of the caller's.
                         string[] strErrCode = message.Split(new char[] { ':' });
                         switch (this.sysJobDispatch.Dispenser.DispenserType)
                         {
-                            case DispenserProtocol.Tintmeter_Mode:
+                            case DispenserProtocol.PistonPump:
                                 if (strErrCode[0] == "2")
                                 {
                                     this.FrmDispenseErrorTextShow(jobID, message, 3);
@@ -1595,13 +1595,13 @@ namespace SollaTra.SysFrm
                                     this.FrmDispenseErrorTextShow(jobID, message, button);
                                 }
                                 break;
-                            case DispenserProtocol.Echo_V1_Mode:
-                            case DispenserProtocol.MicroMotion_Mode:
+                            case DispenserProtocol.PistonPumpAndInjected:
+                            case DispenserProtocol.ReversiblePumpAndInjected:
                                 this.FrmDispenseErrorTextShow(jobID, message, button);
                                 break;
                         }
                         break;
-                    case SysJob.EnumJobType.Dispense4CS:
+                    case SysJob.EnumJobType.jtMultiDispense:
                         this.FrmDispenseErrorTextShow(jobID, message, button);
                         break;
                     default:
@@ -1634,7 +1634,7 @@ namespace SollaTra.SysFrm
                 {
                     if (jobQueue[i].RelationJobID == relationJobID)
                     {
-                        if (jobQueue[i].State == SysJob.EnumJobState.READY || jobQueue[i].State == SysJob.EnumJobState.PROCESSING)
+                        if (jobQueue[i].State == SysJob.EnumJobState.jsPending || jobQueue[i].State == SysJob.EnumJobState.jsProcessing)
                         {
                             jobList.Add(jobQueue[i]);
                         }
@@ -1667,7 +1667,7 @@ namespace SollaTra.SysFrm
                     {
                         switch (this.sysJobDispatch.DispenserProto)
                         {
-                            case DispenserProtocol.Tintmeter_Mode:
+                            case DispenserProtocol.PistonPump:
                                 if (MessageBox.Show(this.frmJobStatus, jobLanguage.MouthCleanHint, jobLanguage.HintInfo, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                                 {
                                     // Builds a new IMMEDIATE job that carries only what is still
@@ -1675,8 +1675,8 @@ namespace SollaTra.SysFrm
                                     // the new job gets 6 preferred and 0 dispensed. Ingredients
                                     // with nothing left are skipped.
                                     SysJob.ISysJobInfo extraJobInfo = new SysJob.SysJobInfo();
-                                    extraJobInfo.State = SysJob.EnumJobState.READY;
-                                    extraJobInfo.Priority = SysJob.EnumPriority.IMMEDIATE;
+                                    extraJobInfo.State = SysJob.EnumJobState.jsPending;
+                                    extraJobInfo.Priority = SysJob.EnumPriority.pSecondary;
                                     extraJobInfo.BarCode = jobInfo.BarCode;
                                     extraJobInfo.CanSize = jobInfo.CanSize;
                                     extraJobInfo.CompletedPercentage = 0;
@@ -1714,7 +1714,7 @@ namespace SollaTra.SysFrm
                                 this.frmJobStatus.DelJobQueue(jobID);
                                 if (this.sysJobDispatch.Dispenser.GetDriverCfg().IntegratedControl == 1)
                                 {
-                                    if (jobInfo.JobType == SysJob.EnumJobType.Dispense || jobInfo.JobType == SysJob.EnumJobType.Dispense4CS)
+                                    if (jobInfo.JobType == SysJob.EnumJobType.jtDispense || jobInfo.JobType == SysJob.EnumJobType.jtMultiDispense)
                                     {
                                         this.frmJobStatus.DelMixerJobQueue(jobInfo.RelationJobID);
                                     }
@@ -1726,12 +1726,12 @@ namespace SollaTra.SysFrm
                                 this.sysJobDispatch.AbortJob(jobID);
                                 this.frmCanDispense.Hide();
                                 break;
-                            case DispenserProtocol.Echo_V1_Mode:
-                            case DispenserProtocol.MicroMotion_Mode:
+                            case DispenserProtocol.PistonPumpAndInjected:
+                            case DispenserProtocol.ReversiblePumpAndInjected:
                                 this.frmJobStatus.DelJobQueue(jobID);
                                 if (this.sysJobDispatch.Dispenser.GetDriverCfg().IntegratedControl == 1)
                                 {
-                                    if (jobInfo.JobType == SysJob.EnumJobType.Dispense || jobInfo.JobType == SysJob.EnumJobType.Dispense4CS)
+                                    if (jobInfo.JobType == SysJob.EnumJobType.jtDispense || jobInfo.JobType == SysJob.EnumJobType.jtMultiDispense)
                                     {
                                         this.frmJobStatus.DelMixerJobQueue(jobInfo.RelationJobID);
                                     }
@@ -1766,7 +1766,7 @@ namespace SollaTra.SysFrm
                             for (int i = 0; i < jobRelationList.Count; i++)
                             {
                                 this.frmJobStatus.DelJobQueue(jobRelationList[i].JobID);
-                                jobRelationList[i].State = SollaTra.SysJob.EnumJobState.FAILED;
+                                jobRelationList[i].State = SollaTra.SysJob.EnumJobState.jsSuspended;
                             }
                             AfterSuspendJob(jobRelationList[0].JobID);
                             sysJobDispatch.AbortJob(jobRelationList[0].JobID);
@@ -1776,7 +1776,7 @@ namespace SollaTra.SysFrm
                             frmJobStatus.DelJobQueue(jobID);
                             if (this.sysJobDispatch.Dispenser.GetDriverCfg().IntegratedControl == 1)
                             {
-                                if (jobInfo.JobType == SysJob.EnumJobType.Dispense || jobInfo.JobType == SysJob.EnumJobType.Dispense4CS)
+                                if (jobInfo.JobType == SysJob.EnumJobType.jtDispense || jobInfo.JobType == SysJob.EnumJobType.jtMultiDispense)
                                 {
                                     frmJobStatus.DelMixerJobQueue(jobInfo.RelationJobID);
                                 }
@@ -1801,7 +1801,7 @@ namespace SollaTra.SysFrm
                         this.frmJobStatus.DelJobQueue(jobID);
                         if (this.sysJobDispatch.Dispenser.GetDriverCfg().IntegratedControl == 1)
                         {
-                            if (jobInfo.JobType == SysJob.EnumJobType.Dispense || jobInfo.JobType == SysJob.EnumJobType.Dispense4CS)
+                            if (jobInfo.JobType == SysJob.EnumJobType.jtDispense || jobInfo.JobType == SysJob.EnumJobType.jtMultiDispense)
                             {
                                 frmJobStatus.DelMixerJobQueue(jobInfo.RelationJobID);
                             }
@@ -1855,7 +1855,7 @@ namespace SollaTra.SysFrm
                 SysJob.EnumJobType eType = jobInfo.JobType;
                 switch (eType)
                 {
-                    case SysJob.EnumJobType.Dispense:
+                    case SysJob.EnumJobType.jtDispense:
                         this.frmMaintenance.FillInCaniserList();
                         this.frmMaintenance.CaniserDisplay();
                         this.frmJobStatus.DispenseTubShow = false;
@@ -1868,7 +1868,7 @@ namespace SollaTra.SysFrm
                             this.frmCanDispense.Hide();
                         }
                         break;
-                    case SysJob.EnumJobType.Dispense4CS:
+                    case SysJob.EnumJobType.jtMultiDispense:
                         this.frmMaintenance.FillInCaniserList();
                         this.frmMaintenance.CaniserDisplay();
                         this.frmJobStatus.DispenseTubShow = false;
@@ -1879,21 +1879,21 @@ namespace SollaTra.SysFrm
                             this.frmCanDispense.Hide();
                         }
                         break;
-                    case SysJob.EnumJobType.Purge:
+                    case SysJob.EnumJobType.jtPurgeSingleChannels:
                         this.frmJobStatus.TubShow = false;
                         if (this.frmCanPurge != null)
                         {
                             this.frmCanPurge.Hide();
                         }
                         break;
-                    case SysJob.EnumJobType.PurgeAll:
+                    case SysJob.EnumJobType.jtPurgeAllChannels:
                         this.frmJobStatus.TubShow = false;
                         if (this.frmCanPurge != null)
                         {
                             this.frmCanPurge.Hide();
                         }
                         break;
-                    case SysJob.EnumJobType.SmartPurge:
+                    case SysJob.EnumJobType.jtPurgeSmartChannels:
                         this.frmJobStatus.TubShow = false;
                         if (this.frmCanPurge != null)
                         {
@@ -1925,11 +1925,11 @@ namespace SollaTra.SysFrm
         {
             if (interFlag == 0)
             {
-                ComponentBusiness componentBusiness = new ComponentBusiness(Systems.PublicManager.DataBaseType.MySql);
+                ComponentBusiness componentBusiness = new ComponentBusiness(Systems.PublicManager.DataBaseType.Standard);
                 try
                 {
 
-                    ComponentData componentData = componentBusiness.GetComponentByKey(ComponentBusiness.KeyOfComponent.KEY_STATE, 0.ToString());
+                    ComponentData componentData = componentBusiness.GetComponentByKey(ComponentBusiness.KeyOfComponent.KIND, 0.ToString());
                     for (int j = 0; j < componentData.Tables[ComponentData.COMPONENT_TABLE].Rows.Count; j++)
                     {
                         DataRow dataRow = componentData.Tables[ComponentData.COMPONENT_TABLE].Rows[j];
@@ -1993,10 +1993,10 @@ namespace SollaTra.SysFrm
         {
             if (interFlag == 0)
             {
-                ComponentBusiness componentBusiness = new ComponentBusiness(Systems.PublicManager.DataBaseType.MySql);
+                ComponentBusiness componentBusiness = new ComponentBusiness(Systems.PublicManager.DataBaseType.Standard);
                 try
                 {
-                    ComponentData componentData = componentBusiness.GetComponentByKeys(ComponentBusiness.KeyOfComponent.KEY_COMPONENTID, componentID, 0.ToString());
+                    ComponentData componentData = componentBusiness.GetComponentByKeys(ComponentBusiness.KeyOfComponent.CODE_KIND, componentID, 0.ToString());
                     if (componentData.Tables[ComponentData.COMPONENT_TABLE].Rows.Count > 0)
                     {
                         DataRow dataRow = componentData.Tables[ComponentData.COMPONENT_TABLE].Rows[0];
@@ -2047,10 +2047,10 @@ namespace SollaTra.SysFrm
         {
             if (interFlag == 0)
             {
-                ComponentBusiness componentBusiness = new ComponentBusiness(Systems.PublicManager.DataBaseType.MySql);
+                ComponentBusiness componentBusiness = new ComponentBusiness(Systems.PublicManager.DataBaseType.Standard);
                 try
                 {
-                    ComponentData componentData = componentBusiness.GetComponentByKeys(ComponentBusiness.KeyOfComponent.KEY_COMPONENTID, componentID, 0.ToString());
+                    ComponentData componentData = componentBusiness.GetComponentByKeys(ComponentBusiness.KeyOfComponent.CODE_KIND, componentID, 0.ToString());
                     if (componentData.Tables[ComponentData.COMPONENT_TABLE].Rows.Count > 0)
                     {
                         DataRow dataRow = componentData.Tables[ComponentData.COMPONENT_TABLE].Rows[0];
@@ -2102,10 +2102,10 @@ namespace SollaTra.SysFrm
         {
             if (interFlag == 0)
             {
-                ComponentBusiness componentBusiness = new ComponentBusiness(Systems.PublicManager.DataBaseType.SqlServer);
+                ComponentBusiness componentBusiness = new ComponentBusiness(Systems.PublicManager.DataBaseType.Dispensed);
                 try
                 {
-                    ComponentData componentData = componentBusiness.GetComponentByKeys(ComponentBusiness.KeyOfComponent.KEY_COMPONENTID, componentID, 0.ToString());
+                    ComponentData componentData = componentBusiness.GetComponentByKeys(ComponentBusiness.KeyOfComponent.CODE_KIND, componentID, 0.ToString());
                     if (componentData.Tables[ComponentData.COMPONENT_TABLE].Rows.Count > 0)
                     {
                         DataRow dataRow = componentData.Tables[ComponentData.COMPONENT_TABLE].Rows[0];
@@ -2154,7 +2154,7 @@ namespace SollaTra.SysFrm
         {
             if (interFlag == 0)
             {
-                DispensedElementBusiness dispensedElementBusiness = new DispensedElementBusiness(Systems.PublicManager.DataBaseType.SqlServer);
+                DispensedElementBusiness dispensedElementBusiness = new DispensedElementBusiness(Systems.PublicManager.DataBaseType.Dispensed);
                 try
                 {
                     int componetIndex = 0;

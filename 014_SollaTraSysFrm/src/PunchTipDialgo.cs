@@ -79,15 +79,15 @@ namespace SollaTra.SysFrm
         {
             if (this.rbSmall.Checked)
             {
-                this.canSize = CanSize.SmallSize;
+                this.canSize = CanSize.CanSmall;
             }
             else if (this.rbCanMid.Checked)
             {
-                this.canSize = CanSize.MidSize;
+                this.canSize = CanSize.CanMid;
             }
             else if (this.rbCanBig.Checked)
             {
-                this.canSize = CanSize.BigSize;
+                this.canSize = CanSize.CanBig;
             }
             base.DialogResult = DialogResult.Yes;
         }
@@ -136,7 +136,7 @@ namespace SollaTra.SysFrm
         {
             // Matches rbCanBig, which is checked in the designer, so the default reads as BigSize
             // even if the operator never changes the selection.
-            this.canSize = CanSize.BigSize;
+            this.canSize = CanSize.CanBig;
 
             if (this.isShowCanSize == 1)
             {
@@ -434,7 +434,7 @@ namespace SollaTra.SysFrm
         {
             if (this.rbSmall.Checked)
             {
-                this.canSize = CanSize.SmallSize;
+                this.canSize = CanSize.CanSmall;
             }
         }
 
@@ -442,7 +442,7 @@ namespace SollaTra.SysFrm
         {
             if (this.rbCanMid.Checked)
             {
-                this.canSize = CanSize.MidSize;
+                this.canSize = CanSize.CanMid;
             }
         }
 
@@ -450,7 +450,7 @@ namespace SollaTra.SysFrm
         {
             if (this.rbCanBig.Checked)
             {
-                this.canSize = CanSize.BigSize;
+                this.canSize = CanSize.CanBig;
             }
         }
 

@@ -323,7 +323,7 @@ namespace SollaTra.SysFrm
 				    string canaName = btn.Name;
 				    // Port and USB drivers open the detail dialog for this canister. Other
 				    // dispensers queue a refill job for it at once.
-				    if(sysJobDispatch.DispenserProto == DispenserProtocol.PortDispenserDriver || sysJobDispatch.DispenserProto == DispenserProtocol.USBDispenserDriver)
+				    if(sysJobDispatch.DispenserProto == DispenserProtocol.PistonPump || sysJobDispatch.DispenserProto == DispenserProtocol.PistonPumpAndInjected)
 				    {
                         IDispenser dispenser = sysJobDispatch.Dispenser;
                         ICanister canister = manageFrm.GetCanisterById(dispenser, canaName);
@@ -524,18 +524,18 @@ namespace SollaTra.SysFrm
 		{
             switch (sysJobDispatch.Dispenser.DispenserType)
             {
-                case DispenserProtocol.MCMDispenser:
+                case DispenserProtocol.ReversiblePumpAndInjected:
                     tsmBackflow.Visible = false;
                     tSMIClean.Visible = false;
                     this.tSMIMSBackflow.Visible = false;
                     this.tSMIMSAgitation.Visible = false;
                     break;
-                case DispenserProtocol.PortDispenserDriver:
+                case DispenserProtocol.PistonPump:
                     this.tSMIClean.Visible = false;
                     this.tSBtnClean.Visible = false;
                     this.toolStripSeparator3.Visible = false;
                     break;
-                case DispenserProtocol.USBDispenserDriver:
+                case DispenserProtocol.PistonPumpAndInjected:
                     break;
                 default:
                     break;
@@ -707,7 +707,7 @@ namespace SollaTra.SysFrm
 		/// </summary>
 		private void tSBRefill_Click(object sender, EventArgs e)
         {
-            if (sysJobDispatch.DispenserProto == DispenserProtocol.PortDispenserDriver || sysJobDispatch.DispenserProto == DispenserProtocol.USBDispenserDriver)
+            if (sysJobDispatch.DispenserProto == DispenserProtocol.PistonPump || sysJobDispatch.DispenserProto == DispenserProtocol.PistonPumpAndInjected)
 		    {
 		    	FrmFillAllBarrel frm = new FrmFillAllBarrel(languagePublic.LanguageID);
 		    	frm.CanisterNum = caniserNum;
@@ -758,7 +758,7 @@ namespace SollaTra.SysFrm
 		/// </summary>
 		private void tSMICMSRefill_Click(object sender, EventArgs e)
         {
-            if (sysJobDispatch.DispenserProto == DispenserProtocol.PortDispenserDriver || sysJobDispatch.DispenserProto == DispenserProtocol.USBDispenserDriver)
+            if (sysJobDispatch.DispenserProto == DispenserProtocol.PistonPump || sysJobDispatch.DispenserProto == DispenserProtocol.PistonPumpAndInjected)
             {
                 if (myTubList.Count == 1)
                 {
@@ -768,7 +768,7 @@ namespace SollaTra.SysFrm
                         if (btn.TextComponent != "")
                         {
                             string canaName = btn.Name;
-                            if (sysJobDispatch.DispenserProto == DispenserProtocol.PortDispenserDriver || sysJobDispatch.DispenserProto == DispenserProtocol.USBDispenserDriver)
+                            if (sysJobDispatch.DispenserProto == DispenserProtocol.PistonPump || sysJobDispatch.DispenserProto == DispenserProtocol.PistonPumpAndInjected)
                             {
                                 IDispenser dispenser = sysJobDispatch.Dispenser;
                                 ICanister canister = manageFrm.GetCanisterById(dispenser, canaName);
@@ -916,10 +916,10 @@ namespace SollaTra.SysFrm
             {
                 switch (sysJobDispatch.Dispenser.DispenserType)
                 {
-                    case DispenserProtocol.MCMDispenser:
+                    case DispenserProtocol.ReversiblePumpAndInjected:
                         sysJobDispatch.AddStartAgitationJob();
                         break;
-                    case DispenserProtocol.PortDispenserDriver:
+                    case DispenserProtocol.PistonPump:
                         this.currentAgitionIndex = 0;
                         string[] canaName = new string[this.myCaniserlistAll.Count];
                         if (myCaniserlistAll.Count > 0)
@@ -931,7 +931,7 @@ namespace SollaTra.SysFrm
                         }
                         sysJobDispatch.AddStartAgitationJob(canaName);
                         break;
-                    case DispenserProtocol.USBDispenserDriver:
+                    case DispenserProtocol.PistonPumpAndInjected:
                         break;
                     default:
                         break;
@@ -960,10 +960,10 @@ namespace SollaTra.SysFrm
             {
                 switch (sysJobDispatch.Dispenser.DispenserType)
                 {
-                    case DispenserProtocol.MCMDispenser:
+                    case DispenserProtocol.ReversiblePumpAndInjected:
                         sysJobDispatch.AddStopAgitationJob();
                         break;
-                    case DispenserProtocol.PortDispenserDriver:
+                    case DispenserProtocol.PistonPump:
                         this.currentAgitionIndex = 0;
                         string[] canaName = new string[this.myCaniserlistAll.Count];
                         if (myCaniserlistAll.Count > 0)
@@ -975,7 +975,7 @@ namespace SollaTra.SysFrm
                         }
                         sysJobDispatch.AddStopAgitationJob(canaName);
                         break;
-                    case DispenserProtocol.USBDispenserDriver:
+                    case DispenserProtocol.PistonPumpAndInjected:
                         break;
                     default:
                         break;

@@ -90,9 +90,9 @@ namespace SollaTra.Systems.Configuration
 
             XmlNode childNode = rootNode.SelectSingleNode(US);
 
-            // Users is passed as the last argument, and the changed document is saved to disk at
-            // once.
-            XmlHelper.UpdateChildNodesWithDataTable(childNode, dT, US);
+            // Each row is written as a User element under Users, and the changed document is saved
+            // to disk at once.
+            XmlHelper.UpdateChildNodesWithDataTable(childNode, dT, U);
 
             xmlApp.Save(this.nameXmlApp);
         }

@@ -26,8 +26,9 @@ namespace Translation_tool
         {
             this.comboBoxTree1.AfterSelected += new ComboBoxTree.AfterSelectedEventHandler(this.comboBoxTree1_AfterSelected);
             this.langManager = new Langmngr();
-            // AppPath is set here, before any dialog receives the manager.
-            this.langManager.AppPath = Application.StartupPath;
+            // AppPath is set here, before any dialog receives the manager: the Language folder
+            // beside the program's folder, where SollaTra.Language reads the files.
+            this.langManager.AppPath = System.IO.Directory.GetParent(Application.StartupPath).FullName + "\\Language";
         }
 
         //create ComboBoxTree

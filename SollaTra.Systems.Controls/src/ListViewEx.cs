@@ -207,11 +207,17 @@ namespace SollaTra.Systems.Controls
                 editor.KeyPress += new KeyPressEventHandler(editor_KeyPress);
                 editor.KeyDown += new KeyEventHandler(editor_KeyDown);
                 editor.Leave += new EventHandler(editor_Leave);
-                this.Controls.Add(editor);
             }
+            // The box sits on the list's parent, over the cell: Mono keeps a list's own item area
+            // above any child added to it.
+            Control host = this.Parent != null ? this.Parent : this;
+            if (editor.Parent != host)
+                host.Controls.Add(editor);
             editItem = item;
             editColumn = col;
             Rectangle r = CellBounds(item, col);
+            if (host != this)
+                r.Location = host.PointToClient(this.PointToScreen(r.Location));
             editor.Font = this.Font;
             editor.TextAlign = this.Columns[col].TextAlign;
             editor.Bounds = r;
@@ -298,6 +304,13 @@ namespace SollaTra.Systems.Controls
         private void editor_Leave(object sender, EventArgs e)
         {
             EndEdit(true);
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && editor != null)
+                editor.Dispose();
+            base.Dispose(disposing);
         }
 
         protected override void OnColumnWidthChanged(ColumnWidthChangedEventArgs e)
