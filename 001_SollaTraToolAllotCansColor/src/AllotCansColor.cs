@@ -143,7 +143,7 @@ namespace SollaTra.Tool.AllotCansColor
                 //调用色浆数据服务
                 ComponentBusiness component = new ComponentBusiness(Sqlcon);
                 ComponentData componentInfo = new ComponentData();
-                componentInfo = (ComponentData)component.GetComponentByKey(ComponentBusiness.KeyOfComponent.All, "0");
+                componentInfo = (ComponentData)component.GetComponentByKey(ComponentBusiness.KeyOfComponent.KIND, "0");
                 
                 //显示数据
                 this.dataGridView2.DataSource = componentInfo;
@@ -919,7 +919,7 @@ namespace SollaTra.Tool.AllotCansColor
         //数据库-历史配方
         private void 历史配方ToolStripMenuItem1_Click(object sender, EventArgs e)
         {
-            Database_ColorsView(DataBaseType.History);// 显示历史色浆库
+            Database_ColorsView(DataBaseType.Dispensed);// 显示历史色浆库
         }
         //文件-关闭
         private void 关闭ToolStripMenuItem_Click(object sender, EventArgs e)

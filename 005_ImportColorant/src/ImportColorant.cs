@@ -485,7 +485,7 @@ namespace ImportColorant
                                 }
                                 // Packs the three channels into one integer with the first channel
                                 // lowest: value1 + value2*256 + value3*65536. For example 10, 20,
-                                // 30 gives 10 + 5120 + 1966080 = 1971230. The result is stored as
+                                // 30 gives 10 + 5120 + 1966080 = 1971210. The result is stored as
                                 // text in column 3.
                                 tempconvert = Convert.ToString(int.Parse(value1) + int.Parse(value2) * 256 + int.Parse(value3) * 256 * 256);
                                 ds.Tables["Colorant"].Rows[m][3] = tempconvert;
@@ -801,9 +801,9 @@ namespace ImportColorant
         {
             try
             {
-                // Removing a bound grid row deletes its DataRow, and AcceptChanges commits that.
-                // Any exception, such as no current row, is ignored.
-                dataGridView1.Rows.Remove(dataGridView1.CurrentRow);
+                // Deleting the current row's DataRow removes it from the bound grid, and
+                // AcceptChanges commits that. Any exception, such as no current row, is ignored.
+                ((DataRowView)dataGridView1.CurrentRow.DataBoundItem).Row.Delete();
                 ds.Tables["Colorant"].AcceptChanges();
             }
             catch (Exception ex)

@@ -96,7 +96,7 @@ namespace langmngr
 		{
             // The default path selects the "All" root, which every path walk starts from.
             languagesTable = new DataTable();
-            nodePath.Add("All");
+            nodePath.Add("all");
             projectName = "";
 
 		}
@@ -663,9 +663,9 @@ namespace langmngr
         {
             if (node == null)
                 return false;
-            // Columns 0 and 1 are never written back. Column 0 holds the dotted keys and column 1
-            // is the file that created the rows. When no column header matched the display name,
-            // col stays 0 and nothing is written.
+            // Column 0 holds the dotted keys and, when shown, column 1 the native text; neither is
+            // written back. When no column header matched the display name, col stays 0 and
+            // nothing is written.
             if (col < 2)
                 return false;
             UpdateNode(node, strType, col, true);

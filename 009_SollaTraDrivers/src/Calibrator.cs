@@ -373,7 +373,7 @@ namespace SollaTra.Drivers
                 // Feedback is cleared, but the calibration table is kept, so that re-measured
                 // points can replace their existing entries.
                 FeedbackValue.Clear(); //清空反馈列表
-                if (pcf.MoisturizingControl == 1)//保湿控制
+                if (moisturizingControl)//保湿控制
                 {
                     MoisturizingType = 1;
                 }
@@ -443,7 +443,7 @@ namespace SollaTra.Drivers
                     for (int m = 1; m <= item.degree; m++)//循环次数
                     {
                         ///保护盖状态 (0:开启 1:关闭[打开时将自动执行 保护盖打开动作]) 
-                        if (pcf.MoisturizingOpenState == 0)//保护盖打开
+                        if (!moisturizingOpenState)//保护盖打开
                         {
 
                             openOrClosenType = 0;//打开和关闭
@@ -761,7 +761,7 @@ namespace SollaTra.Drivers
             try
             {
                 double density_inner = colorantDensity;
-                if (pcf.MoisturizingControl == 1)
+                if (moisturizingControl)
                 {
                     MoisturizingType = 1;
                 }
@@ -840,7 +840,7 @@ namespace SollaTra.Drivers
                     for (int m = 1; m <= item.degree; m++)//循环次数
                     {
                         ///保护盖状态 (0:开启 1:关闭[打开时将自动执行 保护盖打开动作]) 
-                        if (pcf.MoisturizingOpenState == 0)//保护盖打开
+                        if (!moisturizingOpenState)//保护盖打开
                         {
 
                             openOrClosenType = 0;//打开和关闭
@@ -1108,7 +1108,7 @@ namespace SollaTra.Drivers
             try
             {
                 double density_inner = colorantDensity;
-                if (pcf.MoisturizingControl == 1)
+                if (moisturizingControl)
                 {
                     MoisturizingType = 1;
                 }
@@ -1184,7 +1184,7 @@ namespace SollaTra.Drivers
                     for (int m = 1; m <= item.degree; m++)//循环次数
                     {
                         ///保护盖状态 (0:开启 1:关闭[打开时将自动执行 保护盖打开动作]) 
-                        if (pcf.MoisturizingOpenState == 0)//保护盖打开
+                        if (!moisturizingOpenState)//保护盖打开
                         {
 
                             openOrClosenType = 0;//打开和关闭

@@ -8,7 +8,7 @@ namespace SollaTra.Drivers
 	 internal class CalibratorDriver {
 	 	
 		private const string ClassName = "SollaTra.Drivers.CalibratorDriver";
-	 	private Port comPort;
+	 	private IPort comPort;
 	 	private CanisterContorls cans;
 	 	private ChannelContorls channels;
 	 	private string xmlFile;
@@ -38,7 +38,11 @@ namespace SollaTra.Drivers
 					
 			driverFile = DriverFile.Instance(xmlFile);
 			driverFile.LocaleID = 1033;
-			comPort = Port.Instance(cfg.DataLink);
+			// Simulate 1 uses the same simulated machine as DispenserDriver, which has opened it.
+			if (cfg.Simulate == 1)
+				comPort = VirtualPort.Instance(cfg.DataLink);
+			else
+				comPort = Port.Instance(cfg.DataLink);
 			comPort.LanguageID = driverFile.LocaleID;				
 			
 			// lang is read from the driver file only here, so the DriverConfig above is built with
@@ -55,15 +59,13 @@ namespace SollaTra.Drivers
 			
 			// An unrecognised or unparsable type string becomes NoKindow instead of throwing.
 			dispenserType = GetEnumDispenserType(cfg.Type);
-			// ReversiblePumpAndInjected and NoKindow leave cmd unset, so the assignments below
-			// throw.
+			// NoKindow leaves cmd unset, so the assignments below throw.
 			switch(dispenserType){
 				case DispenserProtocol.PistonPump :
 					cmd = new Command(); break;
 				case DispenserProtocol.PistonPumpAndInjected :
-					cmd = new PistonPumpAndInjectedCommand(); break;
 				case DispenserProtocol.ReversiblePumpAndInjected :
-					break;
+					cmd = new PistonPumpAndInjectedCommand(); break;
 			}
 			
 			cmd.Canisters = cans;

@@ -8,13 +8,13 @@ namespace SollaTra.Drivers
     /// </summary>
     class Command : ICommand
     {
-        private SollaTra.Systems.Configuration.DriverConfig driverInfo;
+        protected SollaTra.Systems.Configuration.DriverConfig driverInfo;
 
-        private SollaTra.Systems.Configuration.CanisterContorls canisters;
+        protected SollaTra.Systems.Configuration.CanisterContorls canisters;
 
-        private SollaTra.Systems.Configuration.ChannelContorls channels;
+        protected SollaTra.Systems.Configuration.ChannelContorls channels;
 
-        private SollaTra.Systems.Configuration.MixerContorls mixers;
+        protected SollaTra.Systems.Configuration.MixerContorls mixers;
 
 
         public Command()
@@ -31,7 +31,7 @@ namespace SollaTra.Drivers
         /// punch and empty-position moves, then sensor and parameter commands. Agitation timing is
         /// sent only when agitation is installed.
         /// </summary>
-        public System.Collections.Generic.List<string> Init()
+        public virtual System.Collections.Generic.List<string> Init()
         {
             System.Collections.Generic.List<string> cmds = new System.Collections.Generic.List<string>();
 
@@ -77,50 +77,13 @@ namespace SollaTra.Drivers
         /// for example with CompareCanisterPos. An empty list still adds the can-sensor check, but
         /// a brush clear then throws on Dispensers[-1].
         /// </summary>
-        public System.Collections.Generic.List<string> Dispense(DispenserContorls Dispensers)
+        public virtual System.Collections.Generic.List<string> Dispense(DispenserContorls Dispensers)
         {
             System.Collections.Generic.List<string> commands = new System.Collections.Generic.List<string>();
 
             commands.Add(CmddeFiniens.CheckCanSensor);
 
-            // The punch runs only when the hardware has one and this order asks for it. It rises
-            // and falls by the same step count for the can size, so it ends where it started.
-            if (driverInfo.PunchInstalled == 1 && Dispensers.PunchNeeded)
-            {
-
-                commands.Add(CmddeFiniens.CanisterToPosition(driverInfo.PunchPosition));
-
-                // A can size with no case here adds no ascend or descend, but the delay and motor
-                // initialisation are still sent.
-                switch (Dispensers.CanSize)
-                {
-                    case CanSize.CanBig:
-                        commands.Add(CmddeFiniens.StepMotorAscend(driverInfo.PunchUpSpeed, driverInfo.PunchBigStep));
-                        break;
-                    case CanSize.CanMid:
-                        commands.Add(CmddeFiniens.StepMotorAscend(driverInfo.PunchUpSpeed, driverInfo.PunchMidStep));
-                        break;
-                    case CanSize.CanSmall:
-                        commands.Add(CmddeFiniens.StepMotorAscend(driverInfo.PunchUpSpeed, driverInfo.PunchSmallStep));
-                        break;
-                }
-
-                commands.Add(CmddeFiniens.Delay(driverInfo.PunchDelay));
-
-                switch (Dispensers.CanSize)
-                {
-                    case CanSize.CanBig:
-                        commands.Add(CmddeFiniens.StepMotorDescend(driverInfo.PunchDownSpeed, driverInfo.PunchBigStep));
-                        break;
-                    case CanSize.CanMid:
-                        commands.Add(CmddeFiniens.StepMotorDescend(driverInfo.PunchDownSpeed, driverInfo.PunchMidStep));
-                        break;
-                    case CanSize.CanSmall:
-                        commands.Add(CmddeFiniens.StepMotorDescend(driverInfo.PunchDownSpeed, driverInfo.PunchSmallStep));
-                        break;
-                }
-                commands.Add(CmddeFiniens.InitializeStepMotor);
-            }
+            AddPunch(commands, Dispensers);
 
             int i = 0;
             for (i = 0; i < Dispensers.Count; i++)
@@ -169,6 +132,61 @@ namespace SollaTra.Drivers
                 }
             }
 
+            AddDispenseEnd(commands, Dispensers);
+
+            return commands;
+        }
+
+        /// <summary>
+        /// Punch run of a dispense, shared by the protocols: see Dispense.
+        /// </summary>
+        protected void AddPunch(System.Collections.Generic.List<string> commands, DispenserContorls Dispensers)
+        {
+            // The punch runs only when the hardware has one and this order asks for it. It rises
+            // and falls by the same step count for the can size, so it ends where it started.
+            if (driverInfo.PunchInstalled == 1 && Dispensers.PunchNeeded)
+            {
+
+                commands.Add(CmddeFiniens.CanisterToPosition(driverInfo.PunchPosition));
+
+                // A can size with no case here adds no ascend or descend, but the delay and motor
+                // initialisation are still sent.
+                switch (Dispensers.CanSize)
+                {
+                    case CanSize.CanBig:
+                        commands.Add(CmddeFiniens.StepMotorAscend(driverInfo.PunchUpSpeed, driverInfo.PunchBigStep));
+                        break;
+                    case CanSize.CanMid:
+                        commands.Add(CmddeFiniens.StepMotorAscend(driverInfo.PunchUpSpeed, driverInfo.PunchMidStep));
+                        break;
+                    case CanSize.CanSmall:
+                        commands.Add(CmddeFiniens.StepMotorAscend(driverInfo.PunchUpSpeed, driverInfo.PunchSmallStep));
+                        break;
+                }
+
+                commands.Add(CmddeFiniens.Delay(driverInfo.PunchDelay));
+
+                switch (Dispensers.CanSize)
+                {
+                    case CanSize.CanBig:
+                        commands.Add(CmddeFiniens.StepMotorDescend(driverInfo.PunchDownSpeed, driverInfo.PunchBigStep));
+                        break;
+                    case CanSize.CanMid:
+                        commands.Add(CmddeFiniens.StepMotorDescend(driverInfo.PunchDownSpeed, driverInfo.PunchMidStep));
+                        break;
+                    case CanSize.CanSmall:
+                        commands.Add(CmddeFiniens.StepMotorDescend(driverInfo.PunchDownSpeed, driverInfo.PunchSmallStep));
+                        break;
+                }
+                commands.Add(CmddeFiniens.InitializeStepMotor);
+            }
+        }
+
+        /// <summary>
+        /// Brush rinse and empty position at the end of a dispense, shared by the protocols.
+        /// </summary>
+        protected void AddDispenseEnd(System.Collections.Generic.List<string> commands, DispenserContorls Dispensers)
+        {
             if (Dispensers.BrushClear == 1)
             {
 
@@ -184,8 +202,6 @@ namespace SollaTra.Drivers
             {
                 commands.Add(CmddeFiniens.CanisterToEmptyPosition);
             }
-
-            return commands;
         }
 
         /// <summary>
@@ -193,7 +209,7 @@ namespace SollaTra.Drivers
         /// empty-position steps. The position sensor is always checked here. ValueControl and
         /// moisturizingControl are not read.
         /// </summary>
-        public System.Collections.Generic.List<string> DispenseAmout(
+        public virtual System.Collections.Generic.List<string> DispenseAmout(
             DispenserContorls Dispensers, int Round, int ValueControl, int moisturizingControl)
         {
             System.Collections.Generic.List<string> commands = new System.Collections.Generic.List<string>();
@@ -244,7 +260,7 @@ namespace SollaTra.Drivers
         /// Purges only the first entry; the CanisterId argument is not read. An empty list gives no
         /// commands. Unlike dispensing, there are no drip delays.
         /// </summary>
-        public System.Collections.Generic.List<string> Purge(PurgeContorls Purges, int CanisterId)
+        public virtual System.Collections.Generic.List<string> Purge(PurgeContorls Purges, int CanisterId)
         {
             System.Collections.Generic.List<string> commands = new System.Collections.Generic.List<string>();
             if (Purges.Count <= 0)
@@ -271,7 +287,7 @@ namespace SollaTra.Drivers
             }
             return commands;
         }
-        public System.Collections.Generic.List<string> PurgeAll(PurgeContorls Purges)
+        public virtual System.Collections.Generic.List<string> PurgeAll(PurgeContorls Purges)
         {
             System.Collections.Generic.List<string> commands = new System.Collections.Generic.List<string>();
             // Count is never negative, so this never returns early; an empty list still yields the
@@ -307,7 +323,7 @@ namespace SollaTra.Drivers
         /// <summary>
         /// Produces the same sequence as PurgeAll.
         /// </summary>
-        public System.Collections.Generic.List<string> PurgeSmart(PurgeContorls Purges)
+        public virtual System.Collections.Generic.List<string> PurgeSmart(PurgeContorls Purges)
         {
             System.Collections.Generic.List<string> commands = new System.Collections.Generic.List<string>();
             if (Purges.Count < 0)
@@ -338,7 +354,7 @@ namespace SollaTra.Drivers
         /// Single manual dispense of Step steps, using the channel's own speeds and MotorHome in
         /// place of per-ingredient values. No position-sensor check is sent.
         /// </summary>
-        public System.Collections.Generic.List<string> DispenseStep(int CanisterID, int Step, int Round, int ValueControl, int moisturizingControl)
+        public virtual System.Collections.Generic.List<string> DispenseStep(int CanisterID, int Step, int Round, int ValueControl, int moisturizingControl)
         {
             System.Collections.Generic.List<string> commands = new System.Collections.Generic.List<string>();
 
@@ -451,7 +467,7 @@ namespace SollaTra.Drivers
 
 
 
-        public System.Collections.Generic.List<string> StartShutdown()
+        public virtual System.Collections.Generic.List<string> StartShutdown()
         {
             System.Collections.Generic.List<string> commands = new System.Collections.Generic.List<string>();
             // Restores the stored 1A start-up parameter before switching the machine off.

@@ -669,7 +669,7 @@ namespace SollaTra.Drivers
         {
             set
             {
-                if (localeID == value)
+                if (localeID == value && lang != null)
                     return;
                 localeID = value;
                 lang = DriverLanguage.Instance(localeID);

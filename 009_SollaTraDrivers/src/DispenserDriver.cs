@@ -1679,6 +1679,7 @@ namespace SollaTra.Drivers
 							// dispense and purge data are null, so a new StartInit is needed.
 							// commandState stays StartShutdown, so later lines land in this
 							// branch.
+							comPort.DataReceived -= new SerialDataReceivedEventHandler(ComPort_DataReceived);
 							comPort = null;
 							configurationInfo = null;
 							canisters.Clear();
@@ -1996,7 +1997,7 @@ namespace SollaTra.Drivers
 				string mixerFile = ConfigurationMain.DispenserPath + "\\Mixer\\MaxerInfo.xml";
 				mixerInfo = new MixerContorls(mixerFile);
 				mixerInfo.InitMixers();
-				// A command object is created only for PistonPump and PistonPumpAndInjected. Every
+				// The reversible pump (正逆一体泵) takes the PistonPumpAndInjected commands. Every
 				// later line that uses command depends on it.
 				switch (dispenserType)
 				{
@@ -2004,6 +2005,7 @@ namespace SollaTra.Drivers
 						command = new Command();
 						break;
 					case DispenserProtocol.PistonPumpAndInjected:
+					case DispenserProtocol.ReversiblePumpAndInjected:
 						command = new PistonPumpAndInjectedCommand();
 						break;
 					default:
@@ -2014,14 +2016,16 @@ namespace SollaTra.Drivers
 				command.Channels = channelInfo;
 				command.Mixers = mixerInfo;
 				purges = new PurgeContorls(channelInfo, canisterInfo);
+				purges.LocaleID = localeID;
 				dispensers = new DispenserContorls(channelInfo, canisterInfo);
+				dispensers.LocaleID = localeID;
 				dispensers.CurrentCanister = 1;
 				canisterCount = canisterInfo.CanisterCount;
 				InitCanistersInfo();
 				if (configurationInfo.Simulate == 1)
 				{
-					// The simulated port takes its timing from the config delays. The real port
-					// path sets no delays.
+					// The simulated port takes its timing, in milliseconds, from the config delays.
+					// The real port path sets no delays.
 					comPort = VirtualPort.Instance(configurationInfo.DataLink);
 					DelayParameters delay = new DelayParameters();
 					delay.CloseValveDelay = configurationInfo.CloseValue;
@@ -2030,6 +2034,8 @@ namespace SollaTra.Drivers
 					delay.SteppingMotorInitDelay = configurationInfo.MotorInit;
 					delay.GIInitDelay = configurationInfo.RdiscInit;
 					delay.StepperHomeDelay = configurationInfo.StepperHome;
+					delay.GoToTablePositionDelay = configurationInfo.GoToTablePosition;
+					delay.SensorStateDelay = configurationInfo.SensorState;
 					comPort.DelayParameter = delay;
 				}
 				else
@@ -2038,6 +2044,9 @@ namespace SollaTra.Drivers
 				}
 				comPort.ID = id;
 				comPort.LanguageID = localeID;
+				// The port is shared by every driver of the process; a new StartInit of this driver
+				// keeps one subscription.
+				comPort.DataReceived -= new SerialDataReceivedEventHandler(ComPort_DataReceived);
 				comPort.DataReceived += new SerialDataReceivedEventHandler(ComPort_DataReceived);
 
 				//打开端口，失败的时候提示选择端口或者运行模式
@@ -2222,7 +2231,9 @@ namespace SollaTra.Drivers
 		/// <returns>是否成功</returns>
 		public bool ShowConfigEditor(int UserLevel)
 		{
-			return true;
+			frmConfigShow.Config = configurationInfo;
+			frmConfigShow.UserLevel = UserLevel;
+			return frmConfigShow.ShowDialog() == DialogResult.OK;
 		}
 
 		/// <summary>
@@ -2856,7 +2867,7 @@ namespace SollaTra.Drivers
 		/// <param name="Opened">是否打开</param>
 		public void SetNozzle(bool Opened)
 		{
-			TransmittedCommand(command.SetNozzle(Opened));
+			comPort.TransmittedCommand(command.SetNozzle(Opened));
 		}
 
 		/// <summary>
@@ -2874,7 +2885,7 @@ namespace SollaTra.Drivers
 				// back.
 				throw new DispenserContorlException(className, errorCode + ":" + errorText);
 			}
-			TransmittedCommand(CmddeFiniens.ModificationStartupParameter("1A", 23));
+			comPort.TransmittedCommand(CmddeFiniens.ModificationStartupParameter("1A", 23));
 		}
 
 		/// <summary>

@@ -107,7 +107,10 @@ namespace SollaTra.Drivers
                     comPort.Close();
                 }
                 comPort.PortName = serialCode;
+                // Taken off first, so a second call (each StartInit makes one) keeps one handler.
+                comPort.DataReceived -= new SerialDataReceivedEventHandler(comPort_DataReceived);
                 comPort.DataReceived += new SerialDataReceivedEventHandler(comPort_DataReceived);
+                comPort.Disposed -= new EventHandler(comPort_Disposed);
                 comPort.Disposed += new EventHandler(comPort_Disposed);
                 comPort.BaudRate = 9600;
                 comPort.DataBits = 8;
@@ -790,7 +793,7 @@ namespace SollaTra.Drivers
 
                             result = true;
                             ackState = 1;   //已接收
-                            if (this.TransmittedHandshakeProtocol(CmddeFiniens.HandBYE))
+                            if (!this.TransmittedHandshakeProtocol(CmddeFiniens.HandBYE))
                             {
                                 result = false;
                             }

@@ -453,7 +453,7 @@ namespace SollaTra.Drivers
             set
             {
                 // Assigning the same ID again skips reloading the language object.
-                if (this.localeID == value)
+                if (this.localeID == value && this.lang != null)
                 {
                     return;
                 }

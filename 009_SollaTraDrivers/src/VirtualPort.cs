@@ -59,11 +59,12 @@ namespace SollaTra.Drivers
         }
 
         /// <summary>
-        /// Must be called once before events can fire; calling it again adds a second handler, so
-        /// each line would raise DataReceived twice.
+        /// Must be called before events can fire. The handler is taken off first, so calling it
+        /// again (each StartInit does) keeps one handler.
         /// </summary>
         public int SetComInfo()
         {
+            comPort.DataReceived -= new VirtualSerialPort.DataReceiveHandle(comPort_DataReceived);
             comPort.DataReceived += new VirtualSerialPort.DataReceiveHandle(comPort_DataReceived);
             return 0;
         }
@@ -741,7 +742,8 @@ namespace SollaTra.Drivers
         #region 分装Readline()实现直接获取数据
         public string ReadLine()
         {
-            return comPort.ReadLine();
+            // Called from the DataReceived handlers: the next line the machine sent on its own.
+            return comPort.ReadEventLine();
         }
         #endregion
 
@@ -929,34 +931,6 @@ namespace SollaTra.Drivers
 
         #endregion
 
-        #region 错误编号定义
-
-        //错误编号定义
-        enum DispenserError
-        {
-            /// <summary>
-            /// Names must match the error codes the machine sends; Enum.Parse below is
-            /// case-insensitive.
-            /// </summary>
-            E11, //停止键按下
-            E12, //打开门
-            E16, //温度低不能启动
-            E18, //罐满
-            E31, //传感器
-            E32, //传感器
-            E33, //传感器
-            E34, //传感器
-            E35, //传感器
-            E36, //传感器
-            E37, //传感器
-            E38, //蜂鸣器
-            E39,  //气泵工作超时
-            E40, //电磁铁吸合无动作
-            E41  //电磁铁释放无动作
-
-        }
-
-        #endregion
         #region 故障捕获
 
         /// <summary>
@@ -1044,6 +1018,7 @@ namespace SollaTra.Drivers
         {
             string cmdDesc = "";
             int nResult;
+            int mixerState = 0;
             lock (syncRoot)
             {
                 // A failed SYN returns -1 before DirectRecordingCom, so the finally does not run
@@ -1070,14 +1045,16 @@ namespace SollaTra.Drivers
                         }
                         else if (cmdDesc == "EHC")
                         {
-                            continue;
+                            // The mixer is busy, as Port reports it.
+                            mixerState = 1;
+                            break;
                         }
                     }
                     if (!TransmittedHandshakeProtocol(CmddeFiniens.HandBYE))
                     {
                         return nResult = -1;
                     }
-                    return nResult = 0;
+                    return nResult = mixerState;
                 }
                 catch (InvalidOperationException)
                 {

@@ -371,7 +371,7 @@ namespace SollaTra.SysFrm
                 string errorMessage = null;
                 // Failure comes back through errorCode and errorMessage rather than an exception;
                 // 0 means success.
-                canister.Refill(realAmount, ref errorCode, ref errorMessage);
+                canister.Refill(realAmount, out errorCode, out errorMessage);
                 //判断添加结果
                 if (errorCode == 0)
                 {
@@ -381,10 +381,10 @@ namespace SollaTra.SysFrm
                         this.Close();
                         this.DialogResult = DialogResult.OK;
                     }
-                    else if (refillMode == 2)
+                    else
                     {
-                        // The finish step is started before the dialog closes. A refillMode other
-                        // than 1 or 2 leaves the dialog open after a successful refill.
+                        // A refill started from the fill position (mode 0) finishes its job: the
+                        // finish step is started before the dialog closes.
                         dispenser.StartFinishRefill(canisterID);
                         this.Close();
                         this.DialogResult = DialogResult.OK;
@@ -631,6 +631,7 @@ namespace SollaTra.SysFrm
 			this.tBAmount.Negative = true;
 			this.tBAmount.Size = new System.Drawing.Size(160, 23);
 			this.tBAmount.TabIndex = 5;
+			this.tBAmount.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tBAmount_KeyPress);
 			// 
 			// btnAdd
 			// 

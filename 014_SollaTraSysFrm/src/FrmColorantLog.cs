@@ -10,6 +10,7 @@ using System.IO;
 using SollaTra.Systems.Controls;
 using SollaTra.Systems.Configuration;
 using SollaTra.Systems.PublicManager;
+using SollaTra.Systems.Log;
 
 namespace SollaTra.SysFrm
 {

@@ -6,7 +6,7 @@ using SollaTra.Language;
 using SollaTra.Systems.Configuration;
 using SollaTra.Systems.Controls;
 using SollaTra.SysJob;
-using SollaTra.Tint.Business;
+using SollaTra.Tint;
 using SollaTra.Systems.PublicManager;
 
 namespace SollaTra.SysFrm
@@ -248,7 +248,7 @@ namespace SollaTra.SysFrm
             string s = null;
             // Refill reports failure through error. A failed canister is not finished, but the
             // remaining rows are still processed.
-            canister.Refill(canisterRefillAmount, ref error, ref s);
+            canister.Refill(canisterRefillAmount, out error, out s);
             if (error == 0)
               iDispenser.StartFinishRefillMult(canisterId);
           }
@@ -262,7 +262,7 @@ namespace SollaTra.SysFrm
             ICanister canister = iDispenser.GetCanisterById(canisterId);
             int error = 0;
             string s = null;
-            canister.Refill(canisterRefillAmount, ref error, ref s);
+            canister.Refill(canisterRefillAmount, out error, out s);
             if (error == 0)
               iDispenser.StartFinishRefillMult(canisterId);
           }

@@ -15,7 +15,7 @@ using SollaTra.Language;
 using SollaTra.SysJob;
 using SollaTra.Systems.PublicManager;
 using SollaTra.Systems.Controls;
-using SollaTra.Tint.Business;
+using SollaTra.Tint;
 using SollaTra.Drivers;
 
 #endregion
@@ -64,7 +64,7 @@ namespace SollaTra.SysFrm
         private System.Windows.Forms.Label lblDispensedValue;
         private System.Windows.Forms.Label lblCanisterValue;
         private System.Windows.Forms.Label lblCanister;
-        private SollaTra.Systems.Controls.BaseCan baseCan1;
+        private SollaTra.Tint.BaseCan baseCan1;
         private SollaTra.Systems.Controls.GlowButton btnSuspend;
         private System.Windows.Forms.ProgressBar progressBar1;
         bool controlTime = false;
@@ -1446,7 +1446,7 @@ namespace SollaTra.SysFrm
             this.lblDispensedValue = new System.Windows.Forms.Label();
             this.lblCanisterValue = new System.Windows.Forms.Label();
             this.lblCanister = new System.Windows.Forms.Label();
-            this.baseCan1 = new SollaTra.Systems.Controls.BaseCan();
+            this.baseCan1 = new SollaTra.Tint.BaseCan();
             this.btnSuspend = new SollaTra.Systems.Controls.GlowButton();
             this.progressBar1 = new System.Windows.Forms.ProgressBar();
             this.gBJobQueue = new System.Windows.Forms.GroupBox();
@@ -1776,7 +1776,7 @@ namespace SollaTra.SysFrm
             this.baseCan1.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
             this.baseCan1.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("baseCan1.BackgroundImage")));
             this.baseCan1.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
-            this.baseCan1.BarrelShowStyle = SollaTra.Systems.Controls.BaseCan.ShowStyle.BarrelNoneText;
+            this.baseCan1.BarrelShowStyle = SollaTra.Tint.BaseCan.ShowStyle.BarrelNoneText;
             this.baseCan1.Border = 12;
             this.baseCan1.CapacityCan = "";
             this.baseCan1.CapacityFont = new System.Drawing.Font("微软雅黑", 16F, System.Drawing.FontStyle.Bold);
@@ -1809,7 +1809,7 @@ namespace SollaTra.SysFrm
             this.baseCan1.Size = new System.Drawing.Size(170, 170);
             this.baseCan1.TabIndex = 8;
             this.baseCan1.TextComponent = "";
-            this.baseCan1.TextShowStyle = SollaTra.Systems.Controls.BaseCan.ShowStyle.BarrelNoneText;
+            this.baseCan1.TextShowStyle = SollaTra.Tint.BaseCan.ShowStyle.BarrelNoneText;
             this.baseCan1.TransparenceComponent = 255;
             this.baseCan1.WarnComponent = 300F;
             // 

@@ -8,6 +8,7 @@ using SollaTra.Language;
 using SollaTra.Systems.Configuration;
 using SollaTra.Drivers;
 using SollaTra.Tint;
+using SollaTra.Systems.Log;
 using System.IO;
 
 
@@ -469,38 +470,63 @@ namespace SollaTra.SysFrm
 
         private void JobEventSubscibe()
         {
-            this.sysJobDispatch.OnSureHintInfoEven += new SysJob.OnSureHintInfoHandler(sysJobDispatch_OnSureHintInfoEven);
-            this.sysJobDispatch.OnJobBeginDoneEvent += new SysJob.OnJobBeginDoneHandler(this.JobBeginDone);
-            this.sysJobDispatch.OnInitializeDoneEvent += new SysJob.OnInitializeDoneHandler(this.InitializeDone);
-            this.sysJobDispatch.OnShutDownDoneEvent += new SysJob.OnShutDownDoneHandler(this.ShutDownDone);
-            this.sysJobDispatch.OnResetDoneEvent += new SysJob.OnResetDoneHandler(this.ResetDone);
+            // The dispatcher and the driver raise their events on their own threads. The windows
+            // belong to the thread that built this form, so every handler runs there: the handle
+            // made here is what Invoke and BeginInvoke post to.
+            this.CreateHandle();
+            this.sysJobDispatch.OnSureHintInfoEven += () => this.OnUiThread(new SysJob.OnSureHintInfoHandler(sysJobDispatch_OnSureHintInfoEven), false);
+            this.sysJobDispatch.OnJobBeginDoneEvent += (s, e) => this.OnUiThread(new SysJob.OnJobBeginDoneHandler(this.JobBeginDone), true, s, e);
+            this.sysJobDispatch.OnInitializeDoneEvent += (s, e) => this.OnUiThread(new SysJob.OnInitializeDoneHandler(this.InitializeDone), false, s, e);
+            this.sysJobDispatch.OnShutDownDoneEvent += (s, e) => this.OnUiThread(new SysJob.OnShutDownDoneHandler(this.ShutDownDone), false, s, e);
+            this.sysJobDispatch.OnResetDoneEvent += (s, e) => this.OnUiThread(new SysJob.OnResetDoneHandler(this.ResetDone), false, s, e);
             this.sysJobDispatch.OnDispenserMoveToCleaningPositionDoneEvent
-                                                                        += new SysJob.OnDispenserMoveToCleaningPositionDoneHandler(this.DispenserMoveToCleaningPositionDone);
-            this.sysJobDispatch.OnCleanNozzlesDoneEvent += new SysJob.OnCleanNozzlesDoneHandler(this.CleanNozzlesDone);
-            this.sysJobDispatch.OnPurgeProgressEvent += new SysJob.OnPurgeProgressHandler(this.PurgeProgress);
-            this.sysJobDispatch.OnPurgeDoneEvent += new SysJob.OnPurgeDoneHandler(this.PurgeDone);
+                                                                        += (s, e) => this.OnUiThread(new SysJob.OnDispenserMoveToCleaningPositionDoneHandler(this.DispenserMoveToCleaningPositionDone), false, s, e);
+            this.sysJobDispatch.OnCleanNozzlesDoneEvent += (s, e) => this.OnUiThread(new SysJob.OnCleanNozzlesDoneHandler(this.CleanNozzlesDone), false, s, e);
+            this.sysJobDispatch.OnPurgeProgressEvent += (s, e) => this.OnUiThread(new SysJob.OnPurgeProgressHandler(this.PurgeProgress), false, s, e);
+            this.sysJobDispatch.OnPurgeDoneEvent += (s, e) => this.OnUiThread(new SysJob.OnPurgeDoneHandler(this.PurgeDone), false, s, e);
             this.sysJobDispatch.OnDispenserMoveToFillPositionDoneEvent
-                                                                        += new SysJob.OnDispenserMoveToFillPositionDoneHandler(this.DispenserMoveToFillPositionDone);
-            this.sysJobDispatch.OnRefillDoneEvent += new SysJob.OnRefillDoneHandler(this.RefillDone);
-            this.sysJobDispatch.OnCanisterEmptyEvent += new SysJob.OnCanisterEmptyHandler(this.CanisterEmpty);
-            this.sysJobDispatch.OnCanisterWarningLevelEvent += new SysJob.OnCanisterWarningLevelHandler(this.CanisterWarningLevel);
-            this.sysJobDispatch.OnDispenserLogEntryEvent += new SysJob.OnDispenserLogEntryHandler(this.DispenserLogEntry);
-            this.sysJobDispatch.OnDialogShowEvent += new SysJob.OnDialogShowHandler(this.DialogShow);
-            this.sysJobDispatch.OnDialogCloseEvent += new SysJob.OnDialogCloseHandler(this.DialogClose);
-            this.sysJobDispatch.OnDispenseProgressEvent += new SysJob.OnDispenseProgressHandler(this.DispenseProgress);
-            this.sysJobDispatch.OnDispenseDoneEvent += new SysJob.OnDispenseDoneHandler(this.DispenseDone);
+                                                                        += (s, e) => this.OnUiThread(new SysJob.OnDispenserMoveToFillPositionDoneHandler(this.DispenserMoveToFillPositionDone), false, s, e);
+            this.sysJobDispatch.OnRefillDoneEvent += (s, e) => this.OnUiThread(new SysJob.OnRefillDoneHandler(this.RefillDone), false, s, e);
+            this.sysJobDispatch.OnCanisterEmptyEvent += (s, e) => this.OnUiThread(new SysJob.OnCanisterEmptyHandler(this.CanisterEmpty), false, s, e);
+            this.sysJobDispatch.OnCanisterWarningLevelEvent += (s, e) => this.OnUiThread(new SysJob.OnCanisterWarningLevelHandler(this.CanisterWarningLevel), false, s, e);
+            this.sysJobDispatch.OnDispenserLogEntryEvent += (s, e) => this.OnUiThread(new SysJob.OnDispenserLogEntryHandler(this.DispenserLogEntry), false, s, e);
+            this.sysJobDispatch.OnDialogShowEvent += (s, e) => this.OnUiThread(new SysJob.OnDialogShowHandler(this.DialogShow), false, s, e);
+            this.sysJobDispatch.OnDialogCloseEvent += (s, e) => this.OnUiThread(new SysJob.OnDialogCloseHandler(this.DialogClose), false, s, e);
+            this.sysJobDispatch.OnDispenseProgressEvent += (s, e) => this.OnUiThread(new SysJob.OnDispenseProgressHandler(this.DispenseProgress), false, s, e);
+            this.sysJobDispatch.OnDispenseDoneEvent += (s, e) => this.OnUiThread(new SysJob.OnDispenseDoneHandler(this.DispenseDone), false, s, e);
             // Both the dispense-done and finish-dispense events go to DispenseDone. If both are
             // raised for one job, the refresh and the error handling run twice.
-            this.sysJobDispatch.OnFinishDispenseDoneEvent += new SysJob.OnFinishDispenseHandler(this.DispenseDone);
-            this.sysJobDispatch.OnQueueChangedEvent += new SysJob.OnQueueChangedHandler(this.UpdateJobQueue);
-            this.sysJobDispatch.OnSmartPurgeEvent += new SysJob.OnSmartPurgeHandler(this.SmartPurge);
-            this.sysJobDispatch.OnBackFlowEvent += new SysJob.OnBackFlowDoneHandler(this.BackFlowDone);
+            this.sysJobDispatch.OnFinishDispenseDoneEvent += (s, e) => this.OnUiThread(new SysJob.OnFinishDispenseHandler(this.DispenseDone), false, s, e);
+            this.sysJobDispatch.OnQueueChangedEvent += () => this.OnUiThread(new SysJob.OnQueueChangedHandler(this.UpdateJobQueue), true);
+            this.sysJobDispatch.OnSmartPurgeEvent += (s, e) => this.OnUiThread(new SysJob.OnSmartPurgeHandler(this.SmartPurge), false, s, e);
+            this.sysJobDispatch.OnBackFlowEvent += (s, e) => this.OnUiThread(new SysJob.OnBackFlowDoneHandler(this.BackFlowDone), false, s, e);
 
-            this.sysJobDispatch.OnMixingQueueChangedEvent += new SysJob.OnQueueChangedHandler(this.UpdateMixerJobQueue);
-            this.sysJobDispatch.OnClearMixerEvent += new SysJob.OnClearMixersHandler(this.ClearMixerJob);
+            this.sysJobDispatch.OnMixingQueueChangedEvent += () => this.OnUiThread(new SysJob.OnQueueChangedHandler(this.UpdateMixerJobQueue), true);
+            this.sysJobDispatch.OnClearMixerEvent += (s, e) => this.OnUiThread(new SysJob.OnClearMixersHandler(this.ClearMixerJob), false, s, e);
             // This is an assignment, not a subscription: it replaces any callback set earlier on
             // the dispatcher.
             this.sysJobDispatch.updateMixerJobCallBack = UpdateMixerList;
+        }
+
+        /// <summary>
+        /// Runs a handler on this form's thread. The begin and queue events wait for it, because
+        /// the dispatcher reads the queue again right after them; the others are posted, so the
+        /// thread that raised them goes on while a window stays open.
+        /// </summary>
+        private void OnUiThread(Delegate handler, bool wait, params object[] args)
+        {
+            if (!this.InvokeRequired)
+            {
+                handler.DynamicInvoke(args);
+            }
+            else if (wait)
+            {
+                this.Invoke(handler, args);
+            }
+            else
+            {
+                this.BeginInvoke(handler, args);
+            }
         }
 
         private void JobBeginDone(object sender, SysJob.JobEventArgs e)
@@ -692,11 +718,6 @@ namespace SollaTra.SysFrm
                             default:
                                 break;
                         }
-                        break;
-                    // Smart dispense and user-defined jobs leave the status window untouched at
-                    // start.
-                    case SysJob.EnumJobType.SmartDispense:
-                    case SysJob.EnumJobType.UserDefined:
                         break;
                     case SysJob.EnumJobType.jtDispenserReset:
                     case SysJob.EnumJobType.jtCleanSingleChannels:

@@ -334,6 +334,7 @@ namespace SollaTra.SysFrm
             this.rbCanBig.TabStop = true;
             this.rbCanBig.Text = "big can";
             this.rbCanBig.UseVisualStyleBackColor = true;
+            this.rbCanBig.CheckedChanged += new System.EventHandler(this.rbCanBig_CheckedChanged);
             // 
             // rbCanMid
             // 
@@ -345,6 +346,7 @@ namespace SollaTra.SysFrm
             this.rbCanMid.TabIndex = 2;
             this.rbCanMid.Text = "medium can";
             this.rbCanMid.UseVisualStyleBackColor = true;
+            this.rbCanMid.CheckedChanged += new System.EventHandler(this.rbCanMid_CheckedChanged);
             // 
             // rbSmall
             // 
@@ -356,6 +358,7 @@ namespace SollaTra.SysFrm
             this.rbSmall.TabIndex = 1;
             this.rbSmall.Text = "small can";
             this.rbSmall.UseVisualStyleBackColor = true;
+            this.rbSmall.CheckedChanged += new System.EventHandler(this.rbSmall_CheckedChanged);
             // 
             // PunchTipDialgo
             // 

@@ -51,6 +51,7 @@ namespace SollaTra.SysFrm {
         private ToolStripButton tSBtnStartAgitation;
         private ToolStripButton tSBtnStopAgitation;
         private ToolStripSeparator toolStripSeparator4;
+        private ToolStripButton tSBtnColorantLog;
         private Panel panel2;
         private ToolStripMenuItem tSBtnColorVolume;
         private ToolStripMenuItem tSMIComponentCode;
@@ -120,6 +121,7 @@ namespace SollaTra.SysFrm {
             this.tSBtnStartAgitation = new System.Windows.Forms.ToolStripButton();
             this.tSBtnStopAgitation = new System.Windows.Forms.ToolStripButton();
             this.toolStripSeparator4 = new System.Windows.Forms.ToolStripSeparator();
+            this.tSBtnColorantLog = new System.Windows.Forms.ToolStripButton();
             this.contextMenuStrip2 = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.btnHide = new SollaTra.Systems.Controls.GlowButton();
             this.panel1 = new System.Windows.Forms.Panel();
@@ -377,7 +379,8 @@ namespace SollaTra.SysFrm {
             this.toolStripSeparator3,
             this.tSBtnStartAgitation,
             this.tSBtnStopAgitation,
-            this.toolStripSeparator4});
+            this.toolStripSeparator4,
+            this.tSBtnColorantLog});
             this.tS.Location = new System.Drawing.Point(3, 67);
             this.tS.Name = "tS";
             this.tS.Padding = new System.Windows.Forms.Padding(0);
@@ -509,10 +512,25 @@ namespace SollaTra.SysFrm {
             this.toolStripSeparator4.Name = "toolStripSeparator4";
             this.toolStripSeparator4.Size = new System.Drawing.Size(6, 60);
             // 
+            // tSBtnColorantLog
+            // 
+            this.tSBtnColorantLog.AutoSize = false;
+            this.tSBtnColorantLog.Image = ((System.Drawing.Image)(resources.GetObject("tSBtnColorantLog.Image")));
+            this.tSBtnColorantLog.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
+            this.tSBtnColorantLog.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.tSBtnColorantLog.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.tSBtnColorantLog.Name = "tSBtnColorantLog";
+            this.tSBtnColorantLog.Size = new System.Drawing.Size(100, 56);
+            this.tSBtnColorantLog.Text = "色浆日志";
+            this.tSBtnColorantLog.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.tSBtnColorantLog.TextImageRelation = System.Windows.Forms.TextImageRelation.Overlay;
+            this.tSBtnColorantLog.Click += new System.EventHandler(this.tSBtnColorantLog_Click);
+            // 
             // contextMenuStrip2
             // 
             this.contextMenuStrip2.Name = "contextMenuStrip2";
             this.contextMenuStrip2.Size = new System.Drawing.Size(61, 4);
+            this.contextMenuStrip2.Opening += new System.ComponentModel.CancelEventHandler(this.contextMenuStrip2_Opening);
             // 
             // btnHide
             // 

@@ -112,6 +112,7 @@ namespace SollaTra.SysFrm
 			this.tSMIStartAgitation.Text = jobFrmMaintenanceLanguage.TSMIStartAgitation_text;
 			this.tSMIStopAgitation.Text = jobFrmMaintenanceLanguage.TSMIStopAgitation_text;
             this.tSMIColorantLog.Text = jobFrmMaintenanceLanguage.TSMIColorantLog_text;
+            this.tSBtnColorantLog.Text = jobFrmMaintenanceLanguage.TSMIColorantLog_text;
 			this.tSBtnStartAgitation.Text = jobFrmMaintenanceLanguage.TSMIStartAgitation_text;
 			this.tSBtnStopAgitation.Text = jobFrmMaintenanceLanguage.TSMIStopAgitation_text;
 			this.tSBtnRefill.Text = jobFrmMaintenanceLanguage.TSBtnRefill_text;
@@ -552,6 +553,7 @@ namespace SollaTra.SysFrm
 			if(this.maintenanceConfig.G_ColorantLogDisplay == 0)
 			{
 				this.tSMIView.Visible = false;
+				this.tSBtnColorantLog.Visible = false;
 			}
             caniserNum = sysJobDispatch.Dispenser.CanisterCount;
             ReadConfig();

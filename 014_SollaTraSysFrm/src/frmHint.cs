@@ -6,8 +6,7 @@ using SollaTra.SysJob;
 using SollaTra.Language;
 using SollaTra.Systems.Configuration;
 using SollaTra.Systems.Controls;
-using SollaTra.Tint.Data;
-using SollaTra.Tint.Business;
+using SollaTra.Tint;
 using SollaTra.Systems.PublicManager;
 
 namespace SollaTra.SysFrm

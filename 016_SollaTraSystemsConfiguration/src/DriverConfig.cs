@@ -41,6 +41,8 @@ namespace SollaTra.Systems.Configuration
         private int motorInit;
         private int rdiscInit;
         private int stepperHome;
+        private int goToTablePosition;
+        private int sensorState;
         #endregion
 
         #region Agitation
@@ -100,6 +102,8 @@ namespace SollaTra.Systems.Configuration
                 XmlHelper.GetItemValue(node, "MotorInit", ref motorInit);
                 XmlHelper.GetItemValue(node, "RdiscInit", ref rdiscInit);
                 XmlHelper.GetItemValue(node, "StepperHome", ref stepperHome);
+                XmlHelper.GetItemValue(node, "GoToTablePosition", ref goToTablePosition);
+                XmlHelper.GetItemValue(node, "SensorState", ref sensorState);
             }
 
             node = xmlConfig.SelectSingleNode(DriverFile.CCAAgitation);
@@ -167,6 +171,8 @@ namespace SollaTra.Systems.Configuration
         public int MotorInit { get { return motorInit; } }
         public int RdiscInit { get { return rdiscInit; } }
         public int StepperHome { get { return stepperHome; } }
+        public int GoToTablePosition { get { return goToTablePosition; } }
+        public int SensorState { get { return sensorState; } }
 
         public int AgitationInstalled { get { return agitationInstalled; } }
         public int AgitationInterval { get { return agitationInterval; } }

@@ -19,6 +19,57 @@ namespace SollaTra.Systems.Log
         }
 
         /// <summary>
+        /// File of the colorant-use log (one row per dispensed colorant), e.g.
+        /// &lt;root&gt;\Log\ColorantLog.xml; used by AddColorantLog and GetDataTable.
+        /// </summary>
+        private string useLogFile;
+
+        public ColorantLog(string fileName)
+        {
+            useLogFile = fileName;
+        }
+
+        /// <summary>
+        /// Appends one row to the use log: today's date as yyyy-MM-dd, the colorant code and the
+        /// dispensed volume. The file and its folder are created on first use.
+        /// </summary>
+        public void AddColorantLog(string componentCode, double volume)
+        {
+            DataTable table = GetDataTable();
+            if (table == null)
+            {
+                Directory.CreateDirectory(Path.GetDirectoryName(useLogFile));
+                table = NewUseTable();
+            }
+            table.Rows.Add(DateTime.Now.ToString("yyyy-MM-dd"), componentCode, volume);
+            table.WriteXml(useLogFile, XmlWriteMode.WriteSchema);
+        }
+
+        /// <summary>
+        /// The use log with the columns date (yyyy-MM-dd text), code and volume; null while the
+        /// file does not exist.
+        /// </summary>
+        public DataTable GetDataTable()
+        {
+            if (!File.Exists(useLogFile))
+            {
+                return null;
+            }
+            DataTable table = NewUseTable();
+            table.ReadXml(useLogFile);
+            return table;
+        }
+
+        private static DataTable NewUseTable()
+        {
+            DataTable table = new DataTable("ColorantUse");
+            table.Columns.Add("date", typeof(String));
+            table.Columns.Add("code", typeof(String));
+            table.Columns.Add("volume", typeof(Double));
+            return table;
+        }
+
+        /// <summary>
         /// codes and names are paired by index; names must have at least as many items as codes. A
         /// repeated code throws a constraint exception because the code is the primary key.
         /// </summary>

@@ -37,11 +37,22 @@ namespace SollaTra.Systems.PublicManager
         {
             set
             {
-                // Assigning runs the statement immediately with an empty connection string, so the
-                // open step depends on how FbConnection treats that.
+                // Assigning runs the statement immediately on the FireBird connection of
+                // Config\Database.xml.
                 sql = value;
-                this.OnSqlChanged(sql, "");
+                this.OnSqlChanged(sql, FireBirdConnectString());
             }
+        }
+        /// <summary>
+        /// 数据库配置文件(Config\Database.xml)中FireBird的连接字符串, |DataDirectory| 为 Data 目录
+        /// </summary>
+        private static string FireBirdConnectString()
+        {
+            System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+            doc.Load(ConfigurationMain.DataBaseSetPath);
+            System.Xml.XmlElement node = (System.Xml.XmlElement)doc.SelectSingleNode("/Database/Connection[@Type='" + DataBaseType.FireBird + "']");
+            return node.GetAttribute("ConnectionString").Replace("|DataDirectory|",
+                ConfigurationMain.DataBasePath.Replace('\\', System.IO.Path.DirectorySeparatorChar));
         }
         /// <summary>
         /// 获取执行结果

@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using SollaTra.Systems.PublicManager;
+using SollaTra.Tint.Access;
 using SollaTra.Language;
 
 namespace SollaTra.Tint
@@ -211,16 +212,16 @@ namespace SollaTra.Tint
             }
             else
             {
-                // This throws before the mirror step, so the DT database is only touched after the
+                // This throws before the mirror step, so the Standard database is only touched after the
                 // primary update reports rows changed.
                 throw new FailedUpdateException(languageTint.FailedUpdateCanPreFill);
             }
 
             //更新量尺预置成功后同步更新
             CanPreFillData countData = new CanPreFillData();
-            // This always targets DataBaseType.DT, whatever typeDataBase is, so the preset is
+            // This always targets DataBaseType.Standard, whatever typeDataBase is, so the preset is
             // copied into that database too.
-            using (CanPreFillAccess _canPrefillAccess = new CanPreFillAccess(DataBaseType.DT))
+            using (CanPreFillAccess _canPrefillAccess = new CanPreFillAccess(DataBaseType.Standard))
             {
                 // The query runs outside the try, so an SqlException from this lookup is not
                 // wrapped as DBException.
@@ -228,7 +229,7 @@ namespace SollaTra.Tint
                     row[CanPreFillData.COMPONENT_ID_FIELD].ToString(), row[CanPreFillData.CAN_ID_FIELD].ToString());
                 try
                 {
-                    // If DT holds no matching component and can pair, nothing is inserted there
+                    // If Standard holds no matching component and can pair, nothing is inserted there
                     // and the method ends quietly.
                     if (countData.Tables[CanPreFillData.CAN_PREFILL_TABLE].Rows.Count > 0)
                     {

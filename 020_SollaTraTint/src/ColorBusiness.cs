@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using SollaTra.Systems.PublicManager;
+using SollaTra.Tint.Access;
 using SollaTra.Language;
 
 namespace SollaTra.Tint

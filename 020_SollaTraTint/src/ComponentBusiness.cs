@@ -4,6 +4,7 @@ using System.Data;
 using System.Data.SqlClient;
 
 using SollaTra.Systems.PublicManager;
+using SollaTra.Tint.Access;
 using SollaTra.Language;
 using SollaTra.Tint;
 #endregion
@@ -382,11 +383,11 @@ namespace SollaTra.Tint
 			//Sửa version khác
 			{
 				ComponentData tempComponentData = new ComponentData();
-				// The mirror update always opens an ODBC access, regardless of the type passed to
+				// The mirror update always opens a Standard access, regardless of the type passed to
 				// the constructor, and only runs after the main update succeeded and
 				// OnUpdateCompleted has fired; a failure here throws after the primary database is
 				// already changed.
-				using(ComponentAccess componentAccess = new ComponentAccess(DataBaseType.ODBC))
+				using(ComponentAccess componentAccess = new ComponentAccess(DataBaseType.Standard))
 				{
 					// The mirror row is found by code and kind, so if the code itself was changed
 					// in this update no mirror row matches and the second database is silently

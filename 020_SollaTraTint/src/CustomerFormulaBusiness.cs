@@ -1,6 +1,7 @@
 namespace SollaTra.Tint {
     using SollaTra.Language;
     using SollaTra.Systems.PublicManager;
+    using SollaTra.Tint.Access;
     using System;
     using System.Collections.Generic;
     using System.Data;
@@ -192,9 +193,10 @@ namespace SollaTra.Tint {
             row2[CustomerFormulaData.DATE_FIELD] = intime;
             row2[CustomerFormulaData.NOTE_FIELD] = note;
             row2[CustomerFormulaData.PRICE_FIELD] = price;
-            // Recipe id and the formula id on each element row are written as 0 here; the inserted
-            // rows keep these values unless the access layer fills in real ids.
+            // Recipe id is written as 0. PKID 0 links the element rows (formula id 0) to this row
+            // until the insert puts the new formula's id into both.
             row2[CustomerFormulaData.RECIPE_ID_FIELD] = 0;
+            row2[CustomerFormulaData.PKID_FIELD] = 0;
             row2[CustomerFormulaData.IMPORT_STATUS_FIELD] = import_status;
             table.Rows.Add(row2);
             DataTable table2 = data.Tables[CustomerFormulaData.ELEMENT_TABLE];

@@ -2,6 +2,7 @@ using System;
 using System.Data.SqlClient;
 
 using SollaTra.Systems.PublicManager;
+using SollaTra.Tint.Access;
 using SollaTra.Language;
 
 namespace SollaTra.Tint
@@ -92,13 +93,13 @@ namespace SollaTra.Tint
         }
 
         /// <summary>
-        /// Always uses DataBaseType.Default, whatever type this instance was created with.
+        /// Always uses DataBaseType.Master, whatever type this instance was created with.
         /// </summary>
         public void ModifyUserForDB(string username, string password)
         {
             try
             {
-                using (DataBaseAccess da = new DataBaseAccess(DataBaseType.Default))
+                using (DataBaseAccess da = new DataBaseAccess(DataBaseType.Master))
                 {
                     da.ModifyUserForDB(username, password);
                 }

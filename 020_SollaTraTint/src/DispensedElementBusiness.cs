@@ -1,5 +1,6 @@
 using System;
 using SollaTra.Systems.PublicManager;
+using SollaTra.Tint.Access;
 using SollaTra.Language;
 
 namespace SollaTra.Tint

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using SollaTra.Systems.PublicManager;
+using SollaTra.Tint.Access;
 using SollaTra.Language;
 
 namespace SollaTra.Tint

@@ -1,5 +1,6 @@
 using SollaTra.Language;
 using SollaTra.Systems.PublicManager;
+using SollaTra.Tint.Access;
 using System;
 using System.Data;
 using System.Data.SqlClient;

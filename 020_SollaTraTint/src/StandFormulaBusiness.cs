@@ -193,9 +193,9 @@ namespace SollaTra.Tint
             for (int i = 0; i < componentList.Count; i++)
             {
                 DataRow row2 = table2.NewRow();
-                // Formula id is left as 0; the insert is expected to link the lines to the new
-                // formula. Line numbers start at 0 in list order.
-                row2[StandFormulaData.FORMULA_ID_FIELD] = 0;
+                // Formula id is the formula's recipe id, the key the lines hang on. Line numbers
+                // start at 0 in list order.
+                row2[StandFormulaData.FORMULA_ID_FIELD] = recipeId;
                 row2[StandFormulaData.FORMULA_LINE_FIELD] = i;
                 row2[StandFormulaData.COMPONENT_ID_FIELD] = componentList[i];
                 row2[StandFormulaData.AMOUNT_FIELD] = amountList[i];

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using SollaTra.Systems.PublicManager;
+using SollaTra.Tint.Access;
 using SollaTra.Language;
 
 namespace SollaTra.Tint
@@ -163,7 +164,7 @@ namespace SollaTra.Tint
             UnitData standData = new UnitData();
             // The Stand row is found by the new name. If the name was changed, no Stand row
             // matches and the Stand copy is left unchanged.
-            using (UnitAccess op = new UnitAccess(DataBaseType.Stand))
+            using (UnitAccess op = new UnitAccess(DataBaseType.Standard))
             {
                 // This lookup sits outside the try, so a SqlException from it propagates
                 // unwrapped.

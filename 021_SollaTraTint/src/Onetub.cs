@@ -409,10 +409,10 @@ namespace SollaTra.Tint
                 {
                     while (strvalue.Length > x)
                     {
-                        // Each wrapped line is two characters shorter than the last, and its left
-                        // edge moves in by half the cut, so the name tapers inside the can; with
-                        // lnum 6 the lines hold 4, then 2 characters.
-                        lnum2 -= 2;
+                        // Each wrapped line is two characters shorter than the last, down to one,
+                        // and its left edge moves in by half the cut, so the name tapers inside the
+                        // can; with lnum 6 the lines hold 4, then 2, then 1 character.
+                        lnum2 = Math.Max(lnum2 - 2, 1);
                         string strOneLine;
                         x = LineStr(strvalue, x, lnum2, out strOneLine);
 

@@ -28,7 +28,7 @@ namespace Translation_tool
             this.langManager = new Langmngr();
             // AppPath is set here, before any dialog receives the manager: the Language folder
             // beside the program's folder, where SollaTra.Language reads the files.
-            this.langManager.AppPath = System.IO.Directory.GetParent(Application.StartupPath).FullName + "\\Language";
+            this.langManager.AppPath = Application.StartupPath;
         }
 
         //create ComboBoxTree
@@ -213,6 +213,9 @@ namespace Translation_tool
         //close a language or project
         private void closeProjectToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            // A cell still being edited is committed first, so its text is saved and its column
+            // can be removed.
+            this.dataGridViewLangStr.EndEdit();
 
             // With no language open, nothing needs saving and the project closes at once.
             if (langManager.OpendLanguageList.Count > 0)
@@ -343,6 +346,9 @@ namespace Translation_tool
         //Close one or more selected languages
         private void closeLanguageToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            // A cell still being edited is committed first, so its text is saved and its column
+            // can be removed.
+            //this.dataGridViewLangStr.EndEdit();
             // Column 0 is not a language, so a language must be chosen by selecting a cell in its
             // column.
             if (this.dataGridViewLangStr.CurrentCell.ColumnIndex == 0)
@@ -444,6 +450,8 @@ namespace Translation_tool
         //Save the selected language
         private void saveLanguageToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            // A cell still being edited is committed first, so its text is saved.
+            this.dataGridViewLangStr.EndEdit();
             // The language to save is taken from the column of the current cell only.
             if (this.dataGridViewLangStr.CurrentCell.ColumnIndex == 0)
             {

@@ -115,7 +115,23 @@ namespace SollaTra.Tint.Access
             return int.Parse(value);
         }
 
-        private static object Value(DataRow row, string column)
+        /// <summary>Joins of the three formula tables, the formula as f.</summary>
+        protected const string STAND_FROM = " FROM formula_stand f LEFT JOIN systems s ON s.PKID = f.SYSTEM_ID LEFT JOIN products p ON p.PKID = f.PRODUCT_ID LEFT JOIN colors c ON c.PKID = f.COLOR_ID LEFT JOIN units u ON u.PKID = f.UNIT_ID";
+        protected const string CUSTOMER_FROM = " FROM formula_Customer f LEFT JOIN customers cu ON cu.PKID = f.CUSTOMER_ID LEFT JOIN products p ON p.PKID = f.PRODUCT_ID LEFT JOIN colors c ON c.PKID = f.COLOR_ID LEFT JOIN units u ON u.PKID = f.UNIT_ID";
+        protected const string DISPENSED_FROM = " FROM formula_dispensed f LEFT JOIN systems s ON s.PKID = f.SYSTEM_ID LEFT JOIN products p ON p.PKID = f.PRODUCT_ID LEFT JOIN colors c ON c.PKID = f.COLOR_ID LEFT JOIN customers cu ON cu.PKID = f.CUSTOMER_ID LEFT JOIN orders o ON o.PKID = f.ORDER_ID LEFT JOIN units u ON u.PKID = f.UNIT_ID LEFT JOIN components k ON k.PKID = f.COMPONENT_ID";
+
+        /// <summary>
+        /// Fills table with the distinct rows (columns) of the records that the formulas of from
+        /// use, filtered by Where pairs.
+        /// </summary>
+        protected T FillUsed<T>(T data, string table, string columns, string from, params object[] pairs) where T : DataSet
+        {
+            List<object> args = new List<object>();
+            string where = Where(args, pairs);
+            return Fill(data, table, "SELECT DISTINCT " + columns + from + where, args.ToArray());
+        }
+
+        protected static object Value(DataRow row, string column)
         {
             return row.RowState == DataRowState.Deleted ? row[column, DataRowVersion.Original] : row[column];
         }

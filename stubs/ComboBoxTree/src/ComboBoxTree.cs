@@ -39,8 +39,6 @@ namespace Verlinea.ComboBoxTree
         private TextBox textBox;
         private Button button;
         private TreeView treeView;
-        private ToolStripControlHost host;
-        private ToolStripDropDown dropDown;
         private bool absoluteChildrenSelectableOnly;
 
         public ComboBoxTree()
@@ -58,16 +56,11 @@ namespace Verlinea.ComboBoxTree
             this.Controls.Add(this.textBox);
             this.Controls.Add(this.button);
 
+            // The drop-down tree is laid over the form holding the box while it is open.
             this.treeView = new TreeView();
-            this.treeView.BorderStyle = BorderStyle.None;
+            this.treeView.Visible = false;
             this.treeView.NodeMouseClick += new TreeNodeMouseClickEventHandler(this.treeView_NodeMouseClick);
-            this.host = new ToolStripControlHost(this.treeView);
-            this.host.AutoSize = false;
-            this.host.Margin = Padding.Empty;
-            this.host.Padding = Padding.Empty;
-            this.dropDown = new ToolStripDropDown();
-            this.dropDown.Padding = Padding.Empty;
-            this.dropDown.Items.Add(this.host);
+            this.treeView.LostFocus += new EventHandler(this.treeView_LostFocus);
         }
 
         [Browsable(false)]
@@ -109,17 +102,31 @@ namespace Verlinea.ComboBoxTree
 
         private void button_Click(object sender, EventArgs e)
         {
-            this.host.Size = new Size(Math.Max(this.Width, 200), 240);
+            Form form = this.FindForm();
+            if (form == null)
+                return;
+            if (this.treeView.Parent != form)
+                form.Controls.Add(this.treeView);
+            Point location = form.PointToClient(this.PointToScreen(new Point(0, this.Height)));
+            this.treeView.Bounds = new Rectangle(location, new Size(Math.Max(this.Width, 200), Math.Min(240, form.ClientSize.Height - location.Y)));
             this.treeView.ExpandAll();
-            this.dropDown.Show(this, new Point(0, this.Height));
+            this.treeView.BringToFront();
+            this.treeView.Visible = true;
+            if (this.treeView.Nodes.Count > 0)
+                this.treeView.Nodes[0].EnsureVisible();
             this.treeView.Focus();
+        }
+
+        private void treeView_LostFocus(object sender, EventArgs e)
+        {
+            this.treeView.Visible = false;
         }
 
         private void treeView_NodeMouseClick(object sender, TreeNodeMouseClickEventArgs e)
         {
             if (this.absoluteChildrenSelectableOnly && e.Node.Nodes.Count > 0)
                 return;
-            this.dropDown.Close();
+            this.treeView.Visible = false;
             this.Text = e.Node.FullPath;
             ArrayList path = new ArrayList();
             for (TreeNode n = e.Node; n != null; n = n.Parent)

@@ -1,0 +1,507 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using System.Xml;
+using SollaTra.Drivers;
+using SollaTra.SysFrm;
+using SollaTra.SysJob;
+using SollaTra.Systems.Log;
+using SollaTra.Systems.PublicManager;
+using Xunit;
+
+namespace SollaTra.Tests
+{
+    /// <summary>
+    /// The dispensing windows (014) as the dispense host joins them: SysJobDispatch on a private
+    /// copy of the demo machine, ManageFrm built over it on a UI thread of its own (colorants from
+    /// Config\ComponentConfig.xml, as the host's ManageFrm(dispatch, 1)). The tests press the
+    /// windows' buttons the way the operator does and read the machine and the windows back.
+    /// </summary>
+    public class SysFrmTests : IDisposable
+    {
+        readonly Dictionary<string, string> savedConfig = new Dictionary<string, string>();
+        Form host;
+        Thread ui;
+        SysJobDispatch job;
+        ManageFrm manage;
+
+        // ---- set-up -------------------------------------------------------------------------
+
+        /// <summary>
+        /// Starts the machine and ManageFrm. Edits are "Path=value;..." items: of the Config files
+        /// (undone in Dispose) and of the copy of the demo driver file.
+        /// </summary>
+        void Start(string maintenance = null, string jobConfig = null, string driver = null)
+        {
+            string root = TestRoot.Path;
+            Config("MaintenanceConfig.xml", maintenance);
+            Config("JobConfig.xml", jobConfig);
+            string dispensers = Path.Combine(root, "Dispenser");
+            string demo = Directory.GetFiles(dispensers, "*.CCA", SearchOption.AllDirectories)
+                .First(f => !Path.GetDirectoryName(f).EndsWith("SysJob") && !Path.GetDirectoryName(f).EndsWith("SysFrm"));
+            string dir = Path.Combine(dispensers, "SysFrm");
+            if (Directory.Exists(dir)) Directory.Delete(dir, true);
+            Directory.CreateDirectory(dir);
+            foreach (string f in Directory.GetFiles(Path.GetDirectoryName(demo)))
+                File.Copy(f, Path.Combine(dir, Path.GetFileName(f)));
+            Edit(Path.Combine(dir, Path.GetFileName(demo)), driver);
+
+            ManualResetEventSlim ready = new ManualResetEventSlim();
+            ui = new Thread(() => { host = new Form(); host.Handle.ToString(); ready.Set(); Application.Run(); });
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.IsBackground = true;
+            ui.Start();
+            ready.Wait();
+
+            int init = -1;
+            On(() =>
+            {
+                job = new SysJobDispatch(0);
+                job.OnInitializeDoneEvent += (s, e) => init = e.ResultCode;
+                job.InitializeIDSM(ConfigurationMain.DispenserPath + "\\SysFrm\\" + Path.GetFileName(demo));
+            });
+            WaitFor(() => init != -1, "init");
+            Assert.Equal(0, init);
+            // The colorants of the demo machine, as the colorant import writes them.
+            string comps = "";
+            for (int i = 0; i < job.Dispenser.CanisterCount; i++)
+            {
+                ICanister c = job.Dispenser.GetCanisterByIndex(i);
+                if (c != null && c.ComponentId != "")
+                    comps += "<Component ComponentIndex=\"" + (i + 1) + "\" ComponentCode=\"" + c.ComponentId + "\" ComponentName=\"Colorant " + c.ComponentId
+                        + "\" Density=\"1.2\" RGB=\"" + (0x202020 * (i + 1)) + "\" PRI=\"" + i + "\" />";
+            }
+            File.WriteAllText(TestRoot.File("Config/ComponentConfig.xml"), "<ComponentConfig><Components>" + comps + "</Components></ComponentConfig>");
+            On(() => manage = new ManageFrm(job, 1));
+        }
+
+        void Config(string file, string items)
+        {
+            if (items == null) return;
+            string path = TestRoot.File("Config/" + file);
+            savedConfig[path] = File.ReadAllText(path);
+            Edit(path, items);
+        }
+
+        static void Edit(string path, string items)
+        {
+            if (items == null) return;
+            XmlDocument doc = new XmlDocument();
+            doc.Load(path);
+            foreach (string pair in items.Split(';'))
+            {
+                string[] kv = pair.Split('=');
+                doc.DocumentElement.SelectSingleNode(kv[0]).InnerText = kv[1];
+            }
+            doc.Save(path);
+        }
+
+        public void Dispose()
+        {
+            try
+            {
+                if (job != null && job.Initilized)
+                {
+                    bool down = false;
+                    job.OnShutDownDoneEvent += (s, e) => down = true;
+                    WaitFor(() => !job.BusyDispenser, "idle before shutdown");
+                    job.ShutdownIDSM();
+                    WaitFor(() => down, "shutdown");
+                }
+            }
+            finally
+            {
+                if (host != null)
+                {
+                    foreach (Form f in OpenForms().Where(f => f != host))
+                        try { f.Invoke(new Action(f.Dispose)); } catch (Exception) { }
+                    host.Invoke(new Action(Application.ExitThread));
+                    ui.Join(10000);
+                }
+                foreach (var kv in savedConfig) File.WriteAllText(kv.Key, kv.Value);
+            }
+        }
+
+        // ---- helpers ------------------------------------------------------------------------
+
+        void On(Action a) { host.Invoke(a); }
+        T On<T>(Func<T> f) { return (T)host.Invoke(f); }
+        void Post(Action a) { host.BeginInvoke(a); }
+
+        static void WaitFor(Func<bool> done, string what, int ms = 60000)
+        {
+            Stopwatch sw = Stopwatch.StartNew();
+            while (!done())
+            {
+                if (sw.ElapsedMilliseconds > ms) throw new TimeoutException(what);
+                Thread.Sleep(50);
+            }
+        }
+
+        static Form[] OpenForms()
+        {
+            while (true)
+            {
+                try { return Application.OpenForms.Cast<Form>().ToArray(); }
+                catch (InvalidOperationException) { }
+            }
+        }
+
+        /// <summary>Waits until a window of type T is on screen.</summary>
+        static T Shown<T>() where T : Form
+        {
+            T form = null;
+            WaitFor(() => (form = OpenForms().OfType<T>().FirstOrDefault(f => f.Visible)) != null, typeof(T).Name);
+            return form;
+        }
+
+        static object Get(object o, string name)
+        {
+            for (Type t = o.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo fi = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (fi != null) return fi.GetValue(o);
+            }
+            throw new MissingFieldException(o.GetType().Name, name);
+        }
+
+        /// <summary>Runs a form's own private method on the form's thread (a handler or a helper).</summary>
+        static object Call(Control form, string method, params object[] args)
+        {
+            MethodInfo mi = form.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+            return form.Invoke(new Func<object>(() => mi.Invoke(form, args)));
+        }
+
+        /// <summary>The operator clicks a button (or toolbar item) of a window.</summary>
+        static void Click(Form form, string control)
+        {
+            object c = Get(form, control);
+            form.BeginInvoke(new Action(() =>
+            {
+                if (c is ToolStripItem) ((ToolStripItem)c).PerformClick();
+                else typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { EventArgs.Empty });
+            }));
+        }
+
+        static void Type(Form form, string box, string text)
+        {
+            Control c = (Control)Get(form, box);
+            form.Invoke(new Action(() => c.Text = text));
+        }
+
+        FrmJobStatus Status { get { return (FrmJobStatus)Get(manage, "frmJobStatus"); } }
+        FrmMaintenance Maintenance { get { return (FrmMaintenance)Get(manage, "frmMaintenance"); } }
+
+        string[] Rows()
+        {
+            ListView lv = (ListView)Get(Status, "listViewJobQueue");
+            return On(() => lv.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray());
+        }
+
+        ICanister Can(string id) { return job.Dispenser.GetCanisterById(id); }
+
+        void RunsToDone(int jobID) { WaitFor(() => job.JobQueue.JobByID(jobID).State == EnumJobState.jsDone, "job " + jobID); }
+
+        /// <summary>A dispense job as the dispense host builds it.</summary>
+        static SysJobInfo Formula(params object[] pairs)
+        {
+            SysJobInfo info = new SysJobInfo();
+            info.JobType = EnumJobType.jtDispense;
+            info.AddAttribute("FormlaID", "1");
+            info.AddAttribute("BaseCode", "B1");
+            info.AddAttribute("CanSize", "1L");
+            info.AddDisplayAttribute("ColorName", "Test colour");
+            info.BarCode = "";
+            for (int i = 0; i < pairs.Length; i += 2)
+            {
+                SysIngredient ing = new SysIngredient();
+                ing.ComponentID = (string)pairs[i];
+                ing.PreferredAmount = Convert.ToDouble(pairs[i + 1]);
+                info.AddIngredient(ing);
+            }
+            return info;
+        }
+
+        /// <summary>Selects one barrel of the maintenance window with a plain left click.</summary>
+        void SelectBarrel(string canisterID)
+        {
+            FrmMaintenance m = Maintenance;
+            Control barrel = On(() => ((TableLayoutPanel)Get(m, "tlpBarrels")).Controls.Cast<Control>().First(c => c.Name == canisterID));
+            Call(m, "tub_MouseClick", barrel, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+        }
+
+        // ---- jobs ---------------------------------------------------------------------------
+
+        [Fact]
+        public void DispenseJobShowsTheCanPromptRunsLogsTheColorantsAndCloses()
+        {
+            Start("General/ColorantLogDisplay=1");
+            string a = Can("1").ComponentId, b = Can("2").ComponentId;
+            string logFile = TestRoot.File("Log/ColorantLog.xml");
+            if (File.Exists(logFile)) File.Delete(logFile);
+            SysJobInfo info = Formula(a, 20, b, 10);
+            On(() => manage.AddSysJob(info));
+            Assert.Equal(new[] { info.JobID.ToString() }, Rows());
+
+            FrmCanDispense prompt = Shown<FrmCanDispense>();
+            RunsToDone(info.JobID);
+            WaitFor(() => Rows().Length == 0 && !prompt.Visible, "rows and prompt closed");
+
+            DataTable use = new ColorantLog(logFile).GetDataTable();
+            Assert.Equal(new[] { a + "=20", b + "=10" },
+                use.Rows.Cast<DataRow>().Select(r => r["code"] + "=" + r["volume"]).OrderBy(s => s).ToArray());
+            Assert.Equal(DateTime.Now.ToString("yyyy-MM-dd"), use.Rows[0]["date"]);
+        }
+
+        [Fact]
+        public void TheBarcodeWindowAcceptsOnlyTheJobsCode()
+        {
+            Start();
+            SysJobInfo info = Formula(Can("1").ComponentId, 5);
+            info.BarCode = "4711-0815";
+            On(() => manage.AddSysJob(info));
+
+            FrmBarCode bar = Shown<FrmBarCode>();
+            Control ok = (Control)Get(bar, "btnOK");
+            Type(bar, "tBBarCode", "4711-0816");
+            Assert.False(ok.Enabled);
+            Type(bar, "tBBarCode", "4711-0815");
+            Assert.True(ok.Enabled);
+            Click(bar, "btnOK");
+            RunsToDone(info.JobID);
+        }
+
+        [Fact]
+        public void ThePunchDialogGivesTheChosenCanSizeToTheJob()
+        {
+            Start("General/PunchDialog=1;General/IsShowCanSize=1", "General/HintInfo=1");
+            SysJobInfo info = Formula(Can("1").ComponentId, 5);
+            On(() => manage.AddSysJob(info));
+
+            PunchTipDialgo punch = Shown<PunchTipDialgo>();
+            RadioButton small = (RadioButton)Get(punch, "rbSmall");
+            punch.Invoke(new Action(() => small.Checked = true));
+            Assert.Equal(CanSize.CanSmall, punch.CanSize);
+            Click(punch, "btnPunch");
+            WaitFor(() => info.PunchNeeded, "punch needed");
+            Assert.Equal(CanSize.CanSmall, info.CanSize);
+            RunsToDone(info.JobID);
+        }
+
+        [Fact]
+        public void CancelInThePunchDialogDropsTheJob()
+        {
+            Start(null, "General/HintInfo=1");
+            SysJobInfo info = Formula(Can("1").ComponentId, 5);
+            On(() => manage.AddSysJob(info));
+
+            Click(Shown<PunchTipDialgo>(), "btnCancel");
+            WaitFor(() => info.State == EnumJobState.jsSuspended && Rows().Length == 0, "job dropped");
+        }
+
+        /// <summary>The demo machine, slow to report the can placed, keeps a dispense job at work.</summary>
+        const string SlowCan = "SimulationDelays/SensorState=4000";
+
+        [Theory]
+        [InlineData("btnOK")]
+        [InlineData("btnCancel")]
+        public void ADispenseErrorGivesTheJobUpOnAbortAndLetsTheMachineGoOnOtherwise(string button)
+        {
+            Start(null, null, SlowCan);
+            SysJobInfo info = Formula(Can("1").ComponentId, 5);
+            On(() => manage.AddSysJob(info));
+            WaitFor(() => info.State == EnumJobState.jsProcessing, "job at work");
+
+            // The machine reports a valve sensor fault: the error window lists the job and offers
+            // Abort (gives the job up) and Go on (the machine continues).
+            Post(() => manage.ErrorMessageDeal(info.JobID, 31, "valve sensor"));
+            FrmDispenseErrorText error = Shown<FrmDispenseErrorText>();
+            Assert.Equal("E31:valve sensor", ((Control)Get(error, "lblErrorText")).Text);
+            Assert.True(((Control)Get(error, "btnCancel")).Visible);
+            Click(error, button);
+            if (button == "btnOK")
+                WaitFor(() => info.State == EnumJobState.jsSuspended && Rows().Length == 0, "job given up");
+            else
+                RunsToDone(info.JobID);
+        }
+
+        [Fact]
+        public void JobStatusListsMovesDeletesAndSuspends()
+        {
+            Start(null, null, SlowCan);
+            SysJobInfo[] jobs = Enumerable.Range(1, 4).Select(i => Formula(Can(i.ToString()).ComponentId, 5)).ToArray();
+            On(() => { foreach (SysJobInfo j in jobs) manage.AddSysJob(j); });
+            string[] ids = jobs.Select(j => j.JobID.ToString()).ToArray();
+            Assert.Equal(ids, Rows());
+            WaitFor(() => jobs[0].State == EnumJobState.jsProcessing, "first job at work");
+
+            FrmJobStatus status = Status;
+            ListView lv = (ListView)Get(status, "listViewJobQueue");
+            int s2 = jobs[2].Sequence, s3 = jobs[3].Sequence;
+            On(() => lv.Items[3].Selected = true);
+            Call(status, "btnUp_Click", status, EventArgs.Empty);
+            Assert.Equal(new[] { ids[0], ids[1], ids[3], ids[2] }, Rows());
+            Assert.Equal(s2, jobs[3].Sequence);
+            Assert.Equal(s3, jobs[2].Sequence);
+            Call(status, "btnDown_Click", status, EventArgs.Empty);
+            Assert.Equal(ids, Rows());
+
+            // Delete asks first; OK marks the job and takes its row away.
+            On(() => { lv.SelectedItems.Clear(); lv.Items[1].Selected = true; });
+            Click(status, "btnDelete");
+            Form confirm = null;
+            WaitFor(() => (confirm = OpenForms().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm")) != null, "confirm box");
+            confirm.Invoke(new Action(() => confirm.Controls.OfType<Button>().First(x => x.Text == "OK").PerformClick()));
+            WaitFor(() => Rows().Length == 3, "row deleted");
+            Assert.Equal(EnumJobState.jsSuspended, jobs[1].State);
+
+            // Suspend stops the job at work; the queue moves on to the rest.
+            Call(status, "btnSuspend_Click", status, EventArgs.Empty);
+            Assert.Equal(EnumJobState.jsSuspended, jobs[0].State);
+            Assert.Equal(new[] { ids[2], ids[3] }, Rows());
+            RunsToDone(jobs[2].JobID);
+            RunsToDone(jobs[3].JobID);
+        }
+
+        [Fact]
+        public void ARefillJobAtTheFillPositionFinishesThroughTheBarrelWindow()
+        {
+            Start();
+            DateTime before = Can("2").LastRefill;
+            On(() => job.AddRefillCanisterJob("2"));
+            int refill = job.JobQueue[0].JobID;
+            FrmBarrelInfo barrel = Shown<FrmBarrelInfo>();
+            Click(barrel, "btnFull");
+            Click(barrel, "btnAdd");
+            RunsToDone(refill);
+            Assert.Equal(Can("2").MaximumLevel, Can("2").CurrentLevel, 3);
+            Assert.True(Can("2").LastRefill > before);
+            WaitFor(() => Rows().Length == 0, "row removed");
+        }
+
+        [Theory]
+        [InlineData("tSBPurge_Click")]
+        [InlineData("tSBSmartPurge_Click")]
+        [InlineData("tSBPurgeAll_Click")]
+        public void MaintenancePurges(string button)
+        {
+            Start();
+            On(() => manage.MaintenanceShow());
+            SelectBarrel("2");
+            Call(Maintenance, button, Maintenance, EventArgs.Empty);
+            Assert.Equal(1, job.JobQueue.Count);
+            RunsToDone(job.JobQueue[0].JobID);
+            WaitFor(() => Rows().Length == 0, "row removed");
+        }
+
+        [Fact]
+        public void MaintenanceRefillsOneCanisterThroughTheBarrelWindow()
+        {
+            Start();
+            On(() => manage.MaintenanceShow());
+            double level = Can("3").CurrentLevel;
+            Control tub = On(() => ((TableLayoutPanel)Get(Maintenance, "tlpBarrels")).Controls.Cast<Control>().First(c => c.Name == "3"));
+            Post(() => Call(Maintenance, "tub_DoubleClick", tub, EventArgs.Empty));
+            FrmBarrelInfo barrel = Shown<FrmBarrelInfo>();
+            Type(barrel, "tBAmount", "0.25");
+            Click(barrel, "btnAdd");
+            WaitFor(() => !barrel.Visible, "barrel window closed");
+            Assert.Equal(level + 0.25, Can("3").CurrentLevel, 3);
+            Assert.Equal(0, job.JobQueue.Count);
+        }
+
+        [Fact]
+        public void MaintenanceRefillsAllCanistersThroughTheFillAllWindow()
+        {
+            Start();
+            On(() => manage.MaintenanceShow());
+            Post(() => Call(Maintenance, "tSBRefill_Click", Maintenance, EventArgs.Empty));
+            FrmFillAllBarrel fill = Shown<FrmFillAllBarrel>();
+            Click(fill, "btnFillAll");
+            Click(fill, "btnSureFill");
+            WaitFor(() => !fill.Visible, "fill-all window closed");
+            for (int i = 0; i < job.Dispenser.CanisterCount; i++)
+            {
+                ICanister c = job.Dispenser.GetCanisterByIndex(i);
+                if (c != null) Assert.Equal(c.MaximumLevel, c.CurrentLevel, 2);
+            }
+        }
+
+        [Fact]
+        public void MaintenanceCleansANozzle()
+        {
+            Start();
+            On(() => manage.MaintenanceShow());
+            SelectBarrel("1");
+            Call(Maintenance, "tSBtnClean_Click", Maintenance, EventArgs.Empty);
+            int clean = job.JobQueue[0].JobID;
+            Assert.Equal(EnumJobType.jtCleanSingleChannels, job.JobQueue[0].JobType);
+            FrmClean dialog = Shown<FrmClean>();
+            Assert.Equal(clean, dialog.JobID);
+            Click(dialog, "btnClean");
+            WaitFor(() => job.JobQueue.JobByID(clean).State == EnumJobState.jsSuspended && Rows().Length == 0, "clean ended");
+        }
+
+        [Fact]
+        public void MaintenanceStartsAndStopsAgitationAndBackflows()
+        {
+            Start();
+            On(() => manage.MaintenanceShow());
+            Call(Maintenance, "TSMIStartAgitation_Click", Maintenance, EventArgs.Empty);
+            Call(Maintenance, "TSMIStopAgitation_Click", Maintenance, EventArgs.Empty);
+            Call(Maintenance, "tsmBackflow_Click", Maintenance, EventArgs.Empty);
+            ISysJobInfo[] jobs = Enumerable.Range(0, job.JobQueue.Count).Select(i => job.JobQueue[i]).ToArray();
+            Assert.Equal(new[] { EnumJobType.jtStartAgitate, EnumJobType.jtStopAgitate, EnumJobType.jtBackFlow }, jobs.Select(j => j.JobType).ToArray());
+            string[] canisters = Enumerable.Range(0, job.Dispenser.CanisterCount).Select(i => job.Dispenser.GetCanisterByIndex(i)).Where(c => c != null).Select(c => c.Id).ToArray();
+            Assert.Equal(string.Join(",", canisters), jobs[0].GetAttribute("CanisterID"));
+            RunsToDone(jobs[2].JobID);
+        }
+
+        [Fact]
+        public void TheColorantLogReportTotalsTheUseByDayMonthAndYear()
+        {
+            Start();
+            string a = Can("1").ComponentId, b = Can("2").ComponentId;
+            string logFile = TestRoot.File("Log/ColorantLog.xml");
+            if (File.Exists(logFile)) File.Delete(logFile);
+            ColorantLog log = new ColorantLog(logFile);
+            log.AddColorantLog(a, 1.25);
+            log.AddColorantLog(a, 2);
+            log.AddColorantLog(b, 0.5);
+            // Older use: the first of this year and a day of last year.
+            DateTime now = DateTime.Now, jan1 = new DateTime(now.Year, 1, 1);
+            DataTable t = log.GetDataTable();
+            t.Rows.Add(jan1.ToString("yyyy-MM-dd"), a, 10.0);
+            t.Rows.Add(jan1.AddDays(-1).ToString("yyyy-MM-dd"), a, 100.0);
+            t.WriteXml(logFile, XmlWriteMode.WriteSchema);
+
+            FrmColorantLog report = On(() =>
+            {
+                FrmColorantLog r = new FrmColorantLog();
+                r.ManageFrmShow = manage;
+                r.ListViewColumnHeader();
+                r.ListViewInit();
+                r.Show();
+                return r;
+            });
+            Func<string, double> total = code => On(() => double.Parse(((ListView)Get(report, "lVComponent")).Items.Cast<ListViewItem>()
+                .First(i => i.SubItems[1].Text == code).SubItems[4].Text));
+            DateTimePicker from = (DateTimePicker)Get(report, "dTP1"), to = (DateTimePicker)Get(report, "dTP2");
+            On(() => { from.Value = now; to.Value = now; });
+            Call(report, "btnSearchD_Click", report, EventArgs.Empty);
+            Assert.Equal(now.DayOfYear == 1 ? 13.25 : 3.25, total(a));
+            Assert.Equal(0.5, total(b));
+            Call(report, "btnSearchM_Click", report, EventArgs.Empty);
+            Assert.Equal(now.Month == 1 ? 13.25 : 3.25, total(a));
+            Call(report, "btnSearchY_Click", report, EventArgs.Empty);
+            Assert.Equal(13.25, total(a));
+            Assert.Equal(0.5, total(b));
+        }
+    }
+}
