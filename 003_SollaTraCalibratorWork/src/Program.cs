@@ -10,7 +10,7 @@ namespace SollaTra.CalibratorWork
 {
     /// <summary>
     /// 校准程序：SollaTra.CalibratorWork.exe [通道号] [validate]
-    /// 驱动文件取 Config\Application.xml 的 Tint/Device/DriverFile，为空时取 Dispenser\型号\型号.CCA
+    /// 驱动文件取 Config\Application.xml 的 Tint/Device/DriverFile，为空时取演示机 Dispenser\Demo\Demo.CCA
     /// </summary>
     public static class Program
     {
@@ -24,7 +24,7 @@ namespace SollaTra.CalibratorWork
             ConfigurationMain.LanguageID = app.General_App_Language;
             string driverFile = app.Tint_Device_DriverFile;
             if (driverFile == "")
-                driverFile = ConfigurationMain.DispenserPath + "\\" + app.Tint_Device_Model + "\\" + app.Tint_Device_Model + ConfigurationMain.DriverFileType;
+                driverFile = ConfigurationMain.DispenserPath + "\\Demo\\Demo.CCA";
 
             DispenserDriver driver = new DispenserDriver();
             driver.LocaleID = ConfigurationMain.LanguageID;

@@ -96,7 +96,7 @@ namespace langmngr
 		{
             // The default path selects the "All" root, which every path walk starts from.
             languagesTable = new DataTable();
-            nodePath.Add("all");
+            nodePath.Add("All");
             projectName = "";
 
 		}
@@ -666,7 +666,7 @@ namespace langmngr
             // Column 0 holds the dotted keys and, when shown, column 1 the native text; neither is
             // written back. When no column header matched the display name, col stays 0 and
             // nothing is written.
-            if (col < 2)
+            if (col < (showNative ? 2 : 1))
                 return false;
             UpdateNode(node, strType, col, true);
             return true;

@@ -357,7 +357,7 @@ namespace SollaTra.DispenseInter
         {
             this.sysJobDispatch = null;
             this.manageFrm = null;
-            GC.SuppressFinalize(true);
+            GC.SuppressFinalize(this);
         }
 
         /// <summary>
@@ -426,7 +426,7 @@ namespace SollaTra.DispenseInter
             try
             {
                 ISysJobInfo sysJobInfo = new SysJobInfo();
-                sysJobInfo.JobType = EnumJobType.TintJob;
+                sysJobInfo.JobType = EnumJobType.jtDispense;
                 // The attribute key is spelled "FormlaID", and readers of the job look it up by
                 // this exact string.
                 sysJobInfo.AddAttribute("FormlaID", this.formulaID.ToString().Trim());

@@ -75,6 +75,7 @@ namespace SollaTra.Drivers
         /// <param name="PortName">设置COM</param>
         public VirtualPort(string PortName)
         {
+            this.serialCode = PortName;
             comPort = new VirtualSerialPort(PortName);
         }
         #region 执行指令函数

@@ -9,7 +9,8 @@ namespace SollaTra.Drivers
     /// The machine as the drivers see it over the serial line: SYN opens a session and is
     /// answered ACK, each command frame of the session is answered ACK (RESEND on a bad
     /// checksum) and kept, BYE is answered ACK and the kept commands run one after another, each
-    /// answered S&lt;cmd&gt; after its delay from the driver file's SimulationDelays (milliseconds),
+    /// answered S&lt;cmd&gt; (if it is a reply the drivers know) after its delay from the driver
+    /// file's SimulationDelays (milliseconds),
     /// then TaskDone. A can sensor check answers "can placed", and the run ends with "can
     /// removed". CC aborts the run, JS is acknowledged, HC/HY/HS drive the mixers.
     /// Answers to the frames just written are read first (ReadLine); lines of a run are raised
@@ -477,7 +478,12 @@ namespace SollaTra.Drivers
                             sent = Emit("\x02SDW", batchGeneration);
                             break;
                         default:
-                            sent = Emit("\x02S" + serialData, batchGeneration);
+                            // The machine reports only the commands the drivers know a reply of
+                            // (ReturnValue); others (WM, DS, MR, GR, ...) are done silently.
+                            if (CmddeFiniens.ConvertReturnValueEnum("S" + serialData) != ReturnValue.NoState)
+                            {
+                                sent = Emit("\x02S" + serialData, batchGeneration);
+                            }
                             break;
                     }
                     if (!sent)

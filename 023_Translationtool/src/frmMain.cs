@@ -28,7 +28,7 @@ namespace Translation_tool
             this.langManager = new Langmngr();
             // AppPath is set here, before any dialog receives the manager: the Language folder
             // beside the program's folder, where SollaTra.Language reads the files.
-            this.langManager.AppPath = Application.StartupPath;
+            this.langManager.AppPath = System.IO.Directory.GetParent(Application.StartupPath).FullName + "\\Language";
         }
 
         //create ComboBoxTree
@@ -348,7 +348,7 @@ namespace Translation_tool
         {
             // A cell still being edited is committed first, so its text is saved and its column
             // can be removed.
-            //this.dataGridViewLangStr.EndEdit();
+            this.dataGridViewLangStr.EndEdit();
             // Column 0 is not a language, so a language must be chosen by selecting a cell in its
             // column.
             if (this.dataGridViewLangStr.CurrentCell.ColumnIndex == 0)

@@ -15,12 +15,23 @@ namespace SollaTra.Tests
     /// </summary>
     public class DriversTests
     {
+        static string cca;
+
+        /// <summary>A private copy of the shipped demo files (other tests change the runtime copy).</summary>
         static string Cca
         {
             get
             {
-                string root = TestRoot.Path;
-                return ConfigurationMain.DispenserPath + "\\Demo\\Demo.CCA";
+                if (cca == null)
+                {
+                    string name = "DriversCmd" + Guid.NewGuid().ToString("N").Substring(0, 6);
+                    string dir = TestRoot.File("Dispenser/" + name);
+                    System.IO.Directory.CreateDirectory(dir);
+                    foreach (string f in new[] { "Demo.CCA", "Demo.Lev" })
+                        System.IO.File.Copy(System.IO.Path.Combine(TestRoot.RepoRoot, "app/Dispenser/Demo/" + f), System.IO.Path.Combine(dir, f));
+                    cca = ConfigurationMain.DispenserPath + "\\" + name + "\\Demo.CCA";
+                }
+                return cca;
             }
         }
 

@@ -28,12 +28,12 @@ namespace SollaTra.Tests
         bool Has(string s) { lock (log) return log.Contains(s); }
         string[] Starting(string prefix) { lock (log) return log.Where(s => s.StartsWith(prefix)).ToArray(); }
 
-        static void WaitFor(Func<bool> done, string what, int ms = 30000)
+        void WaitFor(Func<bool> done, string what, int ms = 30000)
         {
             Stopwatch sw = Stopwatch.StartNew();
             while (!done())
             {
-                if (sw.ElapsedMilliseconds > ms) throw new TimeoutException(what);
+                if (sw.ElapsedMilliseconds > ms) lock (log) throw new TimeoutException(what + " after " + string.Join(" ", log));
                 Thread.Sleep(20);
             }
         }
@@ -58,7 +58,8 @@ namespace SollaTra.Tests
         {
             // A folder of its own: the driver files stay loaded per path for the whole process.
             string name = "DriverSim" + Guid.NewGuid().ToString("N").Substring(0, 6);
-            string demo = TestRoot.File("Dispenser/Demo");
+            // Copied from the repository: other tests may run jobs on the runtime copy.
+            string demo = Path.Combine(TestRoot.RepoRoot, "app/Dispenser/Demo");
             dir = TestRoot.File("Dispenser/" + name);
             Directory.CreateDirectory(dir);
             foreach (string f in new[] { "Demo.CCA", "Demo.Lev" })

@@ -26,8 +26,8 @@ namespace SollaTra.Tests
     public class SysFrmTests : IDisposable
     {
         readonly Dictionary<string, string> savedConfig = new Dictionary<string, string>();
-        Form host;
-        Thread ui;
+        /// <summary>One UI thread for all the tests (as the host has one); each test's windows are closed after it.</summary>
+        static Form host;
         SysJobDispatch job;
         ManageFrm manage;
 
@@ -52,12 +52,15 @@ namespace SollaTra.Tests
                 File.Copy(f, Path.Combine(dir, Path.GetFileName(f)));
             Edit(Path.Combine(dir, Path.GetFileName(demo)), driver);
 
-            ManualResetEventSlim ready = new ManualResetEventSlim();
-            ui = new Thread(() => { host = new Form(); host.Handle.ToString(); ready.Set(); Application.Run(); });
-            ui.SetApartmentState(ApartmentState.STA);
-            ui.IsBackground = true;
-            ui.Start();
-            ready.Wait();
+            if (host == null)
+            {
+                ManualResetEventSlim ready = new ManualResetEventSlim();
+                Thread ui = new Thread(() => { host = new Form(); host.Handle.ToString(); ready.Set(); Application.Run(); });
+                ui.SetApartmentState(ApartmentState.STA);
+                ui.IsBackground = true;
+                ui.Start();
+                ready.Wait();
+            }
 
             int init = -1;
             On(() =>
@@ -117,13 +120,8 @@ namespace SollaTra.Tests
             }
             finally
             {
-                if (host != null)
-                {
-                    foreach (Form f in OpenForms().Where(f => f != host))
-                        try { f.Invoke(new Action(f.Dispose)); } catch (Exception) { }
-                    host.Invoke(new Action(Application.ExitThread));
-                    ui.Join(10000);
-                }
+                if (manage != null)
+                    On(() => { foreach (Form f in OpenForms().Where(f => f != host)) f.Dispose(); manage.Dispose(); });
                 foreach (var kv in savedConfig) File.WriteAllText(kv.Key, kv.Value);
             }
         }
@@ -139,7 +137,8 @@ namespace SollaTra.Tests
             Stopwatch sw = Stopwatch.StartNew();
             while (!done())
             {
-                if (sw.ElapsedMilliseconds > ms) throw new TimeoutException(what);
+                if (sw.ElapsedMilliseconds > ms)
+                    throw new TimeoutException(what + "; windows: " + string.Join(", ", OpenForms().Where(f => f.Visible).Select(f => f.GetType().Name + " " + f.Text)));
                 Thread.Sleep(50);
             }
         }

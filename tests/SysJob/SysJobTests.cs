@@ -7,15 +7,15 @@ using System.Threading;
 using System.Xml;
 using SollaTra.Drivers;
 using SollaTra.SysJob;
-using SollaTra.Systems.PublicManager;
 using Xunit;
+using Xunit.Abstractions;
 
 namespace SollaTra.Tests
 {
     /// <summary>
     /// The job engine (015) on the simulated machine. Each test lays a private copy of the demo
-    /// driver file under Dispenser\SysJob, starts SysJobDispatch on it and plays the view's part as
-    /// 014 does: the refill dialog's OK at the fill position (Refill + StartFinishRefill), the clean
+    /// driver file (Dispenser\Demo) in a temp folder, starts SysJobDispatch on it and plays the
+    /// view's part as 014 does: the refill dialog's OK at the fill position (Refill + StartFinishRefill), the clean
     /// dialog's OK at the cleaning position (AbortJob), the job list's row count and mixer list.
     /// </summary>
     public class SysJobTests : IDisposable
@@ -23,6 +23,9 @@ namespace SollaTra.Tests
         SysJobDispatch job;
         readonly List<string> log = new List<string>();
         bool holdRefill;        // leave a refill job waiting at the fill position
+        readonly ITestOutputHelper output;
+
+        public SysJobTests(ITestOutputHelper output) { this.output = output; }
 
         void Log(string s) { lock (log) log.Add(s); }
         bool Has(string s) { lock (log) return log.Contains(s); }
@@ -39,19 +42,21 @@ namespace SollaTra.Tests
             }
         }
 
-        /// <summary>Copies the demo machine, lets the test edit its .CCA/.Lev, starts the device.</summary>
+        static int copies;
+        string dir;
+
+        /// <summary>
+        /// Copies the demo machine, lets the test edit its .CCA/.Lev, starts the device. Each test
+        /// gets its own folder: the driver keeps one loaded driver file per path for the process.
+        /// </summary>
         SysJobDispatch Start(Action<XmlDocument, XmlDocument> edit = null)
         {
-            string dispensers = Path.Combine(TestRoot.Path, "Dispenser");
-            string demo = Directory.GetFiles(dispensers, "*.CCA", SearchOption.AllDirectories)
-                .First(f => Path.GetFileName(Path.GetDirectoryName(f)) != "SysJob");
-            string dir = Path.Combine(dispensers, "SysJob");
-            if (Directory.Exists(dir)) Directory.Delete(dir, true);
+            string demo = TestRoot.File("Dispenser/Demo/Demo.CCA");
+            dir = Path.Combine(Path.GetTempPath(), "SysJob" + Process.GetCurrentProcess().Id + "-" + (++copies));
             Directory.CreateDirectory(dir);
             foreach (string f in Directory.GetFiles(Path.GetDirectoryName(demo)))
-                File.Copy(f, Path.Combine(dir, Path.GetFileName(f)));
-            string cca = Path.Combine(dir, Path.GetFileName(demo));
-            string lev = Directory.GetFiles(dir, "*.Lev")[0];
+                File.Copy(f, Path.Combine(dir, Path.GetFileName(f)), true);
+            string cca = Path.Combine(dir, "Demo.CCA"), lev = Path.Combine(dir, "Demo.Lev");
             if (edit != null)
             {
                 XmlDocument c = new XmlDocument(), l = new XmlDocument();
@@ -87,7 +92,7 @@ namespace SollaTra.Tests
                 .Count(i => job.JobQueue[i].State == EnumJobState.jsPending || job.JobQueue[i].State == EnumJobState.jsProcessing);
             job.updateMixerJobCallBack = (id, code, times) => Log("Mixer:" + id + ":" + code);
 
-            job.InitializeIDSM(ConfigurationMain.DispenserPath + "\\SysJob\\" + Path.GetFileName(cca));
+            job.InitializeIDSM(dir + "\\Demo.CCA");
             WaitFor(() => Any("Init:"), "init");
             Assert.True(Has("Init:0"));
             Assert.True(job.Initilized);
@@ -138,10 +143,17 @@ namespace SollaTra.Tests
 
         public void Dispose()
         {
-            if (job == null || !job.Initilized) return;
-            WaitFor(() => !job.BusyDispenser, "idle before shutdown");
-            job.ShutdownIDSM();
-            WaitFor(() => Any("Shutdown:"), "shutdown");
+            lock (log) output.WriteLine(string.Join(" ", log));
+            if (job != null && job.Initilized && !Any("Shutdown:"))
+            {
+                try { WaitFor(() => !job.BusyDispenser, "idle before shutdown", 20000); }
+                finally
+                {
+                    job.ShutdownIDSM();
+                    WaitFor(() => Any("Shutdown:"), "shutdown");
+                }
+            }
+            if (dir != null) Directory.Delete(dir, true);
         }
 
         [Fact]
@@ -170,7 +182,6 @@ namespace SollaTra.Tests
             job = new SysJobDispatch(0);
             Assert.Throws<UnInitilizedException>(() => job.AddPurgeAllJob());
             Assert.Equal(0, job.JobQueue.Count);
-            job = null;
         }
 
         [Fact]
@@ -181,7 +192,6 @@ namespace SollaTra.Tests
             job.ShutdownIDSM();
             WaitFor(() => Any("Shutdown:"), "shutdown");
             Assert.True(Has("Shutdown:0"));
-            job = null;
         }
 
         [Fact]
@@ -214,7 +224,12 @@ namespace SollaTra.Tests
         [Fact]
         public void DoseLargerThanACanisterIsSplitIntoRelatedParts()
         {
-            Start((cca, lev) => Edit(cca, "Dispenser/SplitBigColorant", "1"));
+            Start((cca, lev) =>
+            {
+                Edit(cca, "Dispenser/SplitBigColorant", "1");
+                Edit(cca, "Canister1/MaxLevel", "0.3");
+                Edit(lev, "Canisters/Canister1/CurrentAmount", "0.3");
+            });
             string a = Can("1").ComponentId, b = Can("2").ComponentId;
             double cap = (Can("1").MaximumLevel - Can("1").MinimumLevel) * 1000;
             job.AddSysJob(Formula("1L", a, cap * 1.5, b, 10));

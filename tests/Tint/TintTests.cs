@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.IO;
+using System.Drawing;
 using SollaTra.Systems.PublicManager;
 using SollaTra.Tint;
 using Xunit;
@@ -10,14 +10,14 @@ namespace SollaTra.Tests
 {
     /// <summary>
     /// The tint business classes (020) over the access layer on embedded Firebird: the databases
-    /// are created from Data\SollatraSchema.sql under the test root at the first connection.
+    /// are created from Data\SollatraSchema.sql under the test root at the first connection
+    /// (unless app/Data brings them). Names are unique per test, so the order does not matter.
     /// </summary>
     public class TintTests
     {
-        static TintTests()
+        public TintTests()
         {
-            foreach (string file in Directory.GetFiles(TestRoot.File("Data"), "*.fdb"))
-                File.Delete(file);
+            Assert.NotNull(TestRoot.Path);
         }
 
         static readonly DataBaseType Std = DataBaseType.Standard;
@@ -196,6 +196,7 @@ namespace SollaTra.Tests
             DataRow head = found.Tables[StandFormulaData.FORMULA_TABLE].Rows[0];
             Assert.Equal("S-Sky", head[StandFormulaData.COLOR_NAME_FIELD]);
             Assert.Equal("S-L", head[StandFormulaData.BASE_UNIT_NAME_FIELD]);
+            Assert.Equal("1", head[StandFormulaData.COLORCRAD_FIELD]);
             DataRow[] lines = head.GetChildRows(StandFormulaData.RELATION_FORMULA);
             Assert.Equal(2, lines.Length);
             Assert.Equal("S-c2", lines[1][StandFormulaData.COMPONENT_CODE_FIELD]);
@@ -315,6 +316,21 @@ namespace SollaTra.Tests
 
             maintenance.DeleteDataBase();
             Assert.Equal(0, new ComponentBusiness(db).GetComponents().Tables[0].Rows.Count);
+        }
+
+        [Fact]
+        public void CanPictureWrapsANameALittleLongerThanALine()
+        {
+            for (int width = 30; width <= 120; width += 6)
+            {
+                using (Onetub tub = new Onetub())
+                using (Bitmap bitmap = new Bitmap(width, 160))
+                {
+                    tub.Size = new Size(width, 160);
+                    tub.Mytext = "Oxide Red Yellow 105";
+                    tub.DrawToBitmap(bitmap, new Rectangle(0, 0, width, 160));
+                }
+            }
         }
 
         [Fact]
