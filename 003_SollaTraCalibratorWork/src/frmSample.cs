@@ -694,7 +694,7 @@ namespace SollaTra.CalibratorWork
                 string ss = calibrator.Calibratorfile.Substring(calibrator.Calibratorfile.LastIndexOf("\\") + 1);
                 string name = ss;
                 string[] temp = name.Split('.');
-                string calibratorFile = ConfigurationMain.DispenserPath + "\\" + temp[0] + "\\Channel" + channelId.ToString() + "_" + LanguageConvert.ConvertDateStrToConfigStr(DateTime.Now) + ".fck";
+                string calibratorFile = ConfigurationMain.DispenserPath + "\\" + temp[0] + "\\Channel" + channelId.ToString() + "_" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".fck";
 
                 // channelsReturn is read only after the table write succeeds, so Channels reflects
                 // the table just saved.

@@ -123,14 +123,14 @@ namespace SollaTra.Tests
                 ((FileDialog)Get(d, "owner")).FileName = cca;
                 d.DialogResult = DialogResult.OK;
             });
-            Call(f, "toolStripButton2_Click");
+            Assert.Empty(Boxes(() => Call(f, "toolStripButton2_Click")));
             return cca;
         }
 
         static void Select(DataGridView grid, params int[] rows)
         {
             grid.ClearSelection();
-            grid.CurrentCell = grid[grid.Columns.Cast<DataGridViewColumn>().First(c => c.Visible).Index, rows[0]];
+            grid.CurrentCell = grid[grid.Columns.Contains("CODE") ? "CODE" : "Tubnumber", rows[0]];
             foreach (int r in rows)
                 if (grid.SelectionMode == DataGridViewSelectionMode.FullRowSelect)
                     grid.Rows[r].Selected = true;

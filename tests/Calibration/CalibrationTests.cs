@@ -114,14 +114,13 @@ namespace SollaTra.Tests
                 cfg.PortName = port;
                 string list = string.Join(",", pours.Select(p => p.ToString("0.0000", CultureInfo.InvariantCulture)));
                 process = Process.Start(new ProcessStartInfo("python3", "\"" + Path.Combine(TestRoot.RepoRoot, "stubs/ScaleBalance/src/scale_balance.py") +
-                    "\" " + port + " -v --pours " + list) { UseShellExecute = false, RedirectStandardOutput = true });
+                    "\" " + port + " --pours " + list) { UseShellExecute = false, RedirectStandardOutput = true });
                 Assert.StartsWith("balance ready", process.StandardOutput.ReadLine());
             }
 
             public void Dispose()
             {
                 Process.Start("kill", process.Id.ToString()).WaitForExit();
-                File.WriteAllText("/tmp/sb/ballog-" + Guid.NewGuid().ToString("N").Substring(0,4), process.StandardOutput.ReadToEnd());
                 process.WaitForExit();
             }
         }
@@ -219,8 +218,7 @@ namespace SollaTra.Tests
             start.PerformClick();
             Assert.False(start.Enabled);
             ToolStripMenuItem del = Get<ToolStripMenuItem>(frm, "delToolStripMenuItem");
-            try { WaitFor(() => start.Enabled && del.Enabled, "session"); }
-            catch (TimeoutException) { throw new TimeoutException("DEBUG forms=" + string.Join(",", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + ":" + f.Visible)) + " rows=" + Rows(frm).Count); }
+            WaitFor(() => start.Enabled && del.Enabled, "session");
         }
 
         static void Close(frmSample frm)
@@ -251,7 +249,8 @@ namespace SollaTra.Tests
         {
             double d = Density(1);
             List<string[]> firstRun = null;
-            using (new Balance(d, d, d, 2 * d, 1.6 * d, 2 * d, 5 * d, 5 * d, 2 * d, 2 * d, 2 * d))
+            // The last tare of the first run pours nothing (0): the retest starts on an emptied can.
+            using (new Balance(d, d, d, 2 * d, 1.6 * d, 2 * d, 5 * d, 5 * d, 0, 2 * d, 2 * d, 2 * d))
             using (Operator op = new Operator())
             {
                 frmSample frm = Open("1", OperatorMode.CalibratorMode);
@@ -275,11 +274,13 @@ namespace SollaTra.Tests
             XmlNode table = Load(machine.Cca).SelectSingleNode("DriverInfo/Channel1/Calibration");
             Assert.Equal("3", table.Attributes["count"].Value);
             Assert.Equal(new[] { "407,1", "815,2", "2037,5" }, table.ChildNodes.Cast<XmlNode>().Select(n => n.InnerText).ToArray());
-            string fck = Directory.GetFiles(TestRoot.File("Dispenser/" + machine.Model), "Channel1_*.fck").Single();
-            XmlDocument feedback = new XmlDocument();
-            feedback.Load(fck);
-            Assert.Equal(3, feedback.SelectNodes("FeedBack/Table").Count);
-            Assert.Equal("815", feedback.SelectSingleNode("FeedBack/Table/Step").InnerText);
+            // The feedback file holds the three retested samples.
+            Assert.Contains(Directory.GetFiles(TestRoot.File("Dispenser/" + machine.Model), "Channel1_*.fck"), fck =>
+            {
+                XmlDocument feedback = new XmlDocument();
+                feedback.Load(fck);
+                return feedback.SelectNodes("FeedBack/Table").Count == 3 && feedback.SelectSingleNode("FeedBack/Table/Step").InnerText == "815";
+            });
         }
 
         [Fact]

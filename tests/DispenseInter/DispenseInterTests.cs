@@ -24,18 +24,21 @@ namespace SollaTra.Tests
         Thread ui;
         DispenseInter.DispenseInter inter;
         int initResult = -1, downResult = -1;
+        static int machines;
 
         // ---- set-up -------------------------------------------------------------------------
 
         /// <summary>
-        /// Lays the demo machine out in &lt;root&gt;\DispenseInter (edits "Path=value;..." of the
+        /// Lays the demo machine out in &lt;root&gt;\DispenseInter\M&lt;n&gt; (edits "Path=value;..." of the
         /// driver file and of its level file), starts the host thread and calls InitDispenser.
         /// </summary>
         void Start(string driver = null, string levels = null, int localeID = 0, bool waitInit = true)
         {
             string root = TestRoot.Path;
             File.Copy(Path.Combine(TestRoot.RepoRoot, "app/Config/ComponentConfig.xml"), TestRoot.File("Config/ComponentConfig.xml"), true);
-            string dir = TestRoot.File("DispenseInter");
+            // A folder of its own per test: the driver keeps one driver file object per path.
+            string machine = "DispenseInter\\M" + (++machines);
+            string dir = TestRoot.File(machine);
             if (Directory.Exists(dir)) Directory.Delete(dir, true);
             Directory.CreateDirectory(dir);
             foreach (string f in Directory.GetFiles(TestRoot.File("Dispenser/Demo")))
@@ -44,7 +47,8 @@ namespace SollaTra.Tests
             Edit(Path.Combine(dir, "Demo.Lev"), levels);
 
             ManualResetEventSlim ready = new ManualResetEventSlim();
-            ui = new Thread(() => { host = new Form(); host.Handle.ToString(); ready.Set(); Application.Run(); });
+            // The host form is the loop's main form: Mono ends a thread's loop (ExitThread) through it.
+            ui = new Thread(() => { host = new Form(); host.Handle.ToString(); ready.Set(); Application.Run(new ApplicationContext(host)); });
             ui.SetApartmentState(ApartmentState.STA);
             ui.IsBackground = true;
             ui.Start();
@@ -57,7 +61,7 @@ namespace SollaTra.Tests
                 inter.ComOnShutDownDoneEvent += () => downResult = inter.ResultCode;
                 if (localeID != 0) inter.LocaleID = localeID;
                 // The code joins the driver file's folder with backslashes, as a Windows host passes it.
-                inter.InitDispenser(root + "\\DispenseInter\\Demo.CCA");
+                inter.InitDispenser(root + "\\" + machine + "\\Demo.CCA");
             });
             if (waitInit) WaitFor(() => initResult != -1, "init");
         }
@@ -112,7 +116,8 @@ namespace SollaTra.Tests
             while (!done())
             {
                 if (sw.ElapsedMilliseconds > ms)
-                    throw new TimeoutException(what + "; windows: " + string.Join(", ", OpenForms().Where(f => f.Visible).Select(f => f.GetType().Name + " " + f.Text)));
+                    throw new TimeoutException(what + "; windows: " + string.Join(", ", OpenForms().Where(f => f.Visible).Select(f => f.GetType().Name + " " + f.Text
+                        + string.Concat(f.Controls.OfType<Label>().Select(l => " [" + l.Text + "]")))));
                 Thread.Sleep(50);
             }
         }
@@ -275,7 +280,7 @@ namespace SollaTra.Tests
         [Fact]
         public void ATintJobBeforeInitIsRefusedAsUninitialized()
         {
-            Start("SimulationDelays/ValveInit=4000", null, 0, false);
+            Start("SimulationDelays/ValveInit=6000", null, 0, false);
             inter.ComponentStrings = "WH";
             inter.AmountStrings = "10";
             host.BeginInvoke(new Action(() => inter.AddTintJob()));

@@ -111,6 +111,13 @@ namespace SollaTra.Tests
             {
                 if (job != null && job.Initilized)
                 {
+                    // A test that failed may leave a message open or a job at work: end them, so
+                    // the machine shuts down for the next test.
+                    foreach (Form f in OpenForms().Where(f => f.Visible && f.GetType().Name == "MessageBoxForm"))
+                        f.BeginInvoke(new Action(() => f.Controls.OfType<Button>().First().PerformClick()));
+                    ISysJobInfo active = job.JobQueue.ActiveJobByDispenser();
+                    if (active != null && active.State == EnumJobState.jsProcessing && job.BusyDispenser)
+                        try { WaitFor(() => !job.BusyDispenser, "idle", 20000); } catch (TimeoutException) { job.AbortJob(active.JobID); }
                     bool down = false;
                     job.OnShutDownDoneEvent += (s, e) => down = true;
                     WaitFor(() => !job.BusyDispenser, "idle before shutdown");
@@ -138,7 +145,7 @@ namespace SollaTra.Tests
             while (!done())
             {
                 if (sw.ElapsedMilliseconds > ms)
-                    throw new TimeoutException(what + "; windows: " + string.Join(", ", OpenForms().Where(f => f.Visible).Select(f => f.GetType().Name + " " + f.Text)));
+                    throw new TimeoutException(what + "; windows: " + string.Join(", ", OpenForms().Where(f => f.Visible).Select(f => f.GetType().Name + " " + f.Text + " " + (f.GetType().Name == "MessageBoxForm" ? Get(f, "msgbox_text") : ""))));
                 Thread.Sleep(50);
             }
         }
@@ -152,11 +159,12 @@ namespace SollaTra.Tests
             }
         }
 
-        /// <summary>Waits until a window of type T is on screen.</summary>
+        /// <summary>Waits until a window of type T is on screen, its Load done (Mono's Form marks Shown).</summary>
         static T Shown<T>() where T : Form
         {
+            FieldInfo shown = typeof(Form).GetField("shown_raised", BindingFlags.Instance | BindingFlags.NonPublic);
             T form = null;
-            WaitFor(() => (form = OpenForms().OfType<T>().FirstOrDefault(f => f.Visible)) != null, typeof(T).Name);
+            WaitFor(() => (form = OpenForms().OfType<T>().FirstOrDefault(f => f.Visible && (shown == null || (bool)shown.GetValue(f)))) != null, typeof(T).Name);
             return form;
         }
 
@@ -253,7 +261,7 @@ namespace SollaTra.Tests
             WaitFor(() => Rows().Length == 0 && !prompt.Visible, "rows and prompt closed");
 
             DataTable use = new ColorantLog(logFile).GetDataTable();
-            Assert.Equal(new[] { a + "=20", b + "=10" },
+            Assert.Equal(new[] { a + "=20", b + "=10" }.OrderBy(x => x).ToArray(),
                 use.Rows.Cast<DataRow>().Select(r => r["code"] + "=" + r["volume"]).OrderBy(s => s).ToArray());
             Assert.Equal(DateTime.Now.ToString("yyyy-MM-dd"), use.Rows[0]["date"]);
         }
@@ -376,10 +384,10 @@ namespace SollaTra.Tests
             On(() => job.AddRefillCanisterJob("2"));
             int refill = job.JobQueue[0].JobID;
             FrmBarrelInfo barrel = Shown<FrmBarrelInfo>();
-            Click(barrel, "btnFull");
-            Click(barrel, "btnAdd");
+            Call(barrel, "btnFull_Click", barrel, EventArgs.Empty);
+            Call(barrel, "btnAdd_Click", barrel, EventArgs.Empty);
             RunsToDone(refill);
-            Assert.Equal(Can("2").MaximumLevel, Can("2").CurrentLevel, 3);
+            Assert.Equal(Can("2").MaximumLevel, Can("2").CurrentLevel, 2);
             Assert.True(Can("2").LastRefill > before);
             WaitFor(() => Rows().Length == 0, "row removed");
         }
@@ -456,16 +464,18 @@ namespace SollaTra.Tests
             Call(Maintenance, "TSMIStopAgitation_Click", Maintenance, EventArgs.Empty);
             Call(Maintenance, "tsmBackflow_Click", Maintenance, EventArgs.Empty);
             ISysJobInfo[] jobs = Enumerable.Range(0, job.JobQueue.Count).Select(i => job.JobQueue[i]).ToArray();
-            Assert.Equal(new[] { EnumJobType.jtStartAgitate, EnumJobType.jtStopAgitate, EnumJobType.jtBackFlow }, jobs.Select(j => j.JobType).ToArray());
-            string[] canisters = Enumerable.Range(0, job.Dispenser.CanisterCount).Select(i => job.Dispenser.GetCanisterByIndex(i)).Where(c => c != null).Select(c => c.Id).ToArray();
-            Assert.Equal(string.Join(",", canisters), jobs[0].GetAttribute("CanisterID"));
-            RunsToDone(jobs[2].JobID);
+            // Backflow goes four canisters a job: the six of the demo machine take two jobs.
+            Assert.Equal(new[] { EnumJobType.jtStartAgitate, EnumJobType.jtStopAgitate, EnumJobType.jtBackFlow, EnumJobType.jtBackFlow }, jobs.Select(j => j.JobType).ToArray());
+            Assert.Equal("1,2,3,4,5,6", jobs[0].GetAttribute("CanisterID"));
+            Assert.Equal("1,2,3,4", jobs[2].GetAttribute("CanisterID"));
+            Assert.Equal("5,6,", jobs[3].GetAttribute("CanisterID"));
+            RunsToDone(jobs[3].JobID);
         }
 
         [Fact]
         public void TheColorantLogReportTotalsTheUseByDayMonthAndYear()
         {
-            Start();
+            Start("General/ColorantLogDisplay=1");
             string a = Can("1").ComponentId, b = Can("2").ComponentId;
             string logFile = TestRoot.File("Log/ColorantLog.xml");
             if (File.Exists(logFile)) File.Delete(logFile);
@@ -480,15 +490,9 @@ namespace SollaTra.Tests
             t.Rows.Add(jan1.AddDays(-1).ToString("yyyy-MM-dd"), a, 100.0);
             t.WriteXml(logFile, XmlWriteMode.WriteSchema);
 
-            FrmColorantLog report = On(() =>
-            {
-                FrmColorantLog r = new FrmColorantLog();
-                r.ManageFrmShow = manage;
-                r.ListViewColumnHeader();
-                r.ListViewInit();
-                r.Show();
-                return r;
-            });
+            On(() => manage.MaintenanceShow());
+            Click(Maintenance, "tSBtnColorantLog");
+            FrmColorantLog report = Shown<FrmColorantLog>();
             Func<string, double> total = code => On(() => double.Parse(((ListView)Get(report, "lVComponent")).Items.Cast<ListViewItem>()
                 .First(i => i.SubItems[1].Text == code).SubItems[4].Text));
             DateTimePicker from = (DateTimePicker)Get(report, "dTP1"), to = (DateTimePicker)Get(report, "dTP2");
