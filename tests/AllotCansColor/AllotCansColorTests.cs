@@ -120,10 +120,12 @@ namespace SollaTra.Tests
             string cca = DriverFile();
             WhenShown("DialogForm", d =>
             {
-                ((FileDialog)Get(d, "owner")).FileName = cca;
-                d.DialogResult = DialogResult.OK;
+                object dialog = Get(d, "owner");
+                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Any).GetValue(dialog)).Text = cca;
+                ((Button)typeof(FileDialog).GetField("openSaveButton", Any).GetValue(dialog)).PerformClick();
             });
             Assert.Empty(Boxes(() => Call(f, "toolStripButton2_Click")));
+            Assert.Equal(cca, typeof(AllotCansColor).GetField("pathFile", Any).GetValue(null));
             return cca;
         }
 

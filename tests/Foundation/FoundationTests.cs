@@ -128,7 +128,8 @@ namespace SollaTra.Tests
         public void StepAndErrorLogsAppendLines()
         {
             string logDir = TestRoot.File("log");
-            if (Directory.Exists(logDir)) Directory.Delete(logDir, true);
+            foreach (string dir in new[] { logDir, TestRoot.File("Log") })
+                if (Directory.Exists(dir)) Directory.Delete(dir, true);
             string step = ConfigurationMain.LogPath + @"\Step.log";
             Assert.True(ApplicationLog.WriteStep(step, "t1", "src", "site", "first"));
             Assert.True(ApplicationLog.WriteStep(step, "t2", "src", "site", "second"));
