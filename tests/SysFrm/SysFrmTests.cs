@@ -23,7 +23,7 @@ namespace SollaTra.Tests
     /// Config\ComponentConfig.xml, as the host's ManageFrm(dispatch, 1)). The tests press the
     /// windows' buttons the way the operator does and read the machine and the windows back.
     /// </summary>
-    public class SysFrmTests : IDisposable
+    public class SysFrmTests : IDisposable, IClassFixture<SysFrmTests.UiThreadEnd>
     {
         readonly Dictionary<string, string> savedConfig = new Dictionary<string, string>();
         /// <summary>One UI thread for all the tests (as the host has one); each test's windows are closed after it.</summary>
@@ -55,7 +55,7 @@ namespace SollaTra.Tests
             if (host == null)
             {
                 ManualResetEventSlim ready = new ManualResetEventSlim();
-                Thread ui = new Thread(() => { host = new Form(); host.Handle.ToString(); ready.Set(); Application.Run(); });
+                Thread ui = new Thread(() => { host = new Form(); host.Handle.ToString(); ready.Set(); Application.Run(new ApplicationContext(host)); });
                 ui.SetApartmentState(ApartmentState.STA);
                 ui.IsBackground = true;
                 ui.Start();
@@ -103,6 +103,18 @@ namespace SollaTra.Tests
                 doc.DocumentElement.SelectSingleNode(kv[0]).InnerText = kv[1];
             }
             doc.Save(path);
+        }
+
+        /// <summary>Ends the UI thread after the class, so no second message loop runs beside later tests' windows.</summary>
+        public class UiThreadEnd : IDisposable
+        {
+            public void Dispose()
+            {
+                if (host == null) return;
+                Form h = host;
+                host = null;
+                h.Invoke((Action)h.Close);
+            }
         }
 
         public void Dispose()
