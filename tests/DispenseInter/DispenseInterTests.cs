@@ -100,7 +100,7 @@ namespace SollaTra.Tests
                 {
                     foreach (Form f in OpenForms().Where(f => f != host))
                         try { f.Invoke(new Action(f.Dispose)); } catch (Exception) { }
-                    host.Invoke(new Action(Application.ExitThread));
+                    host.Invoke(new Action(host.Close));
                     ui.Join(10000);
                 }
             }
