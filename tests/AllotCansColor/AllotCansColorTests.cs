@@ -158,169 +158,196 @@ namespace SollaTra.Tests
         [Fact]
         public void ColorantsAreListedFromEachDatabase()
         {
-            TestRoot.Path.ToString();
-            AllotCansColor f = Start(false);
-            foreach (KeyValuePair<DataBaseType, string> db in new Dictionary<DataBaseType, string> {
-                { DataBaseType.Standard, "标准配方ToolStripMenuItem1_Click" }, { DataBaseType.Customer, "客户配方ToolStripMenuItem1_Click" }, { DataBaseType.Dispensed, "历史配方ToolStripMenuItem1_Click" } })
+            Ui.Run(() =>
             {
-                string code = "AC-" + db.Key;
-                ComponentData added;
-                new ComponentBusiness(db.Key).Add(code, code + " name", 1, 1.25, 10, 255, 0, 0, 0, 0, 0, 0, 0, 0, 0, "G", "", out added);
-                Assert.Empty(Boxes(() => Call(f, db.Value)));
-                DataGridView grid = Grid(f, 2);
-                DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["CODE"].Value == code);
-                Assert.Equal(1.25, Convert.ToDouble(row.Cells["DENSITY"].Value));
-                Assert.Equal(false, row.Cells["checked"].Value);
-            }
-            Quit(f);
+                TestRoot.Path.ToString();
+                AllotCansColor f = Start(false);
+                foreach (KeyValuePair<DataBaseType, string> db in new Dictionary<DataBaseType, string> {
+                    { DataBaseType.Standard, "标准配方ToolStripMenuItem1_Click" }, { DataBaseType.Customer, "客户配方ToolStripMenuItem1_Click" }, { DataBaseType.Dispensed, "历史配方ToolStripMenuItem1_Click" } })
+                {
+                    string code = "AC-" + db.Key;
+                    ComponentData added;
+                    new ComponentBusiness(db.Key).Add(code, code + " name", 1, 1.25, 10, 255, 0, 0, 0, 0, 0, 0, 0, 0, 0, "G", "", out added);
+                    Assert.Empty(Boxes(() => Call(f, db.Value)));
+                    DataGridView grid = Grid(f, 2);
+                    DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["CODE"].Value == code);
+                    Assert.Equal(1.25, Convert.ToDouble(row.Cells["DENSITY"].Value));
+                    Assert.Equal(false, row.Cells["checked"].Value);
+                }
+                Quit(f);
+            });
         }
 
         [Fact]
         public void ColorantsComeFromComponentConfigAndCanistersFromTheDriverFile()
         {
-            AllotCansColor f = Start();
-            Assert.Equal(new[] { "A", "B", "C" }, Grid(f, 2).Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["CODE"].Value));
-            Assert.False(((ToolStripMenuItem)Get(f, "MenuItem11")).Available);
-            Open(f);
-            Assert.Equal(4, Grid(f, 1).Rows.Count);
-            Assert.Equal(new[] { "C1", "", "This canister", "" }, Enumerable.Range(1, 4).Select(i => Cell(f, i)));
-            Assert.Equal("1.1", Convert.ToString(Grid(f, 1)["ColorDensity", 0].Value));
-            Quit(f);
+            Ui.Run(() =>
+            {
+                AllotCansColor f = Start();
+                Assert.Equal(new[] { "A", "B", "C" }, Grid(f, 2).Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["CODE"].Value));
+                Assert.False(((ToolStripMenuItem)Get(f, "MenuItem11")).Available);
+                Open(f);
+                Assert.Equal(4, Grid(f, 1).Rows.Count);
+                Assert.Equal(new[] { "C1", "", "This canister", "" }, Enumerable.Range(1, 4).Select(i => Cell(f, i)));
+                Assert.Equal("1.1", Convert.ToString(Grid(f, 1)["ColorDensity", 0].Value));
+                Quit(f);
+            });
         }
 
         [Fact]
         public void HandAllotAsksBeforeReusingACodeAndRefusesADisabledCanister()
         {
-            AllotCansColor f = Start();
-            Open(f);
-            Select(Grid(f, 2), 0);
-            Select(Grid(f, 1), 1);
-            Assert.Empty(Boxes(() => Call(f, "toolStripButton12_Click")));
-            Assert.Equal("A", Cell(f, 2));
-            Assert.Equal(true, Grid(f, 2)["checked", 0].Value);
+            Ui.Run(() =>
+            {
+                AllotCansColor f = Start();
+                Open(f);
+                Select(Grid(f, 2), 0);
+                Select(Grid(f, 1), 1);
+                Assert.Empty(Boxes(() => Call(f, "toolStripButton12_Click")));
+                Assert.Equal("A", Cell(f, 2));
+                Assert.Equal(true, Grid(f, 2)["checked", 0].Value);
 
-            Select(Grid(f, 1), 3);
-            List<string> asked = Boxes(() => Call(f, "toolStripButton12_Click"), DialogResult.No);
-            Assert.Equal(new[] { "This colorant has been assigned to NO 2  Canister , reassigned ? " }, asked);
-            Assert.Equal("", Cell(f, 4));
-            Boxes(() => Call(f, "toolStripButton12_Click"), DialogResult.Yes);
-            Assert.Equal("A", Cell(f, 4));
+                Select(Grid(f, 1), 3);
+                List<string> asked = Boxes(() => Call(f, "toolStripButton12_Click"), DialogResult.No);
+                Assert.Equal(new[] { "This colorant has been assigned to NO 2  Canister , reassigned ? " }, asked);
+                Assert.Equal("", Cell(f, 4));
+                Boxes(() => Call(f, "toolStripButton12_Click"), DialogResult.Yes);
+                Assert.Equal("A", Cell(f, 4));
 
-            Select(Grid(f, 1), 2);
-            Assert.Equal(new[] { "This canister is not in used please select again" }, Boxes(() => Call(f, "toolStripButton12_Click")));
-            Assert.Equal("This canister", Cell(f, 3));
-            Quit(f);
+                Select(Grid(f, 1), 2);
+                Assert.Equal(new[] { "This canister is not in used please select again" }, Boxes(() => Call(f, "toolStripButton12_Click")));
+                Assert.Equal("This canister", Cell(f, 3));
+                Quit(f);
+            });
         }
 
         [Fact]
         public void AutoAllotForwardAndReverseSkipDisabledCanisters()
         {
-            AllotCansColor f = Start();
-            Open(f);
-            Select(Grid(f, 1), 0);
-            Call(f, "正向依次分配ToolStripMenuItem_Click");
-            Assert.Equal(new[] { "A", "B", "This canister", "C" }, Enumerable.Range(1, 4).Select(i => Cell(f, i)));
-            Call(f, "逆向依次分配ToolStripMenuItem_Click");
-            Assert.Equal(new[] { "C", "B", "This canister", "A" }, Enumerable.Range(1, 4).Select(i => Cell(f, i)));
-            Assert.Equal("1.2", Convert.ToString(Grid(f, 1)["ColorDensity", 3].Value));
-            Quit(f);
+            Ui.Run(() =>
+            {
+                AllotCansColor f = Start();
+                Open(f);
+                Select(Grid(f, 1), 0);
+                Call(f, "正向依次分配ToolStripMenuItem_Click");
+                Assert.Equal(new[] { "A", "B", "This canister", "C" }, Enumerable.Range(1, 4).Select(i => Cell(f, i)));
+                Call(f, "逆向依次分配ToolStripMenuItem_Click");
+                Assert.Equal(new[] { "C", "B", "This canister", "A" }, Enumerable.Range(1, 4).Select(i => Cell(f, i)));
+                Assert.Equal("1.2", Convert.ToString(Grid(f, 1)["ColorDensity", 3].Value));
+                Quit(f);
+            });
         }
 
         [Fact]
         public void CanistersAreDisabledAndEnabled()
         {
-            AllotCansColor f = Start();
-            Open(f);
-            Select(Grid(f, 1), 0, 1);
-            Call(f, "此桶禁用ToolStripMenuItem_Click");
-            Assert.Equal(new[] { "This canister", "This canister", "This canister", "" }, Enumerable.Range(1, 4).Select(i => Cell(f, i)));
-            Select(Grid(f, 1), 1, 2);
-            Call(f, "此桶启用ToolStripMenuItem_Click");
-            Assert.Equal(new[] { "This canister", "", "", "" }, Enumerable.Range(1, 4).Select(i => Cell(f, i)));
-            Quit(f);
+            Ui.Run(() =>
+            {
+                AllotCansColor f = Start();
+                Open(f);
+                Select(Grid(f, 1), 0, 1);
+                Call(f, "此桶禁用ToolStripMenuItem_Click");
+                Assert.Equal(new[] { "This canister", "This canister", "This canister", "" }, Enumerable.Range(1, 4).Select(i => Cell(f, i)));
+                Select(Grid(f, 1), 1, 2);
+                Call(f, "此桶启用ToolStripMenuItem_Click");
+                Assert.Equal(new[] { "This canister", "", "", "" }, Enumerable.Range(1, 4).Select(i => Cell(f, i)));
+                Quit(f);
+            });
         }
 
         [Fact]
         public void SaveWritesCodesDensitiesAndColorantConfig()
         {
-            AllotCansColor f = Start();
-            string cca = Open(f);
-            Select(Grid(f, 1), 0);
-            Call(f, "逆向依次分配ToolStripMenuItem_Click");
-            Select(Grid(f, 1), 0);
-            Call(f, "此桶禁用ToolStripMenuItem_Click");
-            Assert.Equal(new[] { "Saved successfully" }, Boxes(() => Call(f, "toolStripButton3_Click")));
+            Ui.Run(() =>
+            {
+                AllotCansColor f = Start();
+                string cca = Open(f);
+                Select(Grid(f, 1), 0);
+                Call(f, "逆向依次分配ToolStripMenuItem_Click");
+                Select(Grid(f, 1), 0);
+                Call(f, "此桶禁用ToolStripMenuItem_Click");
+                Assert.Equal(new[] { "Saved successfully" }, Boxes(() => Call(f, "toolStripButton3_Click")));
 
-            Assert.Equal(new[] { "", "B", "", "A" }, Enumerable.Range(1, 4).Select(i => Item(cca, "Canister" + i + "/ComponentID")));
-            Assert.Equal(new[] { "1", "0", "1", "0" }, Enumerable.Range(1, 4).Select(i => Item(cca, "Canister" + i + "/Disabled")));
-            Assert.Equal("1.3", Item(cca, "Canister2/ComponentDensity"));
-            XmlDocument level = new XmlDocument();
-            level.Load(cca.Replace("\\Allot.CCA", "/Allot.Lev"));
-            Assert.Equal("0", level.SelectSingleNode("Level/Canisters/Canister2/CurrentAmount").InnerText);
+                Assert.Equal(new[] { "", "B", "", "A" }, Enumerable.Range(1, 4).Select(i => Item(cca, "Canister" + i + "/ComponentID")));
+                Assert.Equal(new[] { "1", "0", "1", "0" }, Enumerable.Range(1, 4).Select(i => Item(cca, "Canister" + i + "/Disabled")));
+                Assert.Equal("1.3", Item(cca, "Canister2/ComponentDensity"));
+                XmlDocument level = new XmlDocument();
+                level.Load(cca.Replace("\\Allot.CCA", "/Allot.Lev"));
+                Assert.Equal("0", level.SelectSingleNode("Level/Canisters/Canister2/CurrentAmount").InnerText);
 
-            XmlDocument colorants = new XmlDocument();
-            colorants.Load(Colorants);
-            Assert.Equal(new[] { "1::", "2:B:1.3", "3::", "4:A:1.2" }, colorants.SelectNodes("ColorantConfig/Info").Cast<XmlNode>()
-                .Select(n => n["Can"].InnerText + ":" + n["Color"].InnerText + ":" + n["Density"].InnerText));
-            Quit(f);
+                XmlDocument colorants = new XmlDocument();
+                colorants.Load(Colorants);
+                Assert.Equal(new[] { "1::", "2:B:1.3", "3::", "4:A:1.2" }, colorants.SelectNodes("ColorantConfig/Info").Cast<XmlNode>()
+                    .Select(n => n["Can"].InnerText + ":" + n["Color"].InnerText + ":" + n["Density"].InnerText));
+                Quit(f);
+            });
         }
 
         [Fact]
         public void SettingsFormReadsAndWritesFillSideAndPurgeInterval()
         {
-            AllotCansColor f = Start();
-            string cca = Open(f);
-            bool left = false;
-            decimal hours = 0;
-            WhenShown("Config", d =>
+            Ui.Run(() =>
             {
-                left = ((RadioButton)Get(d, "rbLeft")).Checked;
-                hours = ((NumericUpDown)Get(d, "numPurgeInterVal")).Value;
-                ((RadioButton)Get(d, "rbRight")).Checked = true;
-                ((NumericUpDown)Get(d, "numPurgeInterVal")).Value = 30;
-                ((Button)Get(d, "btnOK")).PerformClick();
-            });
-            Call(f, "ToolStripMenuItem_Click");
-            Assert.True(left);
-            Assert.Equal(12, hours);
-            Assert.Equal(new List<string> { "3", "30" }, Config.configSets);
+                AllotCansColor f = Start();
+                string cca = Open(f);
+                bool left = false;
+                decimal hours = 0;
+                WhenShown("Config", d =>
+                {
+                    left = ((RadioButton)Get(d, "rbLeft")).Checked;
+                    hours = ((NumericUpDown)Get(d, "numPurgeInterVal")).Value;
+                    ((RadioButton)Get(d, "rbRight")).Checked = true;
+                    ((NumericUpDown)Get(d, "numPurgeInterVal")).Value = 30;
+                    ((Button)Get(d, "btnOK")).PerformClick();
+                });
+                Call(f, "ToolStripMenuItem_Click");
+                Assert.True(left);
+                Assert.Equal(12, hours);
+                Assert.Equal(new List<string> { "3", "30" }, Config.configSets);
 
-            Select(Grid(f, 1), 1);
-            Call(f, "toolStripButton12_Click");
-            Boxes(() => Call(f, "toolStripButton3_Click"));
-            Assert.Equal("3", Item(cca, "ChannelDefaults/FillOffset"));
-            Assert.Equal(new[] { "3", "3", "3", "3" }, Enumerable.Range(1, 4).Select(i => Item(cca, "Canister" + i + "/FillOffset")));
-            Assert.Equal(new[] { "30", "30", "30", "30" }, Enumerable.Range(1, 4).Select(i => Item(cca, "Channel" + i + "/PurgeInterVal")));
-            Quit(f);
+                Select(Grid(f, 1), 1);
+                Call(f, "toolStripButton12_Click");
+                Boxes(() => Call(f, "toolStripButton3_Click"));
+                Assert.Equal("3", Item(cca, "ChannelDefaults/FillOffset"));
+                Assert.Equal(new[] { "3", "3", "3", "3" }, Enumerable.Range(1, 4).Select(i => Item(cca, "Canister" + i + "/FillOffset")));
+                Assert.Equal(new[] { "30", "30", "30", "30" }, Enumerable.Range(1, 4).Select(i => Item(cca, "Channel" + i + "/PurgeInterVal")));
+                Quit(f);
+            });
         }
 
         [Fact]
         public void ClosingWithUnsavedChangesAsksAndSaves()
         {
-            AllotCansColor f = Start();
-            string cca = Open(f);
-            Select(Grid(f, 1), 1);
-            Call(f, "toolStripButton12_Click");
-            List<string> asked = Boxes(() => f.Close(), DialogResult.Yes);
-            Assert.Equal(new[] { " Whether or not Save ", "Saved successfully" }, asked);
-            Assert.Equal("A", Item(cca, "Canister2/ComponentID"));
-            Assert.True(f.IsDisposed || !f.Visible);
-            File.Delete(Components);
+            Ui.Run(() =>
+            {
+                AllotCansColor f = Start();
+                string cca = Open(f);
+                Select(Grid(f, 1), 1);
+                Call(f, "toolStripButton12_Click");
+                List<string> asked = Boxes(() => f.Close(), DialogResult.Yes);
+                Assert.Equal(new[] { " Whether or not Save ", "Saved successfully" }, asked);
+                Assert.Equal("A", Item(cca, "Canister2/ComponentID"));
+                Assert.True(f.IsDisposed || !f.Visible);
+                File.Delete(Components);
+            });
         }
 
         [Fact]
         public void SavingWithNoDriverFileOpenWritesNothing()
         {
-            AllotCansColor f = Start();
-            File.Delete(Colorants);
-            Assert.Empty(Boxes(() => Call(f, "toolStripButton3_Click")));
-            Assert.False(File.Exists(Colorants));
-            bool ok = true;
-            WhenShown("Config", d => { ok = ((Button)Get(d, "btnOK")).Enabled; d.Close(); });
-            Call(f, "ToolStripMenuItem_Click");
-            Assert.False(ok);
-            Assert.False(Config.readfile);
-            Quit(f);
+            Ui.Run(() =>
+            {
+                AllotCansColor f = Start();
+                File.Delete(Colorants);
+                Assert.Empty(Boxes(() => Call(f, "toolStripButton3_Click")));
+                Assert.False(File.Exists(Colorants));
+                bool ok = true;
+                WhenShown("Config", d => { ok = ((Button)Get(d, "btnOK")).Enabled; d.Close(); });
+                Call(f, "ToolStripMenuItem_Click");
+                Assert.False(ok);
+                Assert.False(Config.readfile);
+                Quit(f);
+            });
         }
     }
 }

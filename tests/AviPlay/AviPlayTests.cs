@@ -12,20 +12,25 @@ namespace SollaTra.Tests
     /// <summary>AviPlayControl (002) playing small AVI clips the tests write, on a shown form.</summary>
     public class AviPlayTests : IDisposable
     {
-        readonly Form form = new Form { StartPosition = FormStartPosition.Manual, Location = new Point(0, 0), ClientSize = new Size(120, 80) };
-        readonly AviPlayControl avi = new AviPlayControl { Location = new Point(10, 10), Size = new Size(40, 30), BackColor = Color.Yellow };
+        Form form;
+        AviPlayControl avi;
         readonly string file = Path.Combine(Path.GetTempPath(), "aviplaytest.avi");
 
         public AviPlayTests()
         {
-            form.Controls.Add(avi);
-            form.Show();
-            Pump(200);
+            Ui.Run(() =>
+            {
+                form = new Form { StartPosition = FormStartPosition.Manual, Location = new Point(0, 0), ClientSize = new Size(120, 80) };
+                avi = new AviPlayControl { Location = new Point(10, 10), Size = new Size(40, 30), BackColor = Color.Yellow };
+                form.Controls.Add(avi);
+                form.Show();
+                Pump(200);
+            });
         }
 
         public void Dispose()
         {
-            form.Dispose();
+            Ui.Run(form.Dispose);
             File.Delete(file);
         }
 
@@ -93,72 +98,87 @@ namespace SollaTra.Tests
         [Fact]
         public void LoadCountsFramesAndSeekShowsThatFrame()
         {
-            WriteFourColours();
-            Assert.True(avi.LoadFile());
-            Assert.Equal(4, avi.FrameCount);
-            avi.AVISeek(2);
-            Assert.Equal(2, avi.CurrentFrame);
-            Assert.Equal(Color.Blue.ToArgb(), Screen(3, 3).ToArgb());
-            Assert.Equal(Color.Yellow.ToArgb(), Screen(20, 20).ToArgb());
+            Ui.Run(() =>
+            {
+                WriteFourColours();
+                Assert.True(avi.LoadFile());
+                Assert.Equal(4, avi.FrameCount);
+                avi.AVISeek(2);
+                Assert.Equal(2, avi.CurrentFrame);
+                Assert.Equal(Color.Blue.ToArgb(), Screen(3, 3).ToArgb());
+                Assert.Equal(Color.Yellow.ToArgb(), Screen(20, 20).ToArgb());
+            });
         }
 
         [Fact]
         public void PlayAdvancesFramesAndStopHoldsThem()
         {
-            WriteFourColours();
-            avi.LoadFile();
-            Assert.True(avi.AVIPlay());
-            for (int i = 0; i < 40 && avi.CurrentFrame == 0; i++) Pump(50);
-            Assert.True(avi.Playing);
-            Assert.NotEqual(0, avi.CurrentFrame);
-            Assert.True(avi.AVIStop());
-            int held = avi.CurrentFrame;
-            Pump(350);
-            Assert.False(avi.Playing);
-            Assert.Equal(held, avi.CurrentFrame);
-            Assert.Equal(new[] { Color.Red, Color.Lime, Color.Blue, Color.White }[held].ToArgb(), Screen(3, 3).ToArgb());
+            Ui.Run(() =>
+            {
+                WriteFourColours();
+                avi.LoadFile();
+                Assert.True(avi.AVIPlay());
+                for (int i = 0; i < 40 && avi.CurrentFrame == 0; i++) Pump(50);
+                Assert.True(avi.Playing);
+                Assert.NotEqual(0, avi.CurrentFrame);
+                Assert.True(avi.AVIStop());
+                int held = avi.CurrentFrame;
+                Pump(350);
+                Assert.False(avi.Playing);
+                Assert.Equal(held, avi.CurrentFrame);
+                Assert.Equal(new[] { Color.Red, Color.Lime, Color.Blue, Color.White }[held].ToArgb(), Screen(3, 3).ToArgb());
+            });
         }
 
         [Fact]
         public void LoadOfFileThatIsNoAviFails()
         {
-            File.WriteAllText(file, "RIFF....WAVEfmt not a clip");
-            avi.FileName = file;
-            Assert.False(avi.LoadFile());
-            Assert.Equal(0, avi.FrameCount);
-            Assert.False(avi.AVIPlay());
+            Ui.Run(() =>
+            {
+                File.WriteAllText(file, "RIFF....WAVEfmt not a clip");
+                avi.FileName = file;
+                Assert.False(avi.LoadFile());
+                Assert.Equal(0, avi.FrameCount);
+                Assert.False(avi.AVIPlay());
+            });
         }
 
         [Fact]
         public void TransparentColourShowsBackColour()
         {
-            Write(8, 8, 24, 0, new int[0], Frame(Color.Magenta, Color.Lime));
-            avi.FileName = file;
-            avi.LoadFile();
-            avi.TransparentColor = ColorTranslator.ToWin32(Color.Magenta);
-            Assert.Equal(Color.Magenta.ToArgb(), Screen(1, 1).ToArgb());
-            avi.Transparent = true;
-            Assert.Equal(Color.Yellow.ToArgb(), Screen(1, 1).ToArgb());
-            Assert.Equal(Color.Lime.ToArgb(), Screen(6, 1).ToArgb());
+            Ui.Run(() =>
+            {
+                Write(8, 8, 24, 0, new int[0], Frame(Color.Magenta, Color.Lime));
+                avi.FileName = file;
+                avi.LoadFile();
+                avi.TransparentColor = ColorTranslator.ToWin32(Color.Magenta);
+                Assert.Equal(Color.Magenta.ToArgb(), Screen(1, 1).ToArgb());
+                avi.Transparent = true;
+                Assert.Equal(Color.Yellow.ToArgb(), Screen(1, 1).ToArgb());
+                Assert.Equal(Color.Lime.ToArgb(), Screen(6, 1).ToArgb());
+            });
         }
 
         [Fact]
         public void Rle8DeltaFrameDrawsOverPreviousFrame()
         {
-            // palette 0 black, 1 red, 2 lime; frame 0 all red; frame 1: move to x2 of the bottom row,
-            // run of 2 lime, end of line, 3 literal pixels lime/black/lime on the top row, end of bitmap.
-            Write(4, 2, 8, 1, new[] { 0, 0xFF0000, 0x00FF00 },
-                new byte[] { 4, 1, 0, 0, 4, 1, 0, 1 },
-                new byte[] { 0, 2, 2, 0, 2, 2, 0, 0, 0, 3, 2, 0, 2, 0, 0, 1 });
-            avi.FileName = file;
-            Assert.True(avi.LoadFile());
-            avi.AVISeek(1);
-            Color[] top = { Color.Lime, Color.Black, Color.Lime, Color.Red }, bottom = { Color.Red, Color.Red, Color.Lime, Color.Lime };
-            for (int x = 0; x < 4; x++)
+            Ui.Run(() =>
             {
-                Assert.Equal(top[x].ToArgb(), Screen(x, 0).ToArgb());
-                Assert.Equal(bottom[x].ToArgb(), Screen(x, 1).ToArgb());
-            }
+                // palette 0 black, 1 red, 2 lime; frame 0 all red; frame 1: move to x2 of the bottom row,
+                // run of 2 lime, end of line, 3 literal pixels lime/black/lime on the top row, end of bitmap.
+                Write(4, 2, 8, 1, new[] { 0, 0xFF0000, 0x00FF00 },
+                    new byte[] { 4, 1, 0, 0, 4, 1, 0, 1 },
+                    new byte[] { 0, 2, 2, 0, 2, 2, 0, 0, 0, 3, 2, 0, 2, 0, 0, 1 });
+                avi.FileName = file;
+                Assert.True(avi.LoadFile());
+                avi.AVISeek(1);
+                Color[] top = { Color.Lime, Color.Black, Color.Lime, Color.Red }, bottom = { Color.Red, Color.Red, Color.Lime, Color.Lime };
+                for (int x = 0; x < 4; x++)
+                {
+                    Assert.Equal(top[x].ToArgb(), Screen(x, 0).ToArgb());
+                    Assert.Equal(bottom[x].ToArgb(), Screen(x, 1).ToArgb());
+                }
+            });
         }
     }
 }

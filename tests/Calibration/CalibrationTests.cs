@@ -247,217 +247,241 @@ namespace SollaTra.Tests
         [Fact]
         public void CalibrationSessionRetestsTheRedPointAndOkWritesTheTable()
         {
-            double d = Density(1);
-            List<string[]> firstRun = null;
-            // The last tare of the first run pours nothing (0): the retest starts on an emptied can.
-            using (new Balance(d, d, d, 2 * d, 1.6 * d, 2 * d, 5 * d, 5 * d, 0, 2 * d, 2 * d, 2 * d))
-            using (Operator op = new Operator())
+            Ui.Run(() =>
             {
-                frmSample frm = Open("1", OperatorMode.CalibratorMode);
-                op.OnMessage = text => { if (text == "Do you want to test the red items again?") firstRun = Rows(frm); };
-                Run(frm);
-                WaitFor(() => op.Saw("Do you want to test the red items again?") && Get<Button>(frm, "btOk").Enabled, "retest");
+                double d = Density(1);
+                List<string[]> firstRun = null;
+                // The last tare of the first run pours nothing (0): the retest starts on an emptied can.
+                using (new Balance(d, d, d, 2 * d, 1.6 * d, 2 * d, 5 * d, 5 * d, 0, 2 * d, 2 * d, 2 * d))
+                using (Operator op = new Operator())
+                {
+                    frmSample frm = Open("1", OperatorMode.CalibratorMode);
+                    op.OnMessage = text => { if (text == "Do you want to test the red items again?") firstRun = Rows(frm); };
+                    Run(frm);
+                    WaitFor(() => op.Saw("Do you want to test the red items again?") && Get<Button>(frm, "btOk").Enabled, "retest");
 
-                // 8 samples listed with their deviation; the 2 ml sample 20 % low is the red one.
-                Assert.Equal(8, firstRun.Count);
-                Assert.Equal(new[] { "1", "407", "1", "1", "0", "0" }, firstRun[0]);
-                Assert.Equal(new[] { "5", "815", "2", "1.6", "0.4", "20" }, firstRun[4]);
-                // The retest takes the three 2 ml samples again.
-                List<string[]> retest = Rows(frm);
-                Assert.Equal(3, retest.Count);
-                Assert.All(retest, r => Assert.Equal("2", r[3]));
+                    // 8 samples listed with their deviation; the 2 ml sample 20 % low is the red one.
+                    Assert.Equal(8, firstRun.Count);
+                    Assert.Equal(new[] { "1", "407", "1", "1", "0", "0" }, firstRun[0]);
+                    Assert.Equal(new[] { "5", "815", "2", "1.6", "0.4", "20" }, firstRun[4]);
+                    // The retest takes the three 2 ml samples again.
+                    List<string[]> retest = Rows(frm);
+                    Assert.Equal(3, retest.Count);
+                    Assert.All(retest, r => Assert.Equal("2", r[3]));
 
-                Get<Button>(frm, "btOk").PerformClick();
-                Assert.Equal(DialogResult.OK, frm.DialogResult);
-                frm.Dispose();
-            }
-            XmlNode table = Load(machine.Cca).SelectSingleNode("DriverInfo/Channel1/Calibration");
-            Assert.Equal("3", table.Attributes["count"].Value);
-            Assert.Equal(new[] { "407,1", "815,2", "2037,5" }, table.ChildNodes.Cast<XmlNode>().Select(n => n.InnerText).ToArray());
-            // The feedback file holds the three retested samples.
-            Assert.Contains(Directory.GetFiles(TestRoot.File("Dispenser/" + machine.Model), "Channel1_*.fck"), fck =>
-            {
-                XmlDocument feedback = new XmlDocument();
-                feedback.Load(fck);
-                return feedback.SelectNodes("FeedBack/Table").Count == 3 && feedback.SelectSingleNode("FeedBack/Table/Step").InnerText == "815";
+                    Get<Button>(frm, "btOk").PerformClick();
+                    Assert.Equal(DialogResult.OK, frm.DialogResult);
+                    frm.Dispose();
+                }
+                XmlNode table = Load(machine.Cca).SelectSingleNode("DriverInfo/Channel1/Calibration");
+                Assert.Equal("3", table.Attributes["count"].Value);
+                Assert.Equal(new[] { "407,1", "815,2", "2037,5" }, table.ChildNodes.Cast<XmlNode>().Select(n => n.InnerText).ToArray());
+                // The feedback file holds the three retested samples.
+                Assert.Contains(Directory.GetFiles(TestRoot.File("Dispenser/" + machine.Model), "Channel1_*.fck"), fck =>
+                {
+                    XmlDocument feedback = new XmlDocument();
+                    feedback.Load(fck);
+                    return feedback.SelectNodes("FeedBack/Table").Count == 3 && feedback.SelectSingleNode("FeedBack/Table/Step").InnerText == "815";
+                });
             });
         }
 
         [Fact]
         public void ValidationSessionFillsTheDetailsWindow()
         {
-            double d = Density(2);
-            List<string[]> details = null;
-            string caption = null;
-            Dictionary<string, Action<Form>> answers = new Dictionary<string, Action<Form>>
+            Ui.Run(() =>
             {
-                { "FrmValidateDetails", f =>
-                    {
-                        caption = Get<Label>(f, "lbProfile").Text;
-                        details = Get<ListView>(f, "listView1").Items.Cast<ListViewItem>()
-                            .Select(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToArray()).ToList();
-                        f.Close();
-                    } }
-            };
-            using (new Balance(1.01 * d, 0.99 * d, 2 * d))
-            using (new Operator(answers))
-            {
-                frmSample frm = Open("2", OperatorMode.ValidateMode);
-                Button validate = Get<Button>(frm, "btnValidateDetails");
-                Assert.False(validate.Enabled);
-                Run(frm);
-                WaitFor(() => validate.Enabled, "details button");
-                validate.PerformClick();
-                Close(frm);
-            }
-            Assert.Equal("Quick", caption);
-            Assert.Equal(2, details.Count);
-            Assert.Equal(new[] { "1", "5", "0", "1.01", "0.99" }, details[0]);
-            Assert.Equal(new[] { "2", "5", "0", "2" }, details[1]);
+                double d = Density(2);
+                List<string[]> details = null;
+                string caption = null;
+                Dictionary<string, Action<Form>> answers = new Dictionary<string, Action<Form>>
+                {
+                    { "FrmValidateDetails", f =>
+                        {
+                            caption = Get<Label>(f, "lbProfile").Text;
+                            details = Get<ListView>(f, "listView1").Items.Cast<ListViewItem>()
+                                .Select(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToArray()).ToList();
+                            f.Close();
+                        } }
+                };
+                using (new Balance(1.01 * d, 0.99 * d, 2 * d))
+                using (new Operator(answers))
+                {
+                    frmSample frm = Open("2", OperatorMode.ValidateMode);
+                    Button validate = Get<Button>(frm, "btnValidateDetails");
+                    Assert.False(validate.Enabled);
+                    Run(frm);
+                    WaitFor(() => validate.Enabled, "details button");
+                    validate.PerformClick();
+                    Close(frm);
+                }
+                Assert.Equal("Quick", caption);
+                Assert.Equal(2, details.Count);
+                Assert.Equal(new[] { "1", "5", "0", "1.01", "0.99" }, details[0]);
+                Assert.Equal(new[] { "2", "5", "0", "2" }, details[1]);
+            });
         }
 
         [Fact]
         public void ExportWritesTheListToCsv()
         {
-            double d = Density(2);
-            string csv = TestRoot.File("CalibrationTests/export.csv");
-            using (new Balance(d, 1.02 * d, 2 * d))
-            using (new Operator())
+            Ui.Run(() =>
             {
-                frmSample frm = Open("2", OperatorMode.CalibratorMode);
-                Run(frm);
-                MethodInfo prepare = typeof(frmSample).GetMethod("PrepareCSVData", BindingFlags.Instance | BindingFlags.NonPublic);
-                frm.WriteCSV(csv, false, (List<string[]>)prepare.Invoke(frm, null));
-                Close(frm);
-            }
-            string[] lines = File.ReadAllLines(csv);
-            string sep = CultureInfo.CurrentCulture.TextInfo.ListSeparator;
-            if (sep == CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator) sep = ",";
-            Assert.Equal(4, lines.Length);
-            Assert.Equal(string.Join(sep, "SamleID", "Steps", "Target Volume(ml)", "Last Volume(ml)", "Dev(ml)", "Dev%"), lines[0]);
-            Assert.Equal(string.Join(sep, "2", "407", "1", "1.02", "-0.02", "2"), lines[2]);
+                double d = Density(2);
+                string csv = TestRoot.File("CalibrationTests/export.csv");
+                using (new Balance(d, 1.02 * d, 2 * d))
+                using (new Operator())
+                {
+                    frmSample frm = Open("2", OperatorMode.CalibratorMode);
+                    Run(frm);
+                    MethodInfo prepare = typeof(frmSample).GetMethod("PrepareCSVData", BindingFlags.Instance | BindingFlags.NonPublic);
+                    frm.WriteCSV(csv, false, (List<string[]>)prepare.Invoke(frm, null));
+                    Close(frm);
+                }
+                string[] lines = File.ReadAllLines(csv);
+                string sep = CultureInfo.CurrentCulture.TextInfo.ListSeparator;
+                if (sep == CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator) sep = ",";
+                Assert.Equal(4, lines.Length);
+                Assert.Equal(string.Join(sep, "SamleID", "Steps", "Target Volume(ml)", "Last Volume(ml)", "Dev(ml)", "Dev%"), lines[0]);
+                Assert.Equal(string.Join(sep, "2", "407", "1", "1.02", "-0.02", "2"), lines[2]);
+            });
         }
 
         [Fact]
         public void DeletedSampleLeavesTheListAndTheTable()
         {
-            double d = Density(3);
-            using (new Balance(d, 1.04 * d, 2 * d))
-            using (new Operator())
+            Ui.Run(() =>
             {
-                frmSample frm = Open("3", OperatorMode.CalibratorMode);
-                Run(frm);
-                ListView list = Get<ListView>(frm, "listView1");
-                list.Items[1].Selected = true;
-                Get<ToolStripMenuItem>(frm, "delToolStripMenuItem").PerformClick();
-                Assert.Equal(2, list.Items.Count);
-                Get<Button>(frm, "btOk").PerformClick();
-                Assert.Equal(DialogResult.OK, frm.DialogResult);
-                frm.Dispose();
-            }
-            // The 1 ml point keeps only its first sample.
-            XmlNode table = Load(machine.Cca).SelectSingleNode("DriverInfo/Channel3/Calibration");
-            Assert.Equal(new[] { "407,1", "815,2" }, table.ChildNodes.Cast<XmlNode>().Select(n => n.InnerText).ToArray());
+                double d = Density(3);
+                using (new Balance(d, 1.04 * d, 2 * d))
+                using (new Operator())
+                {
+                    frmSample frm = Open("3", OperatorMode.CalibratorMode);
+                    Run(frm);
+                    ListView list = Get<ListView>(frm, "listView1");
+                    list.Items[1].Selected = true;
+                    Get<ToolStripMenuItem>(frm, "delToolStripMenuItem").PerformClick();
+                    Assert.Equal(2, list.Items.Count);
+                    Get<Button>(frm, "btOk").PerformClick();
+                    Assert.Equal(DialogResult.OK, frm.DialogResult);
+                    frm.Dispose();
+                }
+                // The 1 ml point keeps only its first sample.
+                XmlNode table = Load(machine.Cca).SelectSingleNode("DriverInfo/Channel3/Calibration");
+                Assert.Equal(new[] { "407,1", "815,2" }, table.ChildNodes.Cast<XmlNode>().Select(n => n.InnerText).ToArray());
+            });
         }
 
         [Fact]
         public void ManualWeightsAreTypedIntoFrmInPut()
         {
-            double d = Density(2);
-            Queue<string> typed = new Queue<string>(new[] { (1.03 * d).ToString("0.000"), (d).ToString("0.000"), (2 * d).ToString("0.000") });
-            Dictionary<string, Action<Form>> answers = new Dictionary<string, Action<Form>>
+            Ui.Run(() =>
             {
-                { "frmInPut", f => { Get<TextBox>(f, "tbWeight").Text = typed.Dequeue(); Get<Button>(f, "btOk").PerformClick(); } }
-            };
-            new ScaleInfoConfig().CurrentScale = ScaleType.NONE;
-            using (Operator op = new Operator(answers))
-            {
-                frmSample frm = Open("2", OperatorMode.CalibratorMode);
-                Run(frm);
-                List<string[]> rows = Rows(frm);
-                Close(frm);
-                Assert.True(op.Saw("Tare the scale"));
-                Assert.Empty(typed);
-                Assert.Equal(3, rows.Count);
-                Assert.Equal(1.03, Num(rows[0][3]), 2);
-                Assert.Equal(2.0, Num(rows[2][3]), 2);
-            }
+                double d = Density(2);
+                Queue<string> typed = new Queue<string>(new[] { (1.03 * d).ToString("0.000"), (d).ToString("0.000"), (2 * d).ToString("0.000") });
+                Dictionary<string, Action<Form>> answers = new Dictionary<string, Action<Form>>
+                {
+                    { "frmInPut", f => { Get<TextBox>(f, "tbWeight").Text = typed.Dequeue(); Get<Button>(f, "btOk").PerformClick(); } }
+                };
+                new ScaleInfoConfig().CurrentScale = ScaleType.NONE;
+                using (Operator op = new Operator(answers))
+                {
+                    frmSample frm = Open("2", OperatorMode.CalibratorMode);
+                    Run(frm);
+                    List<string[]> rows = Rows(frm);
+                    Close(frm);
+                    Assert.True(op.Saw("Tare the scale"));
+                    Assert.Empty(typed);
+                    Assert.Equal(3, rows.Count);
+                    Assert.Equal(1.03, Num(rows[0][3]), 2);
+                    Assert.Equal(2.0, Num(rows[2][3]), 2);
+                }
+            });
         }
 
         [Fact]
         public void ProfileEditorChangesAPointOfTheProfile()
         {
-            Dictionary<string, Action<Form>> answers = new Dictionary<string, Action<Form>>
+            Ui.Run(() =>
             {
-                { "CalibratorBrowse", f =>
-                    {
-                        ListView profiles = Get<ListView>(f, "lvProfiles");
-                        profiles.Items.Cast<ListViewItem>().First(i => i.Text == "Edit").Selected = true;
-                        Get<Button>(f, "btEdit").PerformClick();
-                        Get<Button>(f, "btClose").PerformClick();
-                    } },
-                { "CalibratorEdit", f =>
-                    {
-                        Get<ListView>(f, "listView1").Items[1].Selected = true;
-                        Get<Button>(f, "btEdit").PerformClick();
-                        Get<Button>(f, "btOk").PerformClick();
-                    } },
-                { "SamplePointsEdit", f =>
-                    {
-                        Get<NumericUpDown>(f, "nudDegree").Value = 4;
-                        Get<Button>(f, "btOk").PerformClick();
-                    } }
-            };
-            using (new Operator(answers))
-            {
-                frmSample frm = Open("1", OperatorMode.CalibratorMode);
-                Get<Calibrator>(frm, "calibrator").ShowCalibrationEditor(0);
-                Close(frm);
-            }
-            XmlNode profile = Load(machine.Cca).SelectSingleNode("DriverInfo/CalibrationProFile/Profile[@Name='Edit']");
-            Assert.Equal(new[] { "A1;O5;D3;1", "A3;O5;D4;1" }, profile.SelectNodes("Point").Cast<XmlNode>().Select(n => n.InnerText).ToArray());
+                Dictionary<string, Action<Form>> answers = new Dictionary<string, Action<Form>>
+                {
+                    { "CalibratorBrowse", f =>
+                        {
+                            ListView profiles = Get<ListView>(f, "lvProfiles");
+                            profiles.Items.Cast<ListViewItem>().First(i => i.Text == "Edit").Selected = true;
+                            Get<Button>(f, "btEdit").PerformClick();
+                            Get<Button>(f, "btClose").PerformClick();
+                        } },
+                    { "CalibratorEdit", f =>
+                        {
+                            Get<ListView>(f, "listView1").Items[1].Selected = true;
+                            Get<Button>(f, "btEdit").PerformClick();
+                            Get<Button>(f, "btOk").PerformClick();
+                        } },
+                    { "SamplePointsEdit", f =>
+                        {
+                            Get<NumericUpDown>(f, "nudDegree").Value = 4;
+                            Get<Button>(f, "btOk").PerformClick();
+                        } }
+                };
+                using (new Operator(answers))
+                {
+                    frmSample frm = Open("1", OperatorMode.CalibratorMode);
+                    Get<Calibrator>(frm, "calibrator").ShowCalibrationEditor(0);
+                    Close(frm);
+                }
+                XmlNode profile = Load(machine.Cca).SelectSingleNode("DriverInfo/CalibrationProFile/Profile[@Name='Edit']");
+                Assert.Equal(new[] { "A1;O5;D3;1", "A3;O5;D4;1" }, profile.SelectNodes("Point").Cast<XmlNode>().Select(n => n.InnerText).ToArray());
+            });
         }
 
         [Fact]
         public void ChannelProfileIsChosenFromTheProfiles()
         {
-            Dictionary<string, Action<Form>> answers = new Dictionary<string, Action<Form>>
+            Ui.Run(() =>
             {
-                { "frmSelectCalibrationProfile", f =>
-                    {
-                        Get<ListView>(f, "lvProfiles").Items.Cast<ListViewItem>().First(i => i.Text == "Edit").Selected = true;
-                        Get<Button>(f, "btOk").PerformClick();
-                    } }
-            };
-            using (new Operator(answers))
-            {
-                frmSample frm = Open("3", OperatorMode.CalibratorMode);
-                IChannel channel = Get<Calibrator>(frm, "calibrator").GetChannelById("3");
-                channel.SelectCalibrationProfile();
-                Close(frm);
-                Assert.Equal("Edit", channel.CalibrationProfile);
-            }
-            Assert.Equal("Edit", Load(machine.Cca).SelectSingleNode("DriverInfo/Channel3/CalibrationProfile").InnerText);
-            ChannelContorls channels = new ChannelContorls(machine.Cca);
-            channels.InitChannels();
-            channels.GetChannelContorlByChannelId(3).CalibrationProfile = "Quick";
+                Dictionary<string, Action<Form>> answers = new Dictionary<string, Action<Form>>
+                {
+                    { "frmSelectCalibrationProfile", f =>
+                        {
+                            Get<ListView>(f, "lvProfiles").Items.Cast<ListViewItem>().First(i => i.Text == "Edit").Selected = true;
+                            Get<Button>(f, "btOk").PerformClick();
+                        } }
+                };
+                using (new Operator(answers))
+                {
+                    frmSample frm = Open("3", OperatorMode.CalibratorMode);
+                    IChannel channel = Get<Calibrator>(frm, "calibrator").GetChannelById("3");
+                    channel.SelectCalibrationProfile();
+                    Close(frm);
+                    Assert.Equal("Edit", channel.CalibrationProfile);
+                }
+                Assert.Equal("Edit", Load(machine.Cca).SelectSingleNode("DriverInfo/Channel3/CalibrationProfile").InnerText);
+                ChannelContorls channels = new ChannelContorls(machine.Cca);
+                channels.InitChannels();
+                channels.GetChannelContorlByChannelId(3).CalibrationProfile = "Quick";
+            });
         }
 
         [Fact]
         public void StartWithCanCapacityZeroIsRefused()
         {
-            ParameterConfig.Instance.CanCapacity = 0;
-            using (Operator op = new Operator())
+            Ui.Run(() =>
             {
-                frmSample frm = Open("1", OperatorMode.CalibratorMode);
-                Button start = Get<Button>(frm, "btStart");
-                start.PerformClick();
-                Assert.True(op.Saw("Please set container capacity"));
-                Assert.True(start.Enabled);
-                Assert.Empty(Rows(frm));
-                Close(frm);
-            }
-            ParameterConfig.Instance.CanCapacity = 100;
+                ParameterConfig.Instance.CanCapacity = 0;
+                using (Operator op = new Operator())
+                {
+                    frmSample frm = Open("1", OperatorMode.CalibratorMode);
+                    Button start = Get<Button>(frm, "btStart");
+                    start.PerformClick();
+                    Assert.True(op.Saw("Please set container capacity"));
+                    Assert.True(start.Enabled);
+                    Assert.Empty(Rows(frm));
+                    Close(frm);
+                }
+                ParameterConfig.Instance.CanCapacity = 100;
+            });
         }
     }
 }

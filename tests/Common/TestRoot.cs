@@ -60,6 +60,20 @@ namespace SollaTra.Tests
             return System.IO.Path.Combine(Path, relative.Replace('\\', '/'));
         }
 
+        /// <summary>Sets items of an XML file (a settings or driver file): "Path=value;..." under the document element.</summary>
+        public static void Edit(string path, string items)
+        {
+            if (items == null) return;
+            System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+            doc.Load(path);
+            foreach (string pair in items.Split(';'))
+            {
+                string[] kv = pair.Split('=');
+                doc.DocumentElement.SelectSingleNode(kv[0]).InnerText = kv[1];
+            }
+            doc.Save(path);
+        }
+
         static void Copy(string source, string target)
         {
             Directory.CreateDirectory(target);

@@ -61,34 +61,37 @@ namespace SollaTra.Tests
         [Fact]
         public void Barrel_FillHeightFollowsCurFillOverMax()
         {
-            Barrel tub = new Barrel();
-            tub.Height = 240;
-            tub.Width = 36;
-            tub.Border = 3;
-            tub.TextShowStyle = Barrel.ShowStyle.produceReserve;
-            tub.ColorBorder = Color.Transparent;
-            tub.ColorComponent = Color.Blue;
-            tub.MaxComponent = 2000;
-            int[] tops = new int[3];
-            for (int i = 0; i < 3; i++)
+            Ui.Run(() =>
             {
-                tub.CurFill = 500 * (i + 1);
-                Bitmap bmp = Render(tub);
-                tops[i] = -1;
-                for (int y = 0; y < bmp.Height && tops[i] < 0; y++)
-                    if (Bluish(bmp.GetPixel(tub.Width / 2, y)))
-                        tops[i] = y;
-                Assert.True(tops[i] > 0, "no colorant drawn at " + tub.CurFill);
-            }
-            int step1 = tops[0] - tops[1];
-            int step2 = tops[1] - tops[2];
-            Assert.True(step1 > 30, "step " + step1);
-            Assert.InRange(step2, step1 - 2, step1 + 2);
+                Barrel tub = new Barrel();
+                tub.Height = 240;
+                tub.Width = 36;
+                tub.Border = 3;
+                tub.TextShowStyle = Barrel.ShowStyle.produceReserve;
+                tub.ColorBorder = Color.Transparent;
+                tub.ColorComponent = Color.Blue;
+                tub.MaxComponent = 2000;
+                int[] tops = new int[3];
+                for (int i = 0; i < 3; i++)
+                {
+                    tub.CurFill = 500 * (i + 1);
+                    Bitmap bmp = Render(tub);
+                    tops[i] = -1;
+                    for (int y = 0; y < bmp.Height && tops[i] < 0; y++)
+                        if (Bluish(bmp.GetPixel(tub.Width / 2, y)))
+                            tops[i] = y;
+                    Assert.True(tops[i] > 0, "no colorant drawn at " + tub.CurFill);
+                }
+                int step1 = tops[0] - tops[1];
+                int step2 = tops[1] - tops[2];
+                Assert.True(step1 > 30, "step " + step1);
+                Assert.InRange(step2, step1 - 2, step1 + 2);
 
-            tub.CurFill = 0;
-            Bitmap empty = Render(tub);
-            for (int y = 0; y < empty.Height; y++)
-                Assert.False(Bluish(empty.GetPixel(tub.Width / 2, y)), "colorant in an empty can at y " + y);
+                tub.CurFill = 0;
+                Bitmap empty = Render(tub);
+                for (int y = 0; y < empty.Height; y++)
+                    Assert.False(Bluish(empty.GetPixel(tub.Width / 2, y)), "colorant in an empty can at y " + y);
+            });
         }
 
         /// <summary>
@@ -98,23 +101,26 @@ namespace SollaTra.Tests
         [Fact]
         public void Barrel_FlatBarLengthIsMaxComponent()
         {
-            Barrel bar = new Barrel();
-            bar.BarrelShowStyle = Barrel.ShowStyle.TextNoneScroll;
-            bar.TextShowStyle = Barrel.ShowStyle.BarrelNoneText;
-            bar.ColorComponent = Color.Red;
-            bar.ColorBorder = Color.Gray;
-            bar.Height = 20;
-            bar.Width = 121;
-            foreach (float len in new float[] { 60, 120 })
+            Ui.Run(() =>
             {
-                bar.MaxComponent = len;
-                Bitmap bmp = Render(bar);
-                int right = -1;
-                for (int x = 0; x < bmp.Width; x++)
-                    if (Reddish(bmp.GetPixel(x, 6)))
-                        right = x;
-                Assert.InRange(right, (int)len - 3, (int)len);
-            }
+                Barrel bar = new Barrel();
+                bar.BarrelShowStyle = Barrel.ShowStyle.TextNoneScroll;
+                bar.TextShowStyle = Barrel.ShowStyle.BarrelNoneText;
+                bar.ColorComponent = Color.Red;
+                bar.ColorBorder = Color.Gray;
+                bar.Height = 20;
+                bar.Width = 121;
+                foreach (float len in new float[] { 60, 120 })
+                {
+                    bar.MaxComponent = len;
+                    Bitmap bmp = Render(bar);
+                    int right = -1;
+                    for (int x = 0; x < bmp.Width; x++)
+                        if (Reddish(bmp.GetPixel(x, 6)))
+                            right = x;
+                    Assert.InRange(right, (int)len - 3, (int)len);
+                }
+            });
         }
 
         /// <summary>
@@ -124,29 +130,32 @@ namespace SollaTra.Tests
         [Fact]
         public void Barrel_ReserveTextTurnsRedAtMinimum()
         {
-            Barrel tub = new Barrel();
-            tub.Size = new Size(36, 240);
-            tub.Border = 3;
-            tub.TextShowStyle = Barrel.ShowStyle.produceReserve;
-            tub.ColorComponent = Color.Silver;
-            tub.TextComponent = "W1  White  (0.75L)";
-            tub.MaxComponent = 2000;
-            tub.MinComponent = 250;
-            tub.WarnComponent = 300;
-            Func<int> redPixels = () =>
+            Ui.Run(() =>
             {
-                Bitmap bmp = Render(tub);
-                int n = 0;
-                for (int x = 0; x < bmp.Width; x++)
-                    for (int y = 0; y < bmp.Height; y++)
-                        if (Reddish(bmp.GetPixel(x, y)))
-                            n++;
-                return n;
-            };
-            tub.CurFill = 1000;
-            Assert.Equal(0, redPixels());
-            tub.CurFill = 250;
-            Assert.True(redPixels() > 20);
+                Barrel tub = new Barrel();
+                tub.Size = new Size(36, 240);
+                tub.Border = 3;
+                tub.TextShowStyle = Barrel.ShowStyle.produceReserve;
+                tub.ColorComponent = Color.Silver;
+                tub.TextComponent = "W1  White  (0.75L)";
+                tub.MaxComponent = 2000;
+                tub.MinComponent = 250;
+                tub.WarnComponent = 300;
+                Func<int> redPixels = () =>
+                {
+                    Bitmap bmp = Render(tub);
+                    int n = 0;
+                    for (int x = 0; x < bmp.Width; x++)
+                        for (int y = 0; y < bmp.Height; y++)
+                            if (Reddish(bmp.GetPixel(x, y)))
+                                n++;
+                    return n;
+                };
+                tub.CurFill = 1000;
+                Assert.Equal(0, redPixels());
+                tub.CurFill = 250;
+                Assert.True(redPixels() > 20);
+            });
         }
 
         static ListViewEx FillList(Form form)
@@ -202,21 +211,24 @@ namespace SollaTra.Tests
         [Fact]
         public void ListViewEx_EditableCellTakesTypedValue()
         {
-            using (Form form = new Form())
+            Ui.Run(() =>
             {
-                form.ClientSize = new Size(400, 260);
-                ListViewEx lv = FillList(form);
-                form.Show();
-                Application.DoEvents();
+                using (Form form = new Form())
+                {
+                    form.ClientSize = new Size(400, 260);
+                    ListViewEx lv = FillList(form);
+                    form.Show();
+                    Application.DoEvents();
 
-                ClickCell(lv, 1, 2);
-                TextBox editor = VisibleEditor(form);
-                Assert.NotNull(editor);
-                Type(editor, "12a.3.4567");
-                Key(editor, Keys.Enter);
-                Assert.Equal("12.345", lv.Items[1].SubItems[2].Text);
-                Assert.Null(VisibleEditor(form));
-            }
+                    ClickCell(lv, 1, 2);
+                    TextBox editor = VisibleEditor(form);
+                    Assert.NotNull(editor);
+                    Type(editor, "12a.3.4567");
+                    Key(editor, Keys.Enter);
+                    Assert.Equal("12.345", lv.Items[1].SubItems[2].Text);
+                    Assert.Null(VisibleEditor(form));
+                }
+            });
         }
 
         /// <summary>
@@ -225,23 +237,26 @@ namespace SollaTra.Tests
         [Fact]
         public void ListViewEx_OtherColumnsStayReadOnlyAndEscapeDrops()
         {
-            using (Form form = new Form())
+            Ui.Run(() =>
             {
-                form.ClientSize = new Size(400, 260);
-                ListViewEx lv = FillList(form);
-                form.Show();
-                Application.DoEvents();
+                using (Form form = new Form())
+                {
+                    form.ClientSize = new Size(400, 260);
+                    ListViewEx lv = FillList(form);
+                    form.Show();
+                    Application.DoEvents();
 
-                ClickCell(lv, 0, 3);
-                Assert.Null(VisibleEditor(form));
+                    ClickCell(lv, 0, 3);
+                    Assert.Null(VisibleEditor(form));
 
-                ClickCell(lv, 0, 2);
-                TextBox editor = VisibleEditor(form);
-                Assert.NotNull(editor);
-                Type(editor, "55");
-                Key(editor, Keys.Escape);
-                Assert.Equal("0", lv.Items[0].SubItems[2].Text);
-            }
+                    ClickCell(lv, 0, 2);
+                    TextBox editor = VisibleEditor(form);
+                    Assert.NotNull(editor);
+                    Type(editor, "55");
+                    Key(editor, Keys.Escape);
+                    Assert.Equal("0", lv.Items[0].SubItems[2].Text);
+                }
+            });
         }
 
         /// <summary>
@@ -251,31 +266,34 @@ namespace SollaTra.Tests
         [Fact]
         public void GlowButton_ClickAndCentredImage()
         {
-            using (Form form = new Form())
+            Ui.Run(() =>
             {
-                Bitmap img = new Bitmap(40, 40);
-                using (Graphics g = Graphics.FromImage(img))
-                    g.Clear(Color.Magenta);
-                GlowButton btn = new GlowButton();
-                btn.BackColor = Color.Transparent;
-                btn.ButtonText = null;
-                btn.CornerRadius = 6;
-                btn.Image = img;
-                btn.ImageAlign = ContentAlignment.MiddleCenter;
-                btn.ImageMargin = 6;
-                btn.ImageSize = new Size(40, 40);
-                btn.Size = new Size(48, 48);
-                int clicks = 0;
-                btn.Click += delegate { clicks++; };
-                form.Controls.Add(btn);
-                form.Show();
-                Application.DoEvents();
+                using (Form form = new Form())
+                {
+                    Bitmap img = new Bitmap(40, 40);
+                    using (Graphics g = Graphics.FromImage(img))
+                        g.Clear(Color.Magenta);
+                    GlowButton btn = new GlowButton();
+                    btn.BackColor = Color.Transparent;
+                    btn.ButtonText = null;
+                    btn.CornerRadius = 6;
+                    btn.Image = img;
+                    btn.ImageAlign = ContentAlignment.MiddleCenter;
+                    btn.ImageMargin = 6;
+                    btn.ImageSize = new Size(40, 40);
+                    btn.Size = new Size(48, 48);
+                    int clicks = 0;
+                    btn.Click += delegate { clicks++; };
+                    form.Controls.Add(btn);
+                    form.Show();
+                    Application.DoEvents();
 
-                Click(btn, 24, 24);
-                Assert.Equal(1, clicks);
-                Color centre = Render(btn).GetPixel(24, 24);
-                Assert.True(centre.R > 200 && centre.G < 80 && centre.B > 200, centre.ToString());
-            }
+                    Click(btn, 24, 24);
+                    Assert.Equal(1, clicks);
+                    Color centre = Render(btn).GetPixel(24, 24);
+                    Assert.True(centre.R > 200 && centre.G < 80 && centre.B > 200, centre.ToString());
+                }
+            });
         }
 
         /// <summary>
@@ -285,19 +303,22 @@ namespace SollaTra.Tests
         [Fact]
         public void FrmBaseChild_CloseBoxClosesOnlyWhenShown()
         {
-            foreach (bool closeBox in new[] { true, false })
+            Ui.Run(() =>
             {
-                FrmBaseChild21 form = new FrmBaseChild21();
-                form.ClientSize = new Size(446, 172);
-                form.CloseBox = closeBox;
-                bool closed = false;
-                form.FormClosed += delegate { closed = true; };
-                form.Show();
-                Application.DoEvents();
-                Click(form, form.ClientSize.Width - 20, 16);
-                Assert.Equal(closeBox, closed);
-                form.Dispose();
-            }
+                foreach (bool closeBox in new[] { true, false })
+                {
+                    FrmBaseChild21 form = new FrmBaseChild21();
+                    form.ClientSize = new Size(446, 172);
+                    form.CloseBox = closeBox;
+                    bool closed = false;
+                    form.FormClosed += delegate { closed = true; };
+                    form.Show();
+                    Application.DoEvents();
+                    Click(form, form.ClientSize.Width - 20, 16);
+                    Assert.Equal(closeBox, closed);
+                    form.Dispose();
+                }
+            });
         }
 
         /// <summary>
@@ -306,27 +327,30 @@ namespace SollaTra.Tests
         [Fact]
         public void CustomToolStripRenderer_ArrowPointsLeft()
         {
-            CustomToolStripRenderer render = new CustomToolStripRenderer();
-            render.IsDrawBlend = true;
-            render.ArrowDirection = CustomToolStripRenderer.State.Left;
-            Bitmap bmp = new Bitmap(16, 16);
-            using (Graphics g = Graphics.FromImage(bmp))
+            Ui.Run(() =>
             {
-                g.Clear(Color.White);
-                render.DrawArrow(new ToolStripArrowRenderEventArgs(g, null, new Rectangle(0, 0, 16, 16), Color.Black, ArrowDirection.Right));
-            }
-            int first = -1, last = -1;
-            int[] height = new int[16];
-            for (int x = 0; x < 16; x++)
-                for (int y = 0; y < 16; y++)
-                    if (bmp.GetPixel(x, y).R < 128)
-                    {
-                        height[x]++;
-                        if (first < 0) first = x;
-                        last = x;
-                    }
-            Assert.True(first >= 0);
-            Assert.True(height[first] < height[last], "tip column " + height[first] + ", base column " + height[last]);
+                CustomToolStripRenderer render = new CustomToolStripRenderer();
+                render.IsDrawBlend = true;
+                render.ArrowDirection = CustomToolStripRenderer.State.Left;
+                Bitmap bmp = new Bitmap(16, 16);
+                using (Graphics g = Graphics.FromImage(bmp))
+                {
+                    g.Clear(Color.White);
+                    render.DrawArrow(new ToolStripArrowRenderEventArgs(g, null, new Rectangle(0, 0, 16, 16), Color.Black, ArrowDirection.Right));
+                }
+                int first = -1, last = -1;
+                int[] height = new int[16];
+                for (int x = 0; x < 16; x++)
+                    for (int y = 0; y < 16; y++)
+                        if (bmp.GetPixel(x, y).R < 128)
+                        {
+                            height[x]++;
+                            if (first < 0) first = x;
+                            last = x;
+                        }
+                Assert.True(first >= 0);
+                Assert.True(height[first] < height[last], "tip column " + height[first] + ", base column " + height[last]);
+            });
         }
     }
 }

@@ -1,11 +1,8 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
-using System.Xml;
 using SollaTra.DispenseInter;
 using SollaTra.SysFrm;
 using SollaTra.SysJob;
@@ -20,8 +17,7 @@ namespace SollaTra.Tests
     /// </summary>
     public class DispenseInterTests : IDisposable
     {
-        Form host;
-        Thread ui;
+        readonly Form host = Ui.Host;
         DispenseInter.DispenseInter inter;
         int initResult = -1, downResult = -1;
         static int machines;
@@ -30,7 +26,7 @@ namespace SollaTra.Tests
 
         /// <summary>
         /// Lays the demo machine out in &lt;root&gt;\DispenseInter\M&lt;n&gt; (edits "Path=value;..." of the
-        /// driver file and of its level file), starts the host thread and calls InitDispenser.
+        /// driver file and of its level file) and calls InitDispenser on the UI thread.
         /// </summary>
         void Start(string driver = null, string levels = null, int localeID = 0, bool waitInit = true)
         {
@@ -43,16 +39,8 @@ namespace SollaTra.Tests
             Directory.CreateDirectory(dir);
             foreach (string f in Directory.GetFiles(TestRoot.File("Dispenser/Demo")))
                 File.Copy(f, Path.Combine(dir, Path.GetFileName(f)));
-            Edit(Path.Combine(dir, "Demo.CCA"), driver);
-            Edit(Path.Combine(dir, "Demo.Lev"), levels);
-
-            ManualResetEventSlim ready = new ManualResetEventSlim();
-            // The host form is the loop's main form: Mono ends a thread's loop (ExitThread) through it.
-            ui = new Thread(() => { host = new Form(); host.Handle.ToString(); ready.Set(); Application.Run(new ApplicationContext(host)); });
-            ui.SetApartmentState(ApartmentState.STA);
-            ui.IsBackground = true;
-            ui.Start();
-            ready.Wait();
+            TestRoot.Edit(Path.Combine(dir, "Demo.CCA"), driver);
+            TestRoot.Edit(Path.Combine(dir, "Demo.Lev"), levels);
 
             On(() =>
             {
@@ -63,20 +51,7 @@ namespace SollaTra.Tests
                 // The code joins the driver file's folder with backslashes, as a Windows host passes it.
                 inter.InitDispenser(root + "\\" + machine + "\\Demo.CCA");
             });
-            if (waitInit) WaitFor(() => initResult != -1, "init");
-        }
-
-        static void Edit(string path, string items)
-        {
-            if (items == null) return;
-            XmlDocument doc = new XmlDocument();
-            doc.Load(path);
-            foreach (string pair in items.Split(';'))
-            {
-                string[] kv = pair.Split('=');
-                doc.DocumentElement.SelectSingleNode(kv[0]).InnerText = kv[1];
-            }
-            doc.Save(path);
+            if (waitInit) Ui.WaitFor(() => initResult != -1, "init");
         }
 
         public void Dispose()
@@ -85,58 +60,25 @@ namespace SollaTra.Tests
             {
                 if (inter != null)
                 {
-                    WaitFor(() => initResult != -1, "init before shutdown");
+                    Ui.WaitFor(() => initResult != -1, "init before shutdown");
                     if (initResult == 0 && downResult == -1)
                     {
-                        WaitFor(() => !Dispatch.BusyDispenser, "idle before shutdown");
+                        Ui.WaitFor(() => !Dispatch.BusyDispenser, "idle before shutdown");
                         On(() => inter.ShutDownDispenser());
-                        WaitFor(() => downResult != -1, "shutdown");
+                        Ui.WaitFor(() => downResult != -1, "shutdown");
                     }
                 }
             }
             finally
             {
-                if (host != null)
-                {
-                    foreach (Form f in OpenForms().Where(f => f != host))
-                        try { f.Invoke(new Action(f.Dispose)); } catch (Exception) { }
-                    host.Invoke(new Action(host.Close));
-                    ui.Join(10000);
-                }
+                foreach (Form f in Ui.OpenForms().Where(f => f != host))
+                    try { f.Invoke(new Action(f.Dispose)); } catch (Exception) { }
             }
         }
 
         // ---- helpers ------------------------------------------------------------------------
 
         void On(Action a) { host.Invoke(a); }
-
-        static void WaitFor(Func<bool> done, string what, int ms = 60000)
-        {
-            Stopwatch sw = Stopwatch.StartNew();
-            while (!done())
-            {
-                if (sw.ElapsedMilliseconds > ms)
-                    throw new TimeoutException(what + "; windows: " + string.Join(", ", OpenForms().Where(f => f.Visible).Select(f => f.GetType().Name + " " + f.Text
-                        + string.Concat(f.Controls.OfType<Label>().Select(l => " [" + l.Text + "]")))));
-                Thread.Sleep(50);
-            }
-        }
-
-        static Form[] OpenForms()
-        {
-            while (true)
-            {
-                try { return Application.OpenForms.Cast<Form>().ToArray(); }
-                catch (InvalidOperationException) { }
-            }
-        }
-
-        static T Shown<T>() where T : Form
-        {
-            T form = null;
-            WaitFor(() => (form = OpenForms().OfType<T>().FirstOrDefault(f => f.Visible)) != null, typeof(T).Name);
-            return form;
-        }
 
         static object Get(object o, string name)
         {
@@ -157,7 +99,7 @@ namespace SollaTra.Tests
             On(add);
             Assert.Equal(1, Dispatch.JobQueue.Count);
             ISysJobInfo job = Dispatch.JobQueue[0];
-            WaitFor(() => job.State == EnumJobState.jsDone, "job " + job.JobType);
+            Ui.WaitFor(() => job.State == EnumJobState.jsDone, "job " + job.JobType);
             return job;
         }
 
@@ -170,7 +112,7 @@ namespace SollaTra.Tests
             Assert.Equal(0, initResult);
             Assert.True(Dispatch.Initilized);
             // The windows are built but stay hidden until the host asks for them.
-            Assert.DoesNotContain(OpenForms(), f => f.Visible && f != host);
+            Assert.DoesNotContain(Ui.OpenForms(), f => f.Visible && f != host);
         }
 
         [Fact]
@@ -223,10 +165,10 @@ namespace SollaTra.Tests
             Start();
             On(() => inter.MaintenanceShow());
             Assert.False(Manage.IsMaintaenanceHide);
-            Assert.Equal("Dispenser Maintenance", Shown<FrmMaintenance>().Text);
+            Assert.Equal("Dispenser Maintenance", Ui.Shown<FrmMaintenance>().Text);
             On(() => inter.JobStatusShow());
             Assert.False(Manage.IsJobStateHide);
-            Assert.Equal("Job Status", Shown<FrmJobStatus>().Text);
+            Assert.Equal("Job Status", Ui.Shown<FrmJobStatus>().Text);
         }
 
         /// <summary>
@@ -246,8 +188,8 @@ namespace SollaTra.Tests
             {
                 Start(null, null, 1031);
                 On(() => { inter.MaintenanceShow(); inter.JobStatusShow(); });
-                FrmMaintenance maintenance = Shown<FrmMaintenance>();
-                FrmJobStatus status = Shown<FrmJobStatus>();
+                FrmMaintenance maintenance = Ui.Shown<FrmMaintenance>();
+                FrmJobStatus status = Ui.Shown<FrmJobStatus>();
                 Assert.Equal("Wartung", maintenance.Text);
                 Assert.Equal("Auftragsstatus", status.Text);
                 Assert.Equal(1031, Dispatch.LocaleID);
@@ -268,7 +210,7 @@ namespace SollaTra.Tests
         {
             Start();
             On(() => inter.ShutDownDispenser());
-            WaitFor(() => downResult != -1, "shutdown");
+            Ui.WaitFor(() => downResult != -1, "shutdown");
             Assert.Equal(0, downResult);
             Assert.Equal(0, inter.ResultCode);
         }
@@ -284,14 +226,14 @@ namespace SollaTra.Tests
             inter.ComponentStrings = "WH";
             inter.AmountStrings = "10";
             host.BeginInvoke(new Action(() => inter.AddTintJob()));
-            FrmMessageText message = Shown<FrmMessageText>();
+            FrmMessageText message = Ui.Shown<FrmMessageText>();
             Assert.Equal(-1, initResult);
             Assert.Equal(new SollaTra.Language.JobLanguage(0).UnInitilized, ((Control)Get(message, "lblMessageText")).Text);
             Assert.Equal(0, Dispatch.JobQueue.Count);
             Control ok = (Control)Get(message, "btnOK");
             message.Invoke(new Action(() => typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(ok, new object[] { EventArgs.Empty })));
-            WaitFor(() => !message.Visible, "message closed");
-            WaitFor(() => initResult != -1, "init");
+            Ui.WaitFor(() => !message.Visible, "message closed");
+            Ui.WaitFor(() => initResult != -1, "init");
             Assert.Equal(0, initResult);
         }
     }

@@ -114,111 +114,138 @@ namespace SollaTra.Tests
         [Fact]
         public void SheetWithThreeRgbColumnsBecomesGridRows()
         {
-            FrmMain f = Load(3, Sheet("Colorant$",
-                R("B1", "Black", "1.32", "10", "20", "30", "extra"),
-                R("Y1", "Yellow", "", "77", "", "", ""),
-                R("", "", "", "", "", "", "")));
-            Assert.Equal(new[] { "B1|Black|1.32|1971210", "Y1|Yellow||77" }, Rows(f));
-            Assert.True(Get<Button>(f, "btnImportDB").Enabled);
-            f.Close();
+            Ui.Run(() =>
+            {
+                FrmMain f = Load(3, Sheet("Colorant$",
+                    R("B1", "Black", "1.32", "10", "20", "30", "extra"),
+                    R("Y1", "Yellow", "", "77", "", "", ""),
+                    R("", "", "", "", "", "", "")));
+                Assert.Equal(new[] { "B1|Black|1.32|1971210", "Y1|Yellow||77" }, Rows(f));
+                Assert.True(Get<Button>(f, "btnImportDB").Enabled);
+                f.Close();
+            });
         }
 
         [Fact]
         public void SheetWithOneRgbColumnKeepsFourColumns()
         {
-            FrmMain f = Load(1, Sheet("colorant$ ", R("B1", "Black", "1.32", "1315860", "9.5")));
-            Assert.Equal(new[] { "B1|Black|1.32|1315860" }, Rows(f));
-            f.Close();
+            Ui.Run(() =>
+            {
+                FrmMain f = Load(1, Sheet("colorant$ ", R("B1", "Black", "1.32", "1315860", "9.5")));
+                Assert.Equal(new[] { "B1|Black|1.32|1315860" }, Rows(f));
+                f.Close();
+            });
         }
 
         [Fact]
         public void WorkbookWithoutColorantSheetIsRefused()
         {
-            FrmMain f = null;
-            Answer(() => f = Load(1, Sheet("Sheet1$", R("B1", "Black", "1.32", "0"))), Close);
-            Assert.Empty(Rows(f));
-            Assert.False(Get<Button>(f, "btnImportDB").Enabled);
-            f.Close();
+            Ui.Run(() =>
+            {
+                FrmMain f = null;
+                Answer(() => f = Load(1, Sheet("Sheet1$", R("B1", "Black", "1.32", "0"))), Close);
+                Assert.Empty(Rows(f));
+                Assert.False(Get<Button>(f, "btnImportDB").Enabled);
+                f.Close();
+            });
         }
 
         [Fact]
         public void AddColorant()
         {
-            FrmMain f = Loaded();
-            Answer(() => Menu(f, 0, 0), Fill("R1", "Red", "1.25", ""));
-            Assert.Equal("R1|Red|1.25|0", Rows(f)[2]);
-            f.Close();
+            Ui.Run(() =>
+            {
+                FrmMain f = Loaded();
+                Answer(() => Menu(f, 0, 0), Fill("R1", "Red", "1.25", ""));
+                Assert.Equal("R1|Red|1.25|0", Rows(f)[2]);
+                f.Close();
+            });
         }
 
         [Fact]
         public void UpdateColorant()
         {
-            FrmMain f = Loaded();
-            string shown = null;
-            Answer(() => Menu(f, 1, 1), d => { shown = Get<TextBox>(d, "txtName").Text; Fill("W1", "Titanium White", "1.9", "16448250")(d); });
-            Assert.Equal("White", shown);
-            Assert.Equal(new[] { "B1|Black|1.32|1315860", "W1|Titanium White|1.9|16448250" }, Rows(f));
-            f.Close();
+            Ui.Run(() =>
+            {
+                FrmMain f = Loaded();
+                string shown = null;
+                Answer(() => Menu(f, 1, 1), d => { shown = Get<TextBox>(d, "txtName").Text; Fill("W1", "Titanium White", "1.9", "16448250")(d); });
+                Assert.Equal("White", shown);
+                Assert.Equal(new[] { "B1|Black|1.32|1315860", "W1|Titanium White|1.9|16448250" }, Rows(f));
+                f.Close();
+            });
         }
 
         [Fact]
         public void DeleteColorant()
         {
-            FrmMain f = Loaded();
-            Menu(f, 2, 0);
-            Application.DoEvents();
-            Assert.Equal(new[] { "W1|White|1.85|16448250" }, Rows(f));
-            DataSet ds = (DataSet)typeof(FrmMain).GetField("ds", Any).GetValue(f);
-            Assert.Equal(1, ds.Tables["Colorant"].Rows.Count);
-            f.Close();
+            Ui.Run(() =>
+            {
+                FrmMain f = Loaded();
+                Menu(f, 2, 0);
+                Application.DoEvents();
+                Assert.Equal(new[] { "W1|White|1.85|16448250" }, Rows(f));
+                DataSet ds = (DataSet)typeof(FrmMain).GetField("ds", Any).GetValue(f);
+                Assert.Equal(1, ds.Tables["Colorant"].Rows.Count);
+                f.Close();
+            });
         }
 
         [Fact]
         public void ImportWritesComponentConfigThatConfigurationReadsBack()
         {
-            FrmMain f = Load(1, Sheet("Colorant$", R("B1", "Black", "1.32", "1315860"), R("W1", "White", "", "")));
-            string file = TestRoot.File("Config/ComponentConfig.xml");
-            string before = Text(file);
-            try
+            Ui.Run(() =>
             {
-                Answer(() => Get<Button>(f, "btnImportDB").PerformClick(), Close);
-                DataTable t = new ComponentConfig(file).GetDataTable();
-                Assert.Equal(2, t.Rows.Count);
-                Assert.Equal(new object[] { "1", "B1", "Black", "1.32", "1315860", "0" }, t.Rows[0].ItemArray);
-                Assert.Equal(new object[] { "2", "W1", "White", "0", "0", "0" }, t.Rows[1].ItemArray);
-            }
-            finally
-            {
-                if (before == null) File.Delete(file); else File.WriteAllText(file, before);
-                f.Close();
-            }
+                FrmMain f = Load(1, Sheet("Colorant$", R("B1", "Black", "1.32", "1315860"), R("W1", "White", "", "")));
+                string file = TestRoot.File("Config/ComponentConfig.xml");
+                string before = Text(file);
+                try
+                {
+                    Answer(() => Get<Button>(f, "btnImportDB").PerformClick(), Close);
+                    DataTable t = new ComponentConfig(file).GetDataTable();
+                    Assert.Equal(2, t.Rows.Count);
+                    Assert.Equal(new object[] { "1", "B1", "Black", "1.32", "1315860", "0" }, t.Rows[0].ItemArray);
+                    Assert.Equal(new object[] { "2", "W1", "White", "0", "0", "0" }, t.Rows[1].ItemArray);
+                }
+                finally
+                {
+                    if (before == null) File.Delete(file); else File.WriteAllText(file, before);
+                    f.Close();
+                }
+            });
         }
 
         [Fact]
         public void ImportRefusesRepeatedAndNonNumericRows()
         {
-            FrmMain f = Load(1, Sheet("Colorant$",
-                R("B1", "Black", "1.32", "0"), R("B1", "Black", "1.32", "0"), R("B1", "Ink", "x", "0"), R("W1", "White", "1", "red")));
-            Assert.Equal("Colorant list has same colorant\r\nColorant Code [B1] is repeat\r\nB1 Density is not number\r\nW1 RGB is not number\r\n",
-                typeof(FrmMain).GetMethod("CheckColorant", Any).Invoke(f, null));
-            string file = TestRoot.File("Config/ComponentConfig.xml");
-            string before = Text(file);
-            Answer(() => Get<Button>(f, "btnImportDB").PerformClick(), Close);
-            Assert.Equal(before, Text(file));
-            f.Close();
+            Ui.Run(() =>
+            {
+                FrmMain f = Load(1, Sheet("Colorant$",
+                    R("B1", "Black", "1.32", "0"), R("B1", "Black", "1.32", "0"), R("B1", "Ink", "x", "0"), R("W1", "White", "1", "red")));
+                Assert.Equal("Colorant list has same colorant\r\nColorant Code [B1] is repeat\r\nB1 Density is not number\r\nW1 RGB is not number\r\n",
+                    typeof(FrmMain).GetMethod("CheckColorant", Any).Invoke(f, null));
+                string file = TestRoot.File("Config/ComponentConfig.xml");
+                string before = Text(file);
+                Answer(() => Get<Button>(f, "btnImportDB").PerformClick(), Close);
+                Assert.Equal(before, Text(file));
+                f.Close();
+            });
         }
 
         [Fact]
         public void ExcelToDSReportsMissingFileInItsText()
         {
-            Ets ets = new Ets();
-            ets.xlsFileName = TestRoot.File("Data/none.xls");
-            string message = null;
-            ManualResetEvent done = new ManualResetEvent(false);
-            ets.errorMessage += m => { message = m; done.Set(); };
-            ets.GetDataSetFromExcel();
-            Assert.True(done.WaitOne(5000));
-            Assert.Equal("File not Exist", message);
+            Ui.Run(() =>
+            {
+                Ets ets = new Ets();
+                ets.xlsFileName = TestRoot.File("Data/none.xls");
+                string message = null;
+                ManualResetEvent done = new ManualResetEvent(false);
+                ets.errorMessage += m => { message = m; done.Set(); };
+                ets.GetDataSetFromExcel();
+                Assert.True(done.WaitOne(5000));
+                Assert.Equal("File not Exist", message);
+            });
         }
     }
 }

@@ -129,162 +129,183 @@ namespace SollaTra.Tests
         [Fact]
         public void OpenProjectFromTheLanguageFolderFillsTreeAndGrid()
         {
-            string root = TestRoot.Path;
-            using (frmMain f = OpenProject(null))
+            Ui.Run(() =>
             {
-                ComboBoxTree tree = (ComboBoxTree)Get(f, "comboBoxTree1");
-                Assert.Equal("All", tree.Nodes[0].Name);
-                Assert.Equal(Project, tree.Nodes[0].Nodes[0].Nodes[0].Name);
-                Assert.Equal("Native/English", Grid(f).Columns[1].HeaderText);
-                Assert.Equal("Canister info", Grid(f).Rows[0].Cells[1].Value);
-                Assert.Equal("SollaTraMiddleware.AllotCansColor.groupbox1_text", Grid(f).Rows[0].Cells[0].Value);
-            }
+                string root = TestRoot.Path;
+                using (frmMain f = OpenProject(null))
+                {
+                    ComboBoxTree tree = (ComboBoxTree)Get(f, "comboBoxTree1");
+                    Assert.Equal("All", tree.Nodes[0].Name);
+                    Assert.Equal(Project, tree.Nodes[0].Nodes[0].Nodes[0].Name);
+                    Assert.Equal("Native/English", Grid(f).Columns[1].HeaderText);
+                    Assert.Equal("Canister info", Grid(f).Rows[0].Cells[1].Value);
+                    Assert.Equal("SollaTraMiddleware.AllotCansColor.groupbox1_text", Grid(f).Rows[0].Cells[0].Value);
+                }
+            });
         }
 
         [Fact]
         public void CreateEditAndSaveALanguageThatSollaTraLanguageReads()
         {
-            string dir = CopyOfNative();
-            using (frmMain f = OpenProject(dir))
+            Ui.Run(() =>
             {
-                CreateGerman(f);
-                Assert.True(File.Exists(Path.Combine(dir, Project + ".de-DE.xml")));
-                DataGridView grid = Grid(f);
-                Assert.Equal(3, grid.ColumnCount);
-                Assert.Equal("Canister info", Translated(dir, "groupbox1_text"));
+                string dir = CopyOfNative();
+                using (frmMain f = OpenProject(dir))
+                {
+                    CreateGerman(f);
+                    Assert.True(File.Exists(Path.Combine(dir, Project + ".de-DE.xml")));
+                    DataGridView grid = Grid(f);
+                    Assert.Equal(3, grid.ColumnCount);
+                    Assert.Equal("Canister info", Translated(dir, "groupbox1_text"));
 
-                grid.CurrentCell = grid.Rows[0].Cells[2];
-                grid.Rows[0].Cells[2].Value = "Kanisterinfo";
-                Assert.True(f.langManager.OpendLanguageList[0].editFlag);
-                Click(f, "saveLanguageToolStripMenuItem_Click");
-                Assert.Equal("Kanisterinfo", Translated(dir, "groupbox1_text"));
-                Assert.False(f.langManager.OpendLanguageList[0].editFlag);
-                // the native file keeps its text
-                Assert.Contains("Canister info", File.ReadAllText(Path.Combine(dir, Project + ".ntv.xml")));
-            }
+                    grid.CurrentCell = grid.Rows[0].Cells[2];
+                    grid.Rows[0].Cells[2].Value = "Kanisterinfo";
+                    Assert.True(f.langManager.OpendLanguageList[0].editFlag);
+                    Click(f, "saveLanguageToolStripMenuItem_Click");
+                    Assert.Equal("Kanisterinfo", Translated(dir, "groupbox1_text"));
+                    Assert.False(f.langManager.OpendLanguageList[0].editFlag);
+                    // the native file keeps its text
+                    Assert.Contains("Canister info", File.ReadAllText(Path.Combine(dir, Project + ".ntv.xml")));
+                }
+            });
         }
 
         [Fact]
         public void ClosingAnEditedLanguageAsksAndSavesTheCellBeingEdited()
         {
-            string dir = CopyOfNative();
-            using (frmMain f = OpenProject(dir))
+            Ui.Run(() =>
             {
-                CreateGerman(f);
-                DataGridView grid = Grid(f);
-                grid.CurrentCell = grid.Rows[1].Cells[2];
-                grid.BeginEdit(true);
-                grid.EditingControl.Text = "Farbmittelinfo";
-                string asked = null;
-                WhenShown("MessageBoxForm", m => { asked = m.Text; m.DialogResult = DialogResult.Yes; });
-                Click(f, "closeLanguageToolStripMenuItem_Click");
-                Assert.Equal("Confirm", asked);
-                Assert.Empty(f.langManager.OpendLanguageList);
-                Assert.Equal(2, grid.ColumnCount);
-                Assert.Equal("Farbmittelinfo", Translated(dir, "groupbox2_text"));
-            }
+                string dir = CopyOfNative();
+                using (frmMain f = OpenProject(dir))
+                {
+                    CreateGerman(f);
+                    DataGridView grid = Grid(f);
+                    grid.CurrentCell = grid.Rows[1].Cells[2];
+                    grid.BeginEdit(true);
+                    grid.EditingControl.Text = "Farbmittelinfo";
+                    string asked = null;
+                    WhenShown("MessageBoxForm", m => { asked = m.Text; m.DialogResult = DialogResult.Yes; });
+                    Click(f, "closeLanguageToolStripMenuItem_Click");
+                    Assert.Equal("Confirm", asked);
+                    Assert.Empty(f.langManager.OpendLanguageList);
+                    Assert.Equal(2, grid.ColumnCount);
+                    Assert.Equal("Farbmittelinfo", Translated(dir, "groupbox2_text"));
+                }
+            });
         }
 
         [Fact]
         public void FormPropUnitAndConstGoIntoEveryLanguageFile()
         {
-            string dir = CopyOfNative();
-            using (frmMain f = OpenProject(dir))
+            Ui.Run(() =>
             {
-                CreateGerman(f);
-                Action<string, string, string[]> add = (dialog, handler, texts) =>
+                string dir = CopyOfNative();
+                using (frmMain f = OpenProject(dir))
                 {
-                    WhenShown(dialog, d =>
+                    CreateGerman(f);
+                    Action<string, string, string[]> add = (dialog, handler, texts) =>
                     {
-                        TextBox[] boxes = d.Controls.OfType<TextBox>().OrderBy(t => t.TabIndex).ToArray();
-                        for (int i = 0; i < texts.Length; i++)
-                            boxes[i].Text = texts[i];
-                        Click(d, "btnOK_Click");
-                    });
-                    Click(f, handler);
-                };
-                add("frmAddForm", "addFormsToolStripMenuItem_Click", new[] { "FrmNew", "New form" });
-                add("frmAddProp", "addComponetToolStripMenuItem_Click", new[] { "FrmNew", "btnOK_Text", "OK" });
-                add("frmAddUnit", "addUnitsToolStripMenuItem_Click", new[] { "Messages" });
-                add("frmAddConst", "addConstToolStripMenuItem_Click", new[] { "Messages", "saved", "Saved" });
+                        WhenShown(dialog, d =>
+                        {
+                            TextBox[] boxes = d.Controls.OfType<TextBox>().OrderBy(t => t.TabIndex).ToArray();
+                            for (int i = 0; i < texts.Length; i++)
+                                boxes[i].Text = texts[i];
+                            Click(d, "btnOK_Click");
+                        });
+                        Click(f, handler);
+                    };
+                    add("frmAddForm", "addFormsToolStripMenuItem_Click", new[] { "FrmNew", "New form" });
+                    add("frmAddProp", "addComponetToolStripMenuItem_Click", new[] { "FrmNew", "btnOK_Text", "OK" });
+                    add("frmAddUnit", "addUnitsToolStripMenuItem_Click", new[] { "Messages" });
+                    add("frmAddConst", "addConstToolStripMenuItem_Click", new[] { "Messages", "saved", "Saved" });
 
-                foreach (string file in Directory.GetFiles(dir))
-                {
-                    string xml = File.ReadAllText(file);
-                    Assert.Contains("<prop name=\"Caption\">New form</prop>", xml);
-                    Assert.Contains("<prop name=\"btnOK_Text\">OK</prop>", xml);
-                    Assert.Contains("<const name=\"saved\">Saved</const>", xml);
+                    foreach (string file in Directory.GetFiles(dir))
+                    {
+                        string xml = File.ReadAllText(file);
+                        Assert.Contains("<prop name=\"Caption\">New form</prop>", xml);
+                        Assert.Contains("<prop name=\"btnOK_Text\">OK</prop>", xml);
+                        Assert.Contains("<const name=\"saved\">Saved</const>", xml);
+                    }
+                    // the grid was rebuilt with the new texts, in the open language too
+                    DataGridView grid = Grid(f);
+                    DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Value == "Units.Messages.saved");
+                    Assert.Equal("Saved", row.Cells[2].Value);
                 }
-                // the grid was rebuilt with the new texts, in the open language too
-                DataGridView grid = Grid(f);
-                DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Value == "Units.Messages.saved");
-                Assert.Equal("Saved", row.Cells[2].Value);
-            }
+            });
         }
 
         [Fact]
         public void AddingAFormThatExistsIsRefused()
         {
-            string dir = CopyOfNative();
-            using (frmMain f = OpenProject(dir))
+            Ui.Run(() =>
             {
-                string before = File.ReadAllText(Path.Combine(dir, Project + ".ntv.xml"));
-                bool refused = false;
-                WhenShown("frmAddForm", d =>
+                string dir = CopyOfNative();
+                using (frmMain f = OpenProject(dir))
                 {
-                    ((TextBox)Get(d, "txtFormName")).Text = Project;
-                    WhenShown("MessageBoxForm", m => { refused = true; m.DialogResult = DialogResult.OK; });
-                    Click(d, "btnOK_Click");
-                    Assert.True(d.Visible);
-                    d.DialogResult = DialogResult.Cancel;
-                });
-                Click(f, "addFormsToolStripMenuItem_Click");
-                Assert.True(refused);
-                Assert.Equal(before, File.ReadAllText(Path.Combine(dir, Project + ".ntv.xml")));
-            }
+                    string before = File.ReadAllText(Path.Combine(dir, Project + ".ntv.xml"));
+                    bool refused = false;
+                    WhenShown("frmAddForm", d =>
+                    {
+                        ((TextBox)Get(d, "txtFormName")).Text = Project;
+                        WhenShown("MessageBoxForm", m => { refused = true; m.DialogResult = DialogResult.OK; });
+                        Click(d, "btnOK_Click");
+                        Assert.True(d.Visible);
+                        d.DialogResult = DialogResult.Cancel;
+                    });
+                    Click(f, "addFormsToolStripMenuItem_Click");
+                    Assert.True(refused);
+                    Assert.Equal(before, File.ReadAllText(Path.Combine(dir, Project + ".ntv.xml")));
+                }
+            });
         }
 
         [Fact]
         public void TreeComboNarrowsTheGridAndNativeColumnHidesWithLanguageStillSaved()
         {
-            string dir = CopyOfNative();
-            using (frmMain f = OpenProject(dir))
+            Ui.Run(() =>
             {
-                CreateGerman(f);
-                ComboBoxTree tree = (ComboBoxTree)Get(f, "comboBoxTree1");
-                TreeNode form = tree.Nodes[0].Nodes[0].Nodes[0];
-                // a pick in the drop-down tree, as the box raises it
-                Call(tree, "treeView_NodeMouseClick", null, new TreeNodeMouseClickEventArgs(form, MouseButtons.Left, 1, 0, 0));
-                DataGridView grid = Grid(f);
-                Assert.Equal(Project, grid.Columns[0].HeaderText);
-                Assert.Equal(48, grid.RowCount);
+                string dir = CopyOfNative();
+                using (frmMain f = OpenProject(dir))
+                {
+                    CreateGerman(f);
+                    ComboBoxTree tree = (ComboBoxTree)Get(f, "comboBoxTree1");
+                    TreeNode form = tree.Nodes[0].Nodes[0].Nodes[0];
+                    // a pick in the drop-down tree, as the box raises it
+                    Call(tree, "treeView_NodeMouseClick", null, new TreeNodeMouseClickEventArgs(form, MouseButtons.Left, 1, 0, 0));
+                    DataGridView grid = Grid(f);
+                    Assert.Equal(Project, grid.Columns[0].HeaderText);
+                    Assert.Equal(48, grid.RowCount);
 
-                ((CheckBox)Get(f, "checkBoxSNL")).Checked = false;
-                Assert.Equal(2, grid.ColumnCount);
-                Assert.Equal("German (Germany)", grid.Columns[1].HeaderText);
-                grid.CurrentCell = grid.Rows[0].Cells[1];
-                grid.Rows[0].Cells[1].Value = "Kanisterinfo";
-                Click(f, "saveLanguageToolStripMenuItem_Click");
-                Assert.Equal("Kanisterinfo", Translated(dir, "groupbox1_text"));
+                    ((CheckBox)Get(f, "checkBoxSNL")).Checked = false;
+                    Assert.Equal(2, grid.ColumnCount);
+                    Assert.Equal("German (Germany)", grid.Columns[1].HeaderText);
+                    grid.CurrentCell = grid.Rows[0].Cells[1];
+                    grid.Rows[0].Cells[1].Value = "Kanisterinfo";
+                    Click(f, "saveLanguageToolStripMenuItem_Click");
+                    Assert.Equal("Kanisterinfo", Translated(dir, "groupbox1_text"));
 
-                ((CheckBox)Get(f, "checkBoxSNL")).Checked = true;
-                Assert.Equal("Native/English", grid.Columns[1].HeaderText);
-            }
+                    ((CheckBox)Get(f, "checkBoxSNL")).Checked = true;
+                    Assert.Equal("Native/English", grid.Columns[1].HeaderText);
+                }
+            });
         }
 
         [Fact]
         public void ManagerBuildsTheWholeTableFromItsDefaultPath()
         {
-            string dir = CopyOfNative();
-            Langmngr m = new Langmngr();
-            m.AppPath = dir;
-            m.ProjectName = Project;
-            m.CreateLanguagesTable();
-            Assert.Equal(50, m.LanguagesTable.Rows.Count);
-            Assert.True(m.CreateNewLanguage(German));
-            Assert.True(m.CreateNewLanguage(1036, German));
-            Assert.False(m.CreateNewLanguage(1040, 1041));
-            Assert.Equal(new[] { German, 1036 }, m.ProjectLanguages().Cast<int>().OrderByDescending(x => x == German).ToArray());
+            Ui.Run(() =>
+            {
+                string dir = CopyOfNative();
+                Langmngr m = new Langmngr();
+                m.AppPath = dir;
+                m.ProjectName = Project;
+                m.CreateLanguagesTable();
+                Assert.Equal(50, m.LanguagesTable.Rows.Count);
+                Assert.True(m.CreateNewLanguage(German));
+                Assert.True(m.CreateNewLanguage(1036, German));
+                Assert.False(m.CreateNewLanguage(1040, 1041));
+                Assert.Equal(new[] { German, 1036 }, m.ProjectLanguages().Cast<int>().OrderByDescending(x => x == German).ToArray());
+            });
         }
     }
 }

@@ -1,13 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
-using System.Xml;
 using SollaTra.Drivers;
 using SollaTra.SysFrm;
 using SollaTra.SysJob;
@@ -23,11 +21,9 @@ namespace SollaTra.Tests
     /// Config\ComponentConfig.xml, as the host's ManageFrm(dispatch, 1)). The tests press the
     /// windows' buttons the way the operator does and read the machine and the windows back.
     /// </summary>
-    public class SysFrmTests : IDisposable, IClassFixture<SysFrmTests.UiThreadEnd>
+    public class SysFrmTests : IDisposable
     {
         readonly Dictionary<string, string> savedConfig = new Dictionary<string, string>();
-        /// <summary>One UI thread for all the tests (as the host has one); each test's windows are closed after it.</summary>
-        static Form host;
         SysJobDispatch job;
         ManageFrm manage;
 
@@ -43,24 +39,14 @@ namespace SollaTra.Tests
             Config("MaintenanceConfig.xml", maintenance);
             Config("JobConfig.xml", jobConfig);
             string dispensers = Path.Combine(root, "Dispenser");
-            string demo = Directory.GetFiles(dispensers, "*.CCA", SearchOption.AllDirectories)
-                .First(f => !Path.GetDirectoryName(f).EndsWith("SysJob") && !Path.GetDirectoryName(f).EndsWith("SysFrm"));
+            // The shipped demo machine, not another test's edited copy.
+            string demo = Path.Combine(dispensers, "Demo", "Demo.CCA");
             string dir = Path.Combine(dispensers, "SysFrm");
             if (Directory.Exists(dir)) Directory.Delete(dir, true);
             Directory.CreateDirectory(dir);
             foreach (string f in Directory.GetFiles(Path.GetDirectoryName(demo)))
                 File.Copy(f, Path.Combine(dir, Path.GetFileName(f)));
-            Edit(Path.Combine(dir, Path.GetFileName(demo)), driver);
-
-            if (host == null)
-            {
-                ManualResetEventSlim ready = new ManualResetEventSlim();
-                Thread ui = new Thread(() => { host = new Form(); host.Handle.ToString(); ready.Set(); Application.Run(new ApplicationContext(host)); });
-                ui.SetApartmentState(ApartmentState.STA);
-                ui.IsBackground = true;
-                ui.Start();
-                ready.Wait();
-            }
+            TestRoot.Edit(Path.Combine(dir, Path.GetFileName(demo)), driver);
 
             int init = -1;
             On(() =>
@@ -69,7 +55,7 @@ namespace SollaTra.Tests
                 job.OnInitializeDoneEvent += (s, e) => init = e.ResultCode;
                 job.InitializeIDSM(ConfigurationMain.DispenserPath + "\\SysFrm\\" + Path.GetFileName(demo));
             });
-            WaitFor(() => init != -1, "init");
+            Ui.WaitFor(() => init != -1, "init");
             Assert.Equal(0, init);
             // The colorants of the demo machine, as the colorant import writes them.
             string comps = "";
@@ -89,32 +75,7 @@ namespace SollaTra.Tests
             if (items == null) return;
             string path = TestRoot.File("Config/" + file);
             savedConfig[path] = File.ReadAllText(path);
-            Edit(path, items);
-        }
-
-        static void Edit(string path, string items)
-        {
-            if (items == null) return;
-            XmlDocument doc = new XmlDocument();
-            doc.Load(path);
-            foreach (string pair in items.Split(';'))
-            {
-                string[] kv = pair.Split('=');
-                doc.DocumentElement.SelectSingleNode(kv[0]).InnerText = kv[1];
-            }
-            doc.Save(path);
-        }
-
-        /// <summary>Ends the UI thread after the class, so no second message loop runs beside later tests' windows.</summary>
-        public class UiThreadEnd : IDisposable
-        {
-            public void Dispose()
-            {
-                if (host == null) return;
-                Form h = host;
-                host = null;
-                h.Invoke((Action)h.Close);
-            }
+            TestRoot.Edit(path, items);
         }
 
         public void Dispose()
@@ -125,60 +86,31 @@ namespace SollaTra.Tests
                 {
                     // A test that failed may leave a message open or a job at work: end them, so
                     // the machine shuts down for the next test.
-                    foreach (Form f in OpenForms().Where(f => f.Visible && f.GetType().Name == "MessageBoxForm"))
+                    foreach (Form f in Ui.OpenForms().Where(f => f.Visible && f.GetType().Name == "MessageBoxForm"))
                         f.BeginInvoke(new Action(() => f.Controls.OfType<Button>().First().PerformClick()));
                     ISysJobInfo active = job.JobQueue.ActiveJobByDispenser();
                     if (active != null && active.State == EnumJobState.jsProcessing && job.BusyDispenser)
-                        try { WaitFor(() => !job.BusyDispenser, "idle", 20000); } catch (TimeoutException) { job.AbortJob(active.JobID); }
+                        try { Ui.WaitFor(() => !job.BusyDispenser, "idle", 20000); } catch (TimeoutException) { job.AbortJob(active.JobID); }
                     bool down = false;
                     job.OnShutDownDoneEvent += (s, e) => down = true;
-                    WaitFor(() => !job.BusyDispenser, "idle before shutdown");
+                    Ui.WaitFor(() => !job.BusyDispenser, "idle before shutdown");
                     job.ShutdownIDSM();
-                    WaitFor(() => down, "shutdown");
+                    Ui.WaitFor(() => down, "shutdown");
                 }
             }
             finally
             {
                 if (manage != null)
-                    On(() => { foreach (Form f in OpenForms().Where(f => f != host)) f.Dispose(); manage.Dispose(); });
+                    On(() => { foreach (Form f in Ui.OpenForms().Where(f => f != Ui.Host)) f.Dispose(); manage.Dispose(); });
                 foreach (var kv in savedConfig) File.WriteAllText(kv.Key, kv.Value);
             }
         }
 
         // ---- helpers ------------------------------------------------------------------------
 
-        void On(Action a) { host.Invoke(a); }
-        T On<T>(Func<T> f) { return (T)host.Invoke(f); }
-        void Post(Action a) { host.BeginInvoke(a); }
-
-        static void WaitFor(Func<bool> done, string what, int ms = 60000)
-        {
-            Stopwatch sw = Stopwatch.StartNew();
-            while (!done())
-            {
-                if (sw.ElapsedMilliseconds > ms)
-                    throw new TimeoutException(what + "; windows: " + string.Join(", ", OpenForms().Where(f => f.Visible).Select(f => f.GetType().Name + " " + f.Text + " " + (f.GetType().Name == "MessageBoxForm" ? Get(f, "msgbox_text") : ""))));
-                Thread.Sleep(50);
-            }
-        }
-
-        static Form[] OpenForms()
-        {
-            while (true)
-            {
-                try { return Application.OpenForms.Cast<Form>().ToArray(); }
-                catch (InvalidOperationException) { }
-            }
-        }
-
-        /// <summary>Waits until a window of type T is on screen, its Load done (Mono's Form marks Shown).</summary>
-        static T Shown<T>() where T : Form
-        {
-            FieldInfo shown = typeof(Form).GetField("shown_raised", BindingFlags.Instance | BindingFlags.NonPublic);
-            T form = null;
-            WaitFor(() => (form = OpenForms().OfType<T>().FirstOrDefault(f => f.Visible && (shown == null || (bool)shown.GetValue(f)))) != null, typeof(T).Name);
-            return form;
-        }
+        void On(Action a) { Ui.Host.Invoke(a); }
+        T On<T>(Func<T> f) { return (T)Ui.Host.Invoke(f); }
+        void Post(Action a) { Ui.Host.BeginInvoke(a); }
 
         static object Get(object o, string name)
         {
@@ -225,7 +157,7 @@ namespace SollaTra.Tests
 
         ICanister Can(string id) { return job.Dispenser.GetCanisterById(id); }
 
-        void RunsToDone(int jobID) { WaitFor(() => job.JobQueue.JobByID(jobID).State == EnumJobState.jsDone, "job " + jobID); }
+        void RunsToDone(int jobID) { Ui.WaitFor(() => job.JobQueue.JobByID(jobID).State == EnumJobState.jsDone, "job " + jobID); }
 
         /// <summary>A dispense job as the dispense host builds it.</summary>
         static SysJobInfo Formula(params object[] pairs)
@@ -268,9 +200,9 @@ namespace SollaTra.Tests
             On(() => manage.AddSysJob(info));
             Assert.Equal(new[] { info.JobID.ToString() }, Rows());
 
-            FrmCanDispense prompt = Shown<FrmCanDispense>();
+            FrmCanDispense prompt = Ui.Shown<FrmCanDispense>();
             RunsToDone(info.JobID);
-            WaitFor(() => Rows().Length == 0 && !prompt.Visible, "rows and prompt closed");
+            Ui.WaitFor(() => Rows().Length == 0 && !prompt.Visible, "rows and prompt closed");
 
             DataTable use = new ColorantLog(logFile).GetDataTable();
             Assert.Equal(new[] { a + "=20", b + "=10" }.OrderBy(x => x).ToArray(),
@@ -286,7 +218,7 @@ namespace SollaTra.Tests
             info.BarCode = "4711-0815";
             On(() => manage.AddSysJob(info));
 
-            FrmBarCode bar = Shown<FrmBarCode>();
+            FrmBarCode bar = Ui.Shown<FrmBarCode>();
             Control ok = (Control)Get(bar, "btnOK");
             Type(bar, "tBBarCode", "4711-0816");
             Assert.False(ok.Enabled);
@@ -303,12 +235,12 @@ namespace SollaTra.Tests
             SysJobInfo info = Formula(Can("1").ComponentId, 5);
             On(() => manage.AddSysJob(info));
 
-            PunchTipDialgo punch = Shown<PunchTipDialgo>();
+            PunchTipDialgo punch = Ui.Shown<PunchTipDialgo>();
             RadioButton small = (RadioButton)Get(punch, "rbSmall");
             punch.Invoke(new Action(() => small.Checked = true));
             Assert.Equal(CanSize.CanSmall, punch.CanSize);
             Click(punch, "btnPunch");
-            WaitFor(() => info.PunchNeeded, "punch needed");
+            Ui.WaitFor(() => info.PunchNeeded, "punch needed");
             Assert.Equal(CanSize.CanSmall, info.CanSize);
             RunsToDone(info.JobID);
         }
@@ -320,8 +252,8 @@ namespace SollaTra.Tests
             SysJobInfo info = Formula(Can("1").ComponentId, 5);
             On(() => manage.AddSysJob(info));
 
-            Click(Shown<PunchTipDialgo>(), "btnCancel");
-            WaitFor(() => info.State == EnumJobState.jsSuspended && Rows().Length == 0, "job dropped");
+            Click(Ui.Shown<PunchTipDialgo>(), "btnCancel");
+            Ui.WaitFor(() => info.State == EnumJobState.jsSuspended && Rows().Length == 0, "job dropped");
         }
 
         /// <summary>The demo machine, slow to report the can placed, keeps a dispense job at work.</summary>
@@ -335,17 +267,17 @@ namespace SollaTra.Tests
             Start(null, null, SlowCan);
             SysJobInfo info = Formula(Can("1").ComponentId, 5);
             On(() => manage.AddSysJob(info));
-            WaitFor(() => info.State == EnumJobState.jsProcessing, "job at work");
+            Ui.WaitFor(() => info.State == EnumJobState.jsProcessing, "job at work");
 
             // The machine reports a valve sensor fault: the error window lists the job and offers
             // Abort (gives the job up) and Go on (the machine continues).
             Post(() => manage.ErrorMessageDeal(info.JobID, 31, "valve sensor"));
-            FrmDispenseErrorText error = Shown<FrmDispenseErrorText>();
+            FrmDispenseErrorText error = Ui.Shown<FrmDispenseErrorText>();
             Assert.Equal("E31:valve sensor", ((Control)Get(error, "lblErrorText")).Text);
             Assert.True(((Control)Get(error, "btnCancel")).Visible);
             Click(error, button);
             if (button == "btnOK")
-                WaitFor(() => info.State == EnumJobState.jsSuspended && Rows().Length == 0, "job given up");
+                Ui.WaitFor(() => info.State == EnumJobState.jsSuspended && Rows().Length == 0, "job given up");
             else
                 RunsToDone(info.JobID);
         }
@@ -358,7 +290,7 @@ namespace SollaTra.Tests
             On(() => { foreach (SysJobInfo j in jobs) manage.AddSysJob(j); });
             string[] ids = jobs.Select(j => j.JobID.ToString()).ToArray();
             Assert.Equal(ids, Rows());
-            WaitFor(() => jobs[0].State == EnumJobState.jsProcessing, "first job at work");
+            Ui.WaitFor(() => jobs[0].State == EnumJobState.jsProcessing, "first job at work");
 
             FrmJobStatus status = Status;
             ListView lv = (ListView)Get(status, "listViewJobQueue");
@@ -375,9 +307,9 @@ namespace SollaTra.Tests
             On(() => { lv.SelectedItems.Clear(); lv.Items[1].Selected = true; });
             Click(status, "btnDelete");
             Form confirm = null;
-            WaitFor(() => (confirm = OpenForms().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm")) != null, "confirm box");
+            Ui.WaitFor(() => (confirm = Ui.OpenForms().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm")) != null, "confirm box");
             confirm.Invoke(new Action(() => confirm.Controls.OfType<Button>().First(x => x.Text == "OK").PerformClick()));
-            WaitFor(() => Rows().Length == 3, "row deleted");
+            Ui.WaitFor(() => Rows().Length == 3, "row deleted");
             Assert.Equal(EnumJobState.jsSuspended, jobs[1].State);
 
             // Suspend stops the job at work; the queue moves on to the rest.
@@ -395,13 +327,13 @@ namespace SollaTra.Tests
             DateTime before = Can("2").LastRefill;
             On(() => job.AddRefillCanisterJob("2"));
             int refill = job.JobQueue[0].JobID;
-            FrmBarrelInfo barrel = Shown<FrmBarrelInfo>();
+            FrmBarrelInfo barrel = Ui.Shown<FrmBarrelInfo>();
             Call(barrel, "btnFull_Click", barrel, EventArgs.Empty);
             Call(barrel, "btnAdd_Click", barrel, EventArgs.Empty);
             RunsToDone(refill);
             Assert.Equal(Can("2").MaximumLevel, Can("2").CurrentLevel, 2);
             Assert.True(Can("2").LastRefill > before);
-            WaitFor(() => Rows().Length == 0, "row removed");
+            Ui.WaitFor(() => Rows().Length == 0, "row removed");
         }
 
         [Theory]
@@ -416,7 +348,7 @@ namespace SollaTra.Tests
             Call(Maintenance, button, Maintenance, EventArgs.Empty);
             Assert.Equal(1, job.JobQueue.Count);
             RunsToDone(job.JobQueue[0].JobID);
-            WaitFor(() => Rows().Length == 0, "row removed");
+            Ui.WaitFor(() => Rows().Length == 0, "row removed");
         }
 
         [Fact]
@@ -427,10 +359,10 @@ namespace SollaTra.Tests
             double level = Can("3").CurrentLevel;
             Control tub = On(() => ((TableLayoutPanel)Get(Maintenance, "tlpBarrels")).Controls.Cast<Control>().First(c => c.Name == "3"));
             Post(() => Call(Maintenance, "tub_DoubleClick", tub, EventArgs.Empty));
-            FrmBarrelInfo barrel = Shown<FrmBarrelInfo>();
+            FrmBarrelInfo barrel = Ui.Shown<FrmBarrelInfo>();
             Type(barrel, "tBAmount", "0.25");
             Click(barrel, "btnAdd");
-            WaitFor(() => !barrel.Visible, "barrel window closed");
+            Ui.WaitFor(() => !barrel.Visible, "barrel window closed");
             Assert.Equal(level + 0.25, Can("3").CurrentLevel, 3);
             Assert.Equal(0, job.JobQueue.Count);
         }
@@ -441,10 +373,10 @@ namespace SollaTra.Tests
             Start();
             On(() => manage.MaintenanceShow());
             Post(() => Call(Maintenance, "tSBRefill_Click", Maintenance, EventArgs.Empty));
-            FrmFillAllBarrel fill = Shown<FrmFillAllBarrel>();
+            FrmFillAllBarrel fill = Ui.Shown<FrmFillAllBarrel>();
             Click(fill, "btnFillAll");
             Click(fill, "btnSureFill");
-            WaitFor(() => !fill.Visible, "fill-all window closed");
+            Ui.WaitFor(() => !fill.Visible, "fill-all window closed");
             for (int i = 0; i < job.Dispenser.CanisterCount; i++)
             {
                 ICanister c = job.Dispenser.GetCanisterByIndex(i);
@@ -461,10 +393,10 @@ namespace SollaTra.Tests
             Call(Maintenance, "tSBtnClean_Click", Maintenance, EventArgs.Empty);
             int clean = job.JobQueue[0].JobID;
             Assert.Equal(EnumJobType.jtCleanSingleChannels, job.JobQueue[0].JobType);
-            FrmClean dialog = Shown<FrmClean>();
+            FrmClean dialog = Ui.Shown<FrmClean>();
             Assert.Equal(clean, dialog.JobID);
             Click(dialog, "btnClean");
-            WaitFor(() => job.JobQueue.JobByID(clean).State == EnumJobState.jsSuspended && Rows().Length == 0, "clean ended");
+            Ui.WaitFor(() => job.JobQueue.JobByID(clean).State == EnumJobState.jsSuspended && Rows().Length == 0, "clean ended");
         }
 
         [Fact]
@@ -504,7 +436,7 @@ namespace SollaTra.Tests
 
             On(() => manage.MaintenanceShow());
             Click(Maintenance, "tSBtnColorantLog");
-            FrmColorantLog report = Shown<FrmColorantLog>();
+            FrmColorantLog report = Ui.Shown<FrmColorantLog>();
             Func<string, double> total = code => On(() => double.Parse(((ListView)Get(report, "lVComponent")).Items.Cast<ListViewItem>()
                 .First(i => i.SubItems[1].Text == code).SubItems[4].Text));
             DateTimePicker from = (DateTimePicker)Get(report, "dTP1"), to = (DateTimePicker)Get(report, "dTP2");
