@@ -98,15 +98,7 @@ namespace SollaTra.Drivers
                     commands.Add(CmddeFiniens.InitializeStepMotor);
                 }
             }
-            if (moisturizingControl == 1 && (ValueControl == 2 || ValueControl == 3))
-            {
-                commands.Add(CmddeFiniens.CloseValve);
-            }
-
-            if (Round == 1)
-            {
-                commands.Add(CmddeFiniens.GrailCircumrotate);
-            }
+            AddCalibratorEnd(commands, Round, ValueControl, moisturizingControl);
 
             return commands;
         }
@@ -125,6 +117,17 @@ namespace SollaTra.Drivers
             commands.Add(CmddeFiniens.DispenserCommand(ch.StepPerUpSpeed, ch.StepPerDownSpeed, Step));
             commands.Add(CmddeFiniens.Delay(DripDelay(CanisterID)));
             commands.Add(CmddeFiniens.InitializeStepMotor);
+            AddCalibratorEnd(commands, Round, ValueControl, moisturizingControl);
+
+            return commands;
+        }
+
+        /// <summary>
+        /// End of a calibrator run (DispenseAmout, DispenseStep): the valve closes when the
+        /// moisturizing control asks for it, and the turntable turns on round 1.
+        /// </summary>
+        private void AddCalibratorEnd(List<string> commands, int Round, int ValueControl, int moisturizingControl)
+        {
             if (moisturizingControl == 1 && (ValueControl == 2 || ValueControl == 3))
             {
                 commands.Add(CmddeFiniens.CloseValve);
@@ -134,8 +137,6 @@ namespace SollaTra.Drivers
             {
                 commands.Add(CmddeFiniens.GrailCircumrotate);
             }
-
-            return commands;
         }
 
         /// <summary>
