@@ -35,6 +35,10 @@ namespace SollaTra.Drivers
         private IScale scaleDriver;
         private Command cmd;
         private Thread dispenserThread;
+        /// <summary>
+        /// A handle on the UI thread that started a session (null when no message loop started it).
+        /// </summary>
+        private Control uiControl;
         private int currentChannelID;
         private ScaleInfoConfig scaleCfg;
         private DriverFile driverFile;
@@ -554,7 +558,7 @@ namespace SollaTra.Drivers
                                 }
                             }
 
-                            if (frm.ShowDialog() == DialogResult.OK)
+                            if (ShowInPut(frm) == DialogResult.OK)
                             {
 
                                 calibratorNum = frm.CalibratorNum;
@@ -570,7 +574,7 @@ namespace SollaTra.Drivers
                                     {
                                         System.Windows.Forms.MessageBox.Show("Value is less  or equal to the amount of last time dispensing", "Hint info", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                                         //弹出窗口
-                                        if (frm.ShowDialog() == DialogResult.OK)
+                                        if (ShowInPut(frm) == DialogResult.OK)
                                         {
                                             calibratorNum = frm.CalibratorNum;
                                         }
@@ -580,7 +584,7 @@ namespace SollaTra.Drivers
                                     {
                                         System.Windows.Forms.MessageBox.Show("The value is too big, please check", "Hint info", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                                         //弹出窗口
-                                        if (frm.ShowDialog() == DialogResult.OK)
+                                        if (ShowInPut(frm) == DialogResult.OK)
                                         {
                                             calibratorNum = frm.CalibratorNum;
                                         }
@@ -600,7 +604,7 @@ namespace SollaTra.Drivers
                                     {
                                         System.Windows.Forms.MessageBox.Show("The value is too big,please check", "Hint info", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                                         //弹出窗口
-                                        if (frm.ShowDialog() == DialogResult.OK)
+                                        if (ShowInPut(frm) == DialogResult.OK)
                                         {
                                             calibratorNum = frm.CalibratorNum;
                                         }
@@ -934,7 +938,7 @@ namespace SollaTra.Drivers
                                 }
                             }
 
-                            if (frm.ShowDialog() == DialogResult.OK)
+                            if (ShowInPut(frm) == DialogResult.OK)
                             {
                                 calibratorNum = frm.CalibratorNum;
                                 if (!isTare)
@@ -943,7 +947,7 @@ namespace SollaTra.Drivers
                                     {
                                         System.Windows.Forms.MessageBox.Show("Value is less or equal to the amount of last time dispensing", "Hint info", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                                         //弹出窗口
-                                        if (frm.ShowDialog() == DialogResult.OK)
+                                        if (ShowInPut(frm) == DialogResult.OK)
                                         {
                                             calibratorNum = frm.CalibratorNum;
                                         }
@@ -953,7 +957,7 @@ namespace SollaTra.Drivers
                                     {
                                         System.Windows.Forms.MessageBox.Show("The value is too big,please check", "Hint info", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                                         //弹出窗口
-                                        if (frm.ShowDialog() == DialogResult.OK)
+                                        if (ShowInPut(frm) == DialogResult.OK)
                                         {
                                             calibratorNum = frm.CalibratorNum;
                                         }
@@ -969,7 +973,7 @@ namespace SollaTra.Drivers
                                     {
                                         System.Windows.Forms.MessageBox.Show("The value is too big,please check", "Hint info", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                                         //弹出窗口
-                                        if (frm.ShowDialog() == DialogResult.OK)
+                                        if (ShowInPut(frm) == DialogResult.OK)
                                         {
                                             calibratorNum = frm.CalibratorNum;
                                         }
@@ -1275,7 +1279,7 @@ namespace SollaTra.Drivers
                                 }
                             }
 
-                            if (frm.ShowDialog() == DialogResult.OK)
+                            if (ShowInPut(frm) == DialogResult.OK)
                             {
                                 calibratorNum = frm.CalibratorNum;
                                 if (!isTare)
@@ -1284,7 +1288,7 @@ namespace SollaTra.Drivers
                                     {
                                         System.Windows.Forms.MessageBox.Show("Value is less or equal to the amount of last time dispensing", "Hint info", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                                         //弹出窗口
-                                        if (frm.ShowDialog() == DialogResult.OK)
+                                        if (ShowInPut(frm) == DialogResult.OK)
                                         {
                                             calibratorNum = frm.CalibratorNum;
                                         }
@@ -1294,7 +1298,7 @@ namespace SollaTra.Drivers
                                     {
                                         System.Windows.Forms.MessageBox.Show("The value is too big,please check", "Hint info", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                                         //弹出窗口
-                                        if (frm.ShowDialog() == DialogResult.OK)
+                                        if (ShowInPut(frm) == DialogResult.OK)
                                         {
                                             calibratorNum = frm.CalibratorNum;
                                         }
@@ -1308,7 +1312,7 @@ namespace SollaTra.Drivers
                                     {
                                         System.Windows.Forms.MessageBox.Show("The value is too big,please check", "Hint info", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                                         //弹出窗口
-                                        if (frm.ShowDialog() == DialogResult.OK)
+                                        if (ShowInPut(frm) == DialogResult.OK)
                                         {
                                             calibratorNum = frm.CalibratorNum;
                                         }
@@ -1483,6 +1487,7 @@ namespace SollaTra.Drivers
             isStop = false;
             // The scale is opened here without checking the configured scale type.
             scaleDriver.OpenScale();
+            KeepUiThread();
             ThreadStart ts = new ThreadStart(this.ReSendCalibratorCmd);
             dispenserThread = new Thread(ts);
             dispenserThread.Start();
@@ -1503,6 +1508,7 @@ namespace SollaTra.Drivers
             {
                 scaleDriver.OpenScale();
             }
+            KeepUiThread();
             ThreadStart ts = new ThreadStart(this.SendCalibratorCmd);
             dispenserThread = new Thread(ts);
             dispenserThread.Start();
@@ -1523,6 +1529,7 @@ namespace SollaTra.Drivers
             {
                 scaleDriver.OpenScale();
             }
+            KeepUiThread();
             ThreadStart ts = new ThreadStart(this.SendValidateCmd);
             dispenserThread = new Thread(ts);
             dispenserThread.Start();
@@ -1738,6 +1745,28 @@ namespace SollaTra.Drivers
         public void SaveCalibrationToFile(string ChannelId, string FileName)
         {
             WriteCalibrationFile(ChannelId, FileName);
+        }
+        /// <summary>
+        /// Shows the weight input on the UI thread that started the session: the session runs on
+        /// dispenserThread, and Mono's X11 driver keeps one caret for all threads: a text box shown
+        /// on a second thread crashed it (XDrawLine) while the UI thread drew the caret.
+        /// </summary>
+        private DialogResult ShowInPut(frmInPut frm)
+        {
+            if (uiControl == null)
+            {
+                return frm.ShowDialog();
+            }
+            return (DialogResult)uiControl.Invoke(new Func<DialogResult>(frm.ShowDialog));
+        }
+
+        private void KeepUiThread()
+        {
+            if (uiControl == null && Application.MessageLoop)
+            {
+                uiControl = new Control();
+                uiControl.CreateControl();
+            }
         }
         public void ShowCalibrationEditor(int UserLevel)
         {
