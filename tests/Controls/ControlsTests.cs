@@ -158,6 +158,22 @@ namespace SollaTra.Tests
             });
         }
 
+        /// <summary>Runs act on the UI thread with the filled list shown on a form.</summary>
+        static void WithList(Action<Form, ListViewEx> act)
+        {
+            Ui.Run(() =>
+            {
+                using (Form form = new Form())
+                {
+                    form.ClientSize = new Size(400, 260);
+                    ListViewEx lv = FillList(form);
+                    form.Show();
+                    Application.DoEvents();
+                    act(form, lv);
+                }
+            });
+        }
+
         static ListViewEx FillList(Form form)
         {
             ListViewEx lv = new ListViewEx();
@@ -211,23 +227,15 @@ namespace SollaTra.Tests
         [Fact]
         public void ListViewEx_EditableCellTakesTypedValue()
         {
-            Ui.Run(() =>
+            WithList((form, lv) =>
             {
-                using (Form form = new Form())
-                {
-                    form.ClientSize = new Size(400, 260);
-                    ListViewEx lv = FillList(form);
-                    form.Show();
-                    Application.DoEvents();
-
-                    ClickCell(lv, 1, 2);
-                    TextBox editor = VisibleEditor(form);
-                    Assert.NotNull(editor);
-                    Type(editor, "12a.3.4567");
-                    Key(editor, Keys.Enter);
-                    Assert.Equal("12.345", lv.Items[1].SubItems[2].Text);
-                    Assert.Null(VisibleEditor(form));
-                }
+                ClickCell(lv, 1, 2);
+                TextBox editor = VisibleEditor(form);
+                Assert.NotNull(editor);
+                Type(editor, "12a.3.4567");
+                Key(editor, Keys.Enter);
+                Assert.Equal("12.345", lv.Items[1].SubItems[2].Text);
+                Assert.Null(VisibleEditor(form));
             });
         }
 
@@ -237,25 +245,17 @@ namespace SollaTra.Tests
         [Fact]
         public void ListViewEx_OtherColumnsStayReadOnlyAndEscapeDrops()
         {
-            Ui.Run(() =>
+            WithList((form, lv) =>
             {
-                using (Form form = new Form())
-                {
-                    form.ClientSize = new Size(400, 260);
-                    ListViewEx lv = FillList(form);
-                    form.Show();
-                    Application.DoEvents();
+                ClickCell(lv, 0, 3);
+                Assert.Null(VisibleEditor(form));
 
-                    ClickCell(lv, 0, 3);
-                    Assert.Null(VisibleEditor(form));
-
-                    ClickCell(lv, 0, 2);
-                    TextBox editor = VisibleEditor(form);
-                    Assert.NotNull(editor);
-                    Type(editor, "55");
-                    Key(editor, Keys.Escape);
-                    Assert.Equal("0", lv.Items[0].SubItems[2].Text);
-                }
+                ClickCell(lv, 0, 2);
+                TextBox editor = VisibleEditor(form);
+                Assert.NotNull(editor);
+                Type(editor, "55");
+                Key(editor, Keys.Escape);
+                Assert.Equal("0", lv.Items[0].SubItems[2].Text);
             });
         }
 
