@@ -177,12 +177,7 @@ namespace SollaTra.Tests
 
         static T Get<T>(object o, string field)
         {
-            for (Type t = o.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo fi = t.GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-                if (fi != null) return (T)fi.GetValue(o);
-            }
-            throw new MissingFieldException(o.GetType().Name, field);
+            return (T)Ui.Field(o, field);
         }
 
         static void WaitFor(Func<bool> done, string what, int ms = 120000)

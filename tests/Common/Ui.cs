@@ -46,6 +46,17 @@ namespace SollaTra.Tests
             if (error != null) error.Throw();
         }
 
+        /// <summary>A window's (or any object's) own field, private ones and its base classes' included.</summary>
+        public static object Field(object o, string name)
+        {
+            for (Type t = o.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo fi = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (fi != null) return fi.GetValue(o);
+            }
+            throw new MissingFieldException(o.GetType().Name, name);
+        }
+
         /// <summary>Waits (off the UI thread) until done; on timeout names the windows on screen with their texts.</summary>
         public static void WaitFor(Func<bool> done, string what, int ms = 60000)
         {
@@ -54,7 +65,7 @@ namespace SollaTra.Tests
             {
                 if (sw.ElapsedMilliseconds > ms)
                     throw new TimeoutException(what + "; windows: " + string.Join(", ", OpenForms().Where(f => f.Visible).Select(f => f.GetType().Name + " " + f.Text
-                        + (f.GetType().Name == "MessageBoxForm" ? " " + f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f) : "")
+                        + (f.GetType().Name == "MessageBoxForm" ? " " + Field(f, "msgbox_text") : "")
                         + string.Concat(f.Controls.OfType<Label>().Select(l => " [" + l.Text + "]")))));
                 Thread.Sleep(50);
             }

@@ -80,13 +80,8 @@ namespace SollaTra.Tests
 
         void On(Action a) { host.Invoke(a); }
 
-        static object Get(object o, string name)
-        {
-            return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
-        }
-
-        SysJobDispatch Dispatch { get { return (SysJobDispatch)Get(inter, "sysJobDispatch"); } }
-        ManageFrm Manage { get { return (ManageFrm)Get(inter, "manageFrm"); } }
+        SysJobDispatch Dispatch { get { return (SysJobDispatch)Ui.Field(inter, "sysJobDispatch"); } }
+        ManageFrm Manage { get { return (ManageFrm)Ui.Field(inter, "manageFrm"); } }
 
         double[] Levels()
         {
@@ -228,9 +223,9 @@ namespace SollaTra.Tests
             host.BeginInvoke(new Action(() => inter.AddTintJob()));
             FrmMessageText message = Ui.Shown<FrmMessageText>();
             Assert.Equal(-1, initResult);
-            Assert.Equal(new SollaTra.Language.JobLanguage(0).UnInitilized, ((Control)Get(message, "lblMessageText")).Text);
+            Assert.Equal(new SollaTra.Language.JobLanguage(0).UnInitilized, ((Control)Ui.Field(message, "lblMessageText")).Text);
             Assert.Equal(0, Dispatch.JobQueue.Count);
-            Control ok = (Control)Get(message, "btnOK");
+            Control ok = (Control)Ui.Field(message, "btnOK");
             message.Invoke(new Action(() => typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(ok, new object[] { EventArgs.Empty })));
             Ui.WaitFor(() => !message.Visible, "message closed");
             Ui.WaitFor(() => initResult != -1, "init");

@@ -112,16 +112,6 @@ namespace SollaTra.Tests
         T On<T>(Func<T> f) { return (T)Ui.Host.Invoke(f); }
         void Post(Action a) { Ui.Host.BeginInvoke(a); }
 
-        static object Get(object o, string name)
-        {
-            for (Type t = o.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo fi = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-                if (fi != null) return fi.GetValue(o);
-            }
-            throw new MissingFieldException(o.GetType().Name, name);
-        }
-
         /// <summary>Runs a form's own private method on the form's thread (a handler or a helper).</summary>
         static object Call(Control form, string method, params object[] args)
         {
@@ -132,7 +122,7 @@ namespace SollaTra.Tests
         /// <summary>The operator clicks a button (or toolbar item) of a window.</summary>
         static void Click(Form form, string control)
         {
-            object c = Get(form, control);
+            object c = Ui.Field(form, control);
             form.BeginInvoke(new Action(() =>
             {
                 if (c is ToolStripItem) ((ToolStripItem)c).PerformClick();
@@ -142,16 +132,16 @@ namespace SollaTra.Tests
 
         static void Type(Form form, string box, string text)
         {
-            Control c = (Control)Get(form, box);
+            Control c = (Control)Ui.Field(form, box);
             form.Invoke(new Action(() => c.Text = text));
         }
 
-        FrmJobStatus Status { get { return (FrmJobStatus)Get(manage, "frmJobStatus"); } }
-        FrmMaintenance Maintenance { get { return (FrmMaintenance)Get(manage, "frmMaintenance"); } }
+        FrmJobStatus Status { get { return (FrmJobStatus)Ui.Field(manage, "frmJobStatus"); } }
+        FrmMaintenance Maintenance { get { return (FrmMaintenance)Ui.Field(manage, "frmMaintenance"); } }
 
         string[] Rows()
         {
-            ListView lv = (ListView)Get(Status, "listViewJobQueue");
+            ListView lv = (ListView)Ui.Field(Status, "listViewJobQueue");
             return On(() => lv.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray());
         }
 
@@ -183,7 +173,7 @@ namespace SollaTra.Tests
         void SelectBarrel(string canisterID)
         {
             FrmMaintenance m = Maintenance;
-            Control barrel = On(() => ((TableLayoutPanel)Get(m, "tlpBarrels")).Controls.Cast<Control>().First(c => c.Name == canisterID));
+            Control barrel = On(() => ((TableLayoutPanel)Ui.Field(m, "tlpBarrels")).Controls.Cast<Control>().First(c => c.Name == canisterID));
             Call(m, "tub_MouseClick", barrel, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
         }
 
@@ -219,7 +209,7 @@ namespace SollaTra.Tests
             On(() => manage.AddSysJob(info));
 
             FrmBarCode bar = Ui.Shown<FrmBarCode>();
-            Control ok = (Control)Get(bar, "btnOK");
+            Control ok = (Control)Ui.Field(bar, "btnOK");
             Type(bar, "tBBarCode", "4711-0816");
             Assert.False(ok.Enabled);
             Type(bar, "tBBarCode", "4711-0815");
@@ -236,7 +226,7 @@ namespace SollaTra.Tests
             On(() => manage.AddSysJob(info));
 
             PunchTipDialgo punch = Ui.Shown<PunchTipDialgo>();
-            RadioButton small = (RadioButton)Get(punch, "rbSmall");
+            RadioButton small = (RadioButton)Ui.Field(punch, "rbSmall");
             punch.Invoke(new Action(() => small.Checked = true));
             Assert.Equal(CanSize.CanSmall, punch.CanSize);
             Click(punch, "btnPunch");
@@ -273,8 +263,8 @@ namespace SollaTra.Tests
             // Abort (gives the job up) and Go on (the machine continues).
             Post(() => manage.ErrorMessageDeal(info.JobID, 31, "valve sensor"));
             FrmDispenseErrorText error = Ui.Shown<FrmDispenseErrorText>();
-            Assert.Equal("E31:valve sensor", ((Control)Get(error, "lblErrorText")).Text);
-            Assert.True(((Control)Get(error, "btnCancel")).Visible);
+            Assert.Equal("E31:valve sensor", ((Control)Ui.Field(error, "lblErrorText")).Text);
+            Assert.True(((Control)Ui.Field(error, "btnCancel")).Visible);
             Click(error, button);
             if (button == "btnOK")
                 Ui.WaitFor(() => info.State == EnumJobState.jsSuspended && Rows().Length == 0, "job given up");
@@ -293,7 +283,7 @@ namespace SollaTra.Tests
             Ui.WaitFor(() => jobs[0].State == EnumJobState.jsProcessing, "first job at work");
 
             FrmJobStatus status = Status;
-            ListView lv = (ListView)Get(status, "listViewJobQueue");
+            ListView lv = (ListView)Ui.Field(status, "listViewJobQueue");
             int s2 = jobs[2].Sequence, s3 = jobs[3].Sequence;
             On(() => lv.Items[3].Selected = true);
             Call(status, "btnUp_Click", status, EventArgs.Empty);
@@ -357,7 +347,7 @@ namespace SollaTra.Tests
             Start();
             On(() => manage.MaintenanceShow());
             double level = Can("3").CurrentLevel;
-            Control tub = On(() => ((TableLayoutPanel)Get(Maintenance, "tlpBarrels")).Controls.Cast<Control>().First(c => c.Name == "3"));
+            Control tub = On(() => ((TableLayoutPanel)Ui.Field(Maintenance, "tlpBarrels")).Controls.Cast<Control>().First(c => c.Name == "3"));
             Post(() => Call(Maintenance, "tub_DoubleClick", tub, EventArgs.Empty));
             FrmBarrelInfo barrel = Ui.Shown<FrmBarrelInfo>();
             Type(barrel, "tBAmount", "0.25");
@@ -437,9 +427,9 @@ namespace SollaTra.Tests
             On(() => manage.MaintenanceShow());
             Click(Maintenance, "tSBtnColorantLog");
             FrmColorantLog report = Ui.Shown<FrmColorantLog>();
-            Func<string, double> total = code => On(() => double.Parse(((ListView)Get(report, "lVComponent")).Items.Cast<ListViewItem>()
+            Func<string, double> total = code => On(() => double.Parse(((ListView)Ui.Field(report, "lVComponent")).Items.Cast<ListViewItem>()
                 .First(i => i.SubItems[1].Text == code).SubItems[4].Text));
-            DateTimePicker from = (DateTimePicker)Get(report, "dTP1"), to = (DateTimePicker)Get(report, "dTP2");
+            DateTimePicker from = (DateTimePicker)Ui.Field(report, "dTP1"), to = (DateTimePicker)Ui.Field(report, "dTP2");
             On(() => { from.Value = now; to.Value = now; });
             Call(report, "btnSearchD_Click", report, EventArgs.Empty);
             Assert.Equal(now.DayOfYear == 1 ? 13.25 : 3.25, total(a));
