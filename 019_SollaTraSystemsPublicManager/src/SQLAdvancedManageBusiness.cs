@@ -11,8 +11,7 @@ namespace SollaTra.Systems.PublicManager
     public class SQLAdvancedManageBusiness
     {
         /// <summary>
-        /// Shared by every instance, and Fill appends to it without clearing, so rows from earlier
-        /// SELECTs stay in the set.
+        /// Shared by every instance; each SELECT's result replaces the previous one.
         /// </summary>
         private static DataSet dataResult = new DataSet();
         private static string sql = null;
@@ -82,16 +81,14 @@ namespace SollaTra.Systems.PublicManager
                 // Code 9001 marks a connection failure, 9002 a statement failure.
                 throw new SQLException(this.ToString(), 9001L, "连接数据库失败!");
             }
-            // The whole statement is upper-cased, so quoted string literals and quoted identifiers
-            // are changed before execution.
-            key = key.ToUpper();
-            // Only text beginning with SELECT returns rows; leading spaces or comments route a
-            // query to ExecuteNonQuery instead.
-            if (key.StartsWith("SELECT"))
+            // The statement runs as typed; only text beginning with SELECT (any case, after leading
+            // blanks) returns rows, a leading comment routes a query to ExecuteNonQuery instead.
+            if (key.TrimStart().ToUpper().StartsWith("SELECT"))
             {
                 try
                 {
                     daUsers = new FbDataAdapter(key, conn);
+                    dataResult.Reset();
                     daUsers.Fill(dataResult);
                     this.DataResultChanged(null,new ItemEventArgs());
                 }

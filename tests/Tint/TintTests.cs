@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
+using System.Linq;
 using SollaTra.Systems.PublicManager;
 using SollaTra.Tint;
 using Xunit;
@@ -334,14 +335,23 @@ namespace SollaTra.Tests
         }
 
         [Fact]
-        public void SqlConsoleRunsSelectAndUpdate()
+        public void SqlConsoleRunsStatementsAsTypedAndEachSelectStandsAlone()
         {
             int unit = AddUnit(Std, "Q-ML");
             SQLAdvancedManageBusiness console = new SQLAdvancedManageBusiness();
             console.Sql = "update units set unit_ratio = 3 where unit_name = 'Q-ML'";
+            console.Sql = "insert into units (UNIT_NAME, UNIT_TYPE) values ('Q-Gallon', 0)";
+            // the literal keeps its case, so 020's look-up by exact name finds it
+            Assert.Equal(1, new UnitBusiness(Std).GetUnitByKey(UnitBusiness.KeyOfUnit.NAME, "Q-Gallon").Tables[0].Rows.Count);
+
             console.Sql = "select unit_name, unit_ratio from units where pkid = " + unit;
-            DataTable result = console.DataResult.Tables[console.DataResult.Tables.Count - 1];
-            Assert.Equal(3.0, result.Rows[result.Rows.Count - 1]["UNIT_RATIO"]);
+            Assert.Equal(3.0, console.DataResult.Tables[0].Rows[0]["UNIT_RATIO"]);
+            console.Sql = "  Select unit_name from units where unit_name = 'Q-Gallon'";
+            DataTable result = (DataTable)Assert.Single(console.DataResult.Tables);
+            Assert.Equal("UNIT_NAME", ((DataColumn)Assert.Single(result.Columns)).ColumnName);
+            Assert.Equal("Q-Gallon", Assert.Single(result.Rows.Cast<DataRow>())["UNIT_NAME"]);
+
+            Assert.Equal(9002L, Assert.Throws<SQLException>(() => console.Sql = "selec unit_name from units").Code);
         }
     }
 }

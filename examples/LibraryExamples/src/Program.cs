@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 
 using SollaTra.Systems.Configuration;
@@ -13,7 +14,7 @@ namespace LibraryExamples
 	static class Program
 	{
 		const string USAGE = "usage: mono app/Bin/LibraryExamples.exe datatexts | importcolorant [sqlserver] | settings | valnevia"
-			+ " | colorantlog | sqlconsole [\"<sql>\"] | machineid | tint | tubs";
+			+ " | colorantlog | sqlconsole [\"<sql>\" ...] | machineid | tint | tubs";
 
 		[STAThread]
 		static int Main(string[] args)
@@ -30,7 +31,7 @@ namespace LibraryExamples
 				case "settings": SettingsFiles.Run(); break;                                       // 016
 				case "valnevia": ValneviaColours.Run(); break;                                     // 017
 				case "colorantlog": ColorantUse.Run(); break;                                      // 018
-				case "sqlconsole": PublicManagerCalls.SqlConsole(args.Length > 1 ? args[1] : null); break; // 019
+				case "sqlconsole": PublicManagerCalls.SqlConsole(args.Skip(1).ToArray()); break; // 019
 				case "machineid": PublicManagerCalls.MachineIds(); break;                          // 019
 				case "tint": TintBusiness.Run(); break;                                            // 020
 				case "tubs":                                                                       // 021

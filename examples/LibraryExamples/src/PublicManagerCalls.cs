@@ -12,23 +12,38 @@ namespace LibraryExamples
 	/// </summary>
 	static class PublicManagerCalls
 	{
-		public static void SqlConsole(string sql)
+		public static void SqlConsole(string[] sqls)
 		{
 			// the database file is created from Data\SollatraSchema.sql at its first opening
 			// through the tint access layer (020)
 			new UnitBusiness(DataBaseType.Standard).GetUnits();
 
-			sql = sql ?? "select rdb$relation_name as table_name from rdb$relations where rdb$system_flag = 0 order by 1";
+			if(sqls.Length == 0)
+				sqls = new string[] { "select rdb$relation_name as table_name from rdb$relations where rdb$system_flag = 0 order by 1" };
+			// one console for the statements in turn, as a user types them
 			SQLAdvancedManageBusiness console = new SQLAdvancedManageBusiness();
-			console.OnDataResultChanged += delegate(ItemEventArgs e) { Console.WriteLine("executed: " + sql); };
-			console.Sql = sql;
-			foreach(DataTable table in console.DataResult.Tables)
+			foreach(string sql in sqls)
 			{
-				foreach(DataColumn column in table.Columns)
-					Console.Write(column.ColumnName + "\t");
-				Console.WriteLine();
-				foreach(DataRow row in table.Rows)
-					Console.WriteLine(string.Join("\t", Array.ConvertAll(row.ItemArray, v => v.ToString().Trim())));
+				console.OnDataResultChanged = delegate(ItemEventArgs e) { Console.WriteLine("executed: " + sql); };
+				try
+				{
+					console.Sql = sql;
+				}
+				catch(SQLException e)
+				{
+					Console.WriteLine("SQLException " + e.Code + ": " + e.Message);
+					continue;
+				}
+				if(!sql.TrimStart().ToUpper().StartsWith("SELECT"))
+					continue;
+				foreach(DataTable table in console.DataResult.Tables)
+				{
+					foreach(DataColumn column in table.Columns)
+						Console.Write(column.ColumnName + "\t");
+					Console.WriteLine();
+					foreach(DataRow row in table.Rows)
+						Console.WriteLine(string.Join("\t", Array.ConvertAll(row.ItemArray, v => v.ToString().Trim())));
+				}
 			}
 		}
 
