@@ -505,6 +505,7 @@ namespace SollaTra.Tool.AllotCansColor
                         if (i == dataGridView1.SelectedRows.Count)
                         {
                             MessageBox.Show(Lang.Message_Text5, Lang.Message_Option);
+                            return;
                         }
                     }
                     //单行分配
@@ -514,6 +515,7 @@ namespace SollaTra.Tool.AllotCansColor
                         if (dataGridView1["ColorCode", r].Value.ToString() == Lang.TubOption || dataGridView1["ColorDensity", r].Value.ToString() == Lang.MuItem31_Text)
                         {
                             MessageBox.Show(Lang.Message_Text5, Lang.Message_Option);
+                            return;
                         }
                         else
                         {
@@ -543,7 +545,7 @@ namespace SollaTra.Tool.AllotCansColor
                                         dataGridView1["ColorDensity", r].Value = getColorDensity;
                                         break;
                                     case DialogResult.No:
-                                        break;
+                                        return;
                                 }
 
                             }
@@ -556,8 +558,8 @@ namespace SollaTra.Tool.AllotCansColor
                         }
                     }
                 }
-                // These run even when nothing was assigned, so the selected canisters are still
-                // marked for saving.
+                // A refused allotment returns above, so the selected canisters are marked for saving
+                // only when a colorant was assigned to them.
                 Checked_Colors();
                 Save_Canid(0);
             }

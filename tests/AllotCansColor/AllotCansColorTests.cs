@@ -155,6 +155,13 @@ namespace SollaTra.Tests
             return doc.SelectSingleNode("DriverInfo/" + path).InnerText;
         }
 
+        static string Level(string cca, int canister)
+        {
+            XmlDocument level = new XmlDocument();
+            level.Load(cca.Replace("\\Allot.CCA", "/Allot.Lev"));
+            return level.SelectSingleNode("Level/Canisters/Canister" + canister + "/CurrentAmount").InnerText;
+        }
+
         [Fact]
         public void ColorantsAreListedFromEachDatabase()
         {
@@ -222,6 +229,28 @@ namespace SollaTra.Tests
         }
 
         [Fact]
+        public void RefusedAllotmentsMarkNoCanister()
+        {
+            Ui.Run(() =>
+            {
+                AllotCansColor f = Start();
+                string cca = Open(f);
+                Select(Grid(f, 2), 0);
+                Select(Grid(f, 1), 1);
+                Call(f, "toolStripButton12_Click");
+                Select(Grid(f, 1), 0);
+                Boxes(() => Call(f, "toolStripButton12_Click"), DialogResult.No);
+                Boxes(() => Call(f, "toolStripButton3_Click"));
+                Assert.Equal(new[] { "1.5", "0" }, new[] { Level(cca, 1), Level(cca, 2) });
+
+                Select(Grid(f, 1), 2);
+                Boxes(() => Call(f, "toolStripButton12_Click"));
+                Assert.Empty(Boxes(() => f.Close()));
+                File.Delete(Components);
+            });
+        }
+
+        [Fact]
         public void AutoAllotForwardAndReverseSkipDisabledCanisters()
         {
             Ui.Run(() =>
@@ -271,9 +300,7 @@ namespace SollaTra.Tests
                 Assert.Equal(new[] { "", "B", "", "A" }, Enumerable.Range(1, 4).Select(i => Item(cca, "Canister" + i + "/ComponentID")));
                 Assert.Equal(new[] { "1", "0", "1", "0" }, Enumerable.Range(1, 4).Select(i => Item(cca, "Canister" + i + "/Disabled")));
                 Assert.Equal("1.3", Item(cca, "Canister2/ComponentDensity"));
-                XmlDocument level = new XmlDocument();
-                level.Load(cca.Replace("\\Allot.CCA", "/Allot.Lev"));
-                Assert.Equal("0", level.SelectSingleNode("Level/Canisters/Canister2/CurrentAmount").InnerText);
+                Assert.Equal("0", Level(cca, 2));
 
                 XmlDocument colorants = new XmlDocument();
                 colorants.Load(Colorants);
