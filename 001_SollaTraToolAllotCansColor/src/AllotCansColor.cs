@@ -1176,7 +1176,8 @@ namespace SollaTra.Tool.AllotCansColor
         private void ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             Form config = new Config();
-            config.ShowDialog();
+            if (config.ShowDialog() == DialogResult.OK)
+                SaveConfig = true;
         }
 		//关闭系统前的询问
 		private void AllotCansColor_FormClosing(object sender, FormClosingEventArgs e)

@@ -311,7 +311,7 @@ namespace SollaTra.Tests
         }
 
         [Fact]
-        public void SettingsFormReadsAndWritesFillSideAndPurgeInterval()
+        public void SettingsFormReadsFillSideAndPurgeIntervalAndExitSavesThem()
         {
             Ui.Run(() =>
             {
@@ -332,13 +332,11 @@ namespace SollaTra.Tests
                 Assert.Equal(12, hours);
                 Assert.Equal(new List<string> { "3", "30" }, Config.configSets);
 
-                Select(Grid(f, 1), 1);
-                Call(f, "toolStripButton12_Click");
-                Boxes(() => Call(f, "toolStripButton3_Click"));
+                Assert.Equal(new[] { " Whether or not Save ", "Saved successfully" }, Boxes(() => f.Close(), DialogResult.Yes));
                 Assert.Equal("3", Item(cca, "ChannelDefaults/FillOffset"));
                 Assert.Equal(new[] { "3", "3", "3", "3" }, Enumerable.Range(1, 4).Select(i => Item(cca, "Canister" + i + "/FillOffset")));
                 Assert.Equal(new[] { "30", "30", "30", "30" }, Enumerable.Range(1, 4).Select(i => Item(cca, "Channel" + i + "/PurgeInterVal")));
-                Quit(f);
+                File.Delete(Components);
             });
         }
 
