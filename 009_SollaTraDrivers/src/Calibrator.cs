@@ -1485,8 +1485,11 @@ namespace SollaTra.Drivers
             colorantDensity = Density;
             currentChannelID = int.Parse(ChannelId);
             isStop = false;
-            // The scale is opened here without checking the configured scale type.
-            scaleDriver.OpenScale();
+            // As in StartSampling, the scale is opened only when one is configured.
+            if (scaleCfg.CurrentScale != ScaleType.NONE)
+            {
+                scaleDriver.OpenScale();
+            }
             KeepUiThread();
             ThreadStart ts = new ThreadStart(this.ReSendCalibratorCmd);
             dispenserThread = new Thread(ts);

@@ -368,12 +368,13 @@ namespace SollaTra.Tests
         }
 
         [Fact]
-        public void ManualWeightsAreTypedIntoFrmInPut()
+        public void ManualWeightsAreTypedIntoFrmInPutAndRetested()
         {
             Ui.Run(() =>
             {
                 double d = Density(2);
-                Queue<string> typed = new Queue<string>(new[] { (1.03 * d).ToString("0.000"), (d).ToString("0.000"), (2 * d).ToString("0.000") });
+                // The first 1 ml sample, 10 % high, is red: the retest takes both 1 ml samples again.
+                Queue<string> typed = new Queue<string>(new[] { 1.1 * d, d, 2 * d, d, 1.03 * d }.Select(w => w.ToString("0.000")));
                 Dictionary<string, Action<Form>> answers = new Dictionary<string, Action<Form>>
                 {
                     { "frmInPut", f => { Get<TextBox>(f, "tbWeight").Text = typed.Dequeue(); Get<Button>(f, "btOk").PerformClick(); } }
@@ -384,13 +385,16 @@ namespace SollaTra.Tests
                     frmSample frm = Open("2", OperatorMode.CalibratorMode);
                     Run(frm);
                     List<string[]> rows = Rows(frm);
-                    Close(frm);
-                    Assert.True(op.Saw("Tare the scale"));
+                    Assert.True(op.Saw("Tare the scale") && op.Saw("Do you want to test the red items again?"));
                     Assert.Empty(typed);
-                    Assert.Equal(3, rows.Count);
-                    Assert.Equal(1.03, Num(rows[0][3]), 2);
-                    Assert.Equal(2.0, Num(rows[2][3]), 2);
+                    Assert.Equal(2, rows.Count);
+                    Assert.Equal(1.03, Num(rows[1][3]), 2);
+                    Get<Button>(frm, "btOk").PerformClick();
+                    Assert.Equal(DialogResult.OK, frm.DialogResult);
+                    frm.Dispose();
                 }
+                XmlNode table = Load(machine.Cca).SelectSingleNode("DriverInfo/Channel2/Calibration");
+                Assert.Equal(new[] { "407,1.015", "815,2" }, table.ChildNodes.Cast<XmlNode>().Select(n => n.InnerText).ToArray());
             });
         }
 
