@@ -887,7 +887,7 @@ namespace SollaTra.CalibratorWork
                     // The row leaves the view before DeleteSample runs. If the calibrator throws,
                     // the row is already gone from the list.
                     listView1.SelectedItems[0].Remove();
-                    calibrator.DeleteSample("1", sampleID, degree, weight);
+                    calibrator.DeleteSample(channelId, sampleID, degree, weight);
                 }
             }
             catch (Exception exp)

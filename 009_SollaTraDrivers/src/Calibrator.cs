@@ -667,7 +667,7 @@ namespace SollaTra.Drivers
 
                         feedback.ChannelId = currentChannelID;
                         feedback.DispenserAmount = calibratorNum;
-                        feedback.SampleId = m;
+                        feedback.SampleId = intLevel;
                         feedback.Step = calibratorStep;
                         feedback.Tolerance = item.offset;
                         FeedbackValue.Add(feedback);
@@ -1022,7 +1022,7 @@ namespace SollaTra.Drivers
 
                         feedback.ChannelId = currentChannelID;
                         feedback.DispenserAmount = calibratorNum;
-                        feedback.SampleId = m;
+                        feedback.SampleId = intLevel;
                         feedback.Step = calibratorStep;
                         feedback.Tolerance = item.offset;
                         FeedbackValue.Add(feedback);
@@ -1557,13 +1557,12 @@ namespace SollaTra.Drivers
         public void DeleteSample(string ChannelId, int SampleId, int step, double value)
         {
 
-            // The first feedback entry with this sample number is removed, whatever its step.
-            // Sample numbers restart at 1 for every point, so the entry removed is the earliest
-            // one in dispensing order. Breaking right after Remove avoids continuing a foreach
+            // The feedback entry of this channel with this sample number, the running number the
+            // list shows, is removed. Breaking right after Remove avoids continuing a foreach
             // over a changed list.
             foreach (CalibratorFeedback item in FeedbackValue)
             {
-                if (item.SampleId == SampleId)
+                if (item.ChannelId.ToString() == ChannelId && item.SampleId == SampleId)
                 {
                     FeedbackValue.Remove(item);
                     break;

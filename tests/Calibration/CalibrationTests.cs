@@ -348,22 +348,25 @@ namespace SollaTra.Tests
             Ui.Run(() =>
             {
                 double d = Density(3);
+                string[] before = Directory.GetFiles(TestRoot.File("Dispenser/" + machine.Model), "Channel3_*.fck");
                 using (new Balance(d, 1.04 * d, 2 * d))
                 using (new Operator())
                 {
                     frmSample frm = Open("3", OperatorMode.CalibratorMode);
                     Run(frm);
                     ListView list = Get<ListView>(frm, "listView1");
-                    list.Items[1].Selected = true;
+                    list.Items[2].Selected = true;
                     Get<ToolStripMenuItem>(frm, "delToolStripMenuItem").PerformClick();
                     Assert.Equal(2, list.Items.Count);
                     Get<Button>(frm, "btOk").PerformClick();
                     Assert.Equal(DialogResult.OK, frm.DialogResult);
                     frm.Dispose();
                 }
-                // The 1 ml point keeps only its first sample.
+                // Sample 3, the only 2 ml one, is gone from the table and from the samples file.
                 XmlNode table = Load(machine.Cca).SelectSingleNode("DriverInfo/Channel3/Calibration");
-                Assert.Equal(new[] { "407,1", "815,2" }, table.ChildNodes.Cast<XmlNode>().Select(n => n.InnerText).ToArray());
+                Assert.Equal(new[] { "407,1.02" }, table.ChildNodes.Cast<XmlNode>().Select(n => n.InnerText).ToArray());
+                XmlDocument feedback = Load(Directory.GetFiles(TestRoot.File("Dispenser/" + machine.Model), "Channel3_*.fck").Except(before).Single());
+                Assert.Equal(new[] { "1", "2" }, feedback.SelectNodes("FeedBack/Table/SimpleId").Cast<XmlNode>().Select(n => n.InnerText).ToArray());
             });
         }
 
