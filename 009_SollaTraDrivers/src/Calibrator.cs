@@ -667,7 +667,7 @@ namespace SollaTra.Drivers
 
                         feedback.ChannelId = currentChannelID;
                         feedback.DispenserAmount = calibratorNum;
-                        feedback.SampleId = m;
+                        feedback.SampleId = intLevel;
                         feedback.Step = calibratorStep;
                         feedback.Tolerance = item.offset;
                         FeedbackValue.Add(feedback);
@@ -1022,7 +1022,7 @@ namespace SollaTra.Drivers
 
                         feedback.ChannelId = currentChannelID;
                         feedback.DispenserAmount = calibratorNum;
-                        feedback.SampleId = m;
+                        feedback.SampleId = intLevel;
                         feedback.Step = calibratorStep;
                         feedback.Tolerance = item.offset;
                         FeedbackValue.Add(feedback);
@@ -1485,8 +1485,11 @@ namespace SollaTra.Drivers
             colorantDensity = Density;
             currentChannelID = int.Parse(ChannelId);
             isStop = false;
-            // The scale is opened here without checking the configured scale type.
-            scaleDriver.OpenScale();
+            // As in StartSampling, the scale is opened only when one is configured.
+            if (scaleCfg.CurrentScale != ScaleType.NONE)
+            {
+                scaleDriver.OpenScale();
+            }
             KeepUiThread();
             ThreadStart ts = new ThreadStart(this.ReSendCalibratorCmd);
             dispenserThread = new Thread(ts);
@@ -1554,13 +1557,12 @@ namespace SollaTra.Drivers
         public void DeleteSample(string ChannelId, int SampleId, int step, double value)
         {
 
-            // The first feedback entry with this sample number is removed, whatever its step.
-            // Sample numbers restart at 1 for every point, so the entry removed is the earliest
-            // one in dispensing order. Breaking right after Remove avoids continuing a foreach
+            // The feedback entry of this channel with this sample number, the running number the
+            // list shows, is removed. Breaking right after Remove avoids continuing a foreach
             // over a changed list.
             foreach (CalibratorFeedback item in FeedbackValue)
             {
-                if (item.SampleId == SampleId)
+                if (item.ChannelId.ToString() == ChannelId && item.SampleId == SampleId)
                 {
                     FeedbackValue.Remove(item);
                     break;
