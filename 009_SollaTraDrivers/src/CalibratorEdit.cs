@@ -109,8 +109,8 @@ namespace SollaTra.Drivers
         public DialogResult InsertCalibrator()
         {
             this.textBox1.Text = "";
-            // Setting SelectedIndex fires the TextChanged handlers, which copy the first pump and
-            // unit into pumpType and unit.
+            // Setting SelectedIndex fires the SelectedIndexChanged handlers, which copy the first
+            // pump and unit into pumpType and unit.
             this.cbPump.SelectedIndex = 0;
             this.cbUnit.SelectedIndex = 0;
             this.listView1.Items.Clear();
@@ -194,12 +194,12 @@ namespace SollaTra.Drivers
             proFile = textBox1.Text;
         }
 
-        private void cbPump_TextChanged(object sender, EventArgs e)
+        private void cbPump_SelectedIndexChanged(object sender, EventArgs e)
         {
             pumpType = cbPump.Text;
         }
 
-        private void cbUnit_TextChanged(object sender, EventArgs e)
+        private void cbUnit_SelectedIndexChanged(object sender, EventArgs e)
         {
             unit = cbUnit.Text;
         }
@@ -341,7 +341,7 @@ namespace SollaTra.Drivers
             this.cbUnit.Name = "cbUnit";
             this.cbUnit.Size = new Size(140, 23);
             this.cbUnit.TabIndex = 4;
-            this.cbUnit.TextChanged += new EventHandler(this.cbUnit_TextChanged);
+            this.cbUnit.SelectedIndexChanged += new EventHandler(this.cbUnit_SelectedIndexChanged);
             // 
             // label3
             // 
@@ -459,7 +459,7 @@ namespace SollaTra.Drivers
             this.cbPump.Name = "cbPump";
             this.cbPump.Size = new Size(140, 23);
             this.cbPump.TabIndex = 8;
-            this.cbPump.TextChanged += new EventHandler(this.cbPump_TextChanged);
+            this.cbPump.SelectedIndexChanged += new EventHandler(this.cbPump_SelectedIndexChanged);
             // 
             // btOk
             // 
