@@ -2231,7 +2231,8 @@ namespace SollaTra.Drivers
 		/// <returns>是否成功</returns>
 		public bool ShowConfigEditor(int UserLevel)
 		{
-			frmConfigShow.Config = configurationInfo;
+			// Read anew: configurationInfo keeps the values of StartInit, not those saved here since.
+			frmConfigShow.Config = new DriverConfig(configFile, lang);
 			frmConfigShow.UserLevel = UserLevel;
 			return frmConfigShow.ShowDialog() == DialogResult.OK;
 		}
