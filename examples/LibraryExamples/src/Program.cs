@@ -14,7 +14,7 @@ namespace LibraryExamples
 	static class Program
 	{
 		const string USAGE = "usage: mono app/Bin/LibraryExamples.exe datatexts | importcolorant [sqlserver] | settings | valnevia"
-			+ " | colorantlog | sqlconsole [\"<sql>\" ...] | machineid | tint | tubs";
+			+ " | colorantlog | sqlconsole [\"<sql>\" ...] | machineid | tint | tubs | languageselect [code] | calibprofile | driverconfig";
 
 		[STAThread]
 		static int Main(string[] args)
@@ -26,8 +26,11 @@ namespace LibraryExamples
 
 			switch(args.Length > 0 ? args[0] : "")
 			{
+				case "languageselect": LanguageChoice.Run(args.Length > 1 ? int.Parse(args[1]) : 1); break; // 006
 				case "datatexts": DataConvertTexts.Run(); break;                                   // 007
+				case "calibprofile": CalibrationProfiles.Run(); break;                             // 009
 				case "importcolorant": ImportColorantCall.Run(args.Length > 1 && args[1] == "sqlserver"); break; // 011
+				case "driverconfig": DriverConfiguration.Run(); break;                             // 015
 				case "settings": SettingsFiles.Run(); break;                                       // 016
 				case "valnevia": ValneviaColours.Run(); break;                                     // 017
 				case "colorantlog": ColorantUse.Run(); break;                                      // 018
