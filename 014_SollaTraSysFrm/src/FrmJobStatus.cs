@@ -2201,9 +2201,9 @@ namespace SollaTra.SysFrm
 
         public void DelMixerJobQueue(int jobID)
         {
-            // IDs below 10 are ignored. A RelationJobID of 0, passed by btnSuspend for a dispense
-            // job with no mixer link, therefore changes nothing.
-            if (jobID < 10)
+            // A RelationJobID of 0, passed by btnSuspend for a dispense job with no mixer link,
+            // changes nothing; mixer job IDs are 1 and up.
+            if (jobID < 1)
             {
                 return;
             }

@@ -26,6 +26,7 @@ namespace SollaTra.Tests
         readonly Dictionary<string, string> savedConfig = new Dictionary<string, string>();
         SysJobDispatch job;
         ManageFrm manage;
+        static int copies;
 
         // ---- set-up -------------------------------------------------------------------------
 
@@ -41,7 +42,8 @@ namespace SollaTra.Tests
             string dispensers = Path.Combine(root, "Dispenser");
             // The shipped demo machine, not another test's edited copy.
             string demo = Path.Combine(dispensers, "Demo", "Demo.CCA");
-            string dir = Path.Combine(dispensers, "SysFrm");
+            // A folder of its own: the driver keeps one loaded driver file per path for the process.
+            string dir = Path.Combine(dispensers, "SysFrm" + (++copies));
             if (Directory.Exists(dir)) Directory.Delete(dir, true);
             Directory.CreateDirectory(dir);
             foreach (string f in Directory.GetFiles(Path.GetDirectoryName(demo)))
@@ -53,7 +55,7 @@ namespace SollaTra.Tests
             {
                 job = new SysJobDispatch(0);
                 job.OnInitializeDoneEvent += (s, e) => init = e.ResultCode;
-                job.InitializeIDSM(ConfigurationMain.DispenserPath + "\\SysFrm\\" + Path.GetFileName(demo));
+                job.InitializeIDSM(ConfigurationMain.DispenserPath + "\\" + Path.GetFileName(dir) + "\\" + Path.GetFileName(demo));
             });
             Ui.WaitFor(() => init != -1, "init");
             Assert.Equal(0, init);
@@ -308,6 +310,27 @@ namespace SollaTra.Tests
             Assert.Equal(new[] { ids[2], ids[3] }, Rows());
             RunsToDone(jobs[2].JobID);
             RunsToDone(jobs[3].JobID);
+        }
+
+        [Fact]
+        public void MixingJobsLeaveTheMixerQueueWhenTheirMixerIsDone()
+        {
+            Start(null, null, "Dispenser/IntegratedControl=1");
+            ListView mixing = (ListView)Ui.Field(Status, "lvMixerJobQueue");
+            // The can's weight follows the ";": 1 L goes to Mixer 1 (2 s), 10 L only fits Mixer 2 (8 s).
+            SysJobInfo[] jobs = { Formula(Can("1").ComponentId, 5), Formula(Can("2").ComponentId, 5) };
+            jobs[0].SetAttribute("CanSize", "1L;1");
+            jobs[1].SetAttribute("CanSize", "10L;10");
+            foreach (SysJobInfo j in jobs)
+            {
+                On(() => manage.AddSysJob(j));
+                Assert.Contains(j.RelationJobID.ToString(), On(() => mixing.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray()));
+                RunsToDone(j.JobID);
+            }
+            Ui.WaitFor(() => job.MixerJobQueue.Count == 2 && job.MixerJobQueue[0].State == EnumJobState.jsDone
+                && job.MixerJobQueue[1].State == EnumJobState.jsDone, "mixers done");
+            Assert.Equal(new[] { "1", "2" }, new[] { 0, 1 }.Select(i => job.MixerJobQueue[i].GetAttribute("MixingCode")).ToArray());
+            Ui.WaitFor(() => On(() => mixing.Items.Count) == 0, "mixer queue empty", 5000);
         }
 
         [Fact]
