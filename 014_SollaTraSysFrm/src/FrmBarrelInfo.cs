@@ -344,14 +344,12 @@ namespace SollaTra.SysFrm
                 {
                     tBAmount.Text = Convert.ToString(refillAmount);
                 }
-                // The typed amount is in display units; dividing by unitGene gives stored units,
-                // then it is rounded to refillPointNum places. Example: unitGene 0.5, text "3.3",
-                // refillPointNum 0 gives 6.6, rounded to 7. unitGene must be nonzero.
-                double realAmount = Math.Round(LanguageConvert.ConvertDisStrToDou(tBAmount.Text) / unitGene, refillPointNum);
+                // The typed amount is in display units; dividing by unitGene gives stored units.
+                // Example: unitGene 0.5, text "3.3" gives 6.6. unitGene must be nonzero.
+                double realAmount = LanguageConvert.ConvertDisStrToDou(tBAmount.Text) / unitGene;
                 // One step of the last shown decimal place, in stored units, used as slack on both
-                // limits. With refillPointNum 2 and unitGene 1 it is 0.01, so an amount that only
-                // reaches the maximum after display rounding (as the Full button produces) is
-                // still accepted.
+                // limits. With refillPointNum 2 and unitGene 1 it is 0.01, so an amount typed from
+                // the rounded level labels is still accepted.
                 double errorRange = Math.Pow(10, -refillPointNum) / unitGene;
                 // The limits apply to the level after the refill, not to the amount alone. The
                 // amount box allows negative values, so the lower bound can also fail.
@@ -406,9 +404,9 @@ namespace SollaTra.SysFrm
         /// </summary>
         private void btnFull_Click(object sender, EventArgs e)
         {
-            // Full fills the gap up to the maximum, shown in display units and rounded like the
-            // level labels. The barrel preview jumps straight to the maximum.
-            tBAmount.Text = LanguageConvert.ConvertDouToDisStr(Math.Round((maximumValue - currentValue) * unitGene, refillPointNum));
+            // Full fills the whole gap up to the maximum, shown in display units and not rounded,
+            // so Add brings the level to the maximum. The barrel preview jumps straight to it.
+            tBAmount.Text = LanguageConvert.ConvertDouToDisStr((maximumValue - currentValue) * unitGene);
             tub.CurFill = Convert.ToSingle(maximumValue);
             tub.Refresh();
         }

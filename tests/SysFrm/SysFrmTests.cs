@@ -349,6 +349,28 @@ namespace SollaTra.Tests
             Ui.WaitFor(() => Rows().Length == 0, "row removed");
         }
 
+        [Fact]
+        public void FullInTheRefillWindowFillsTheCanisterToItsMaximum()
+        {
+            Start(null, null, "Dispenser/SplitBigColorant=1");
+            ICanister gn = Can("6");
+            int code; string text;
+            // 1.506 L: the gap to the 2 L maximum is no whole number of the 0.01 L shown.
+            gn.Refill(1.506 - gn.CurrentLevel, out code, out text);
+            On(() => manage.AddSysJob(Formula(gn.ComponentId, 2100)));
+            // A canister holds 1900 ml above its minimum: the dose goes as 1900 + 200 ml.
+            ISysJobInfo[] parts = Enumerable.Range(0, job.JobQueue.Count).Select(i => job.JobQueue[i]).Where(j => j.JobType == EnumJobType.jtDispense).ToArray();
+            Assert.Equal(new[] { 1900.0, 200.0 }, parts.Select(p => p.Ingredients[0].PreferredAmount).ToArray());
+            foreach (ISysJobInfo part in parts)
+            {
+                FrmBarrelInfo barrel = Ui.Shown<FrmBarrelInfo>();
+                Call(barrel, "btnFull_Click", barrel, EventArgs.Empty);
+                Call(barrel, "btnAdd_Click", barrel, EventArgs.Empty);
+                Assert.Equal(gn.MaximumLevel, gn.CurrentLevel, 6);
+                RunsToDone(part.JobID);
+            }
+        }
+
         [Theory]
         [InlineData("tSBPurge_Click")]
         [InlineData("tSBSmartPurge_Click")]
