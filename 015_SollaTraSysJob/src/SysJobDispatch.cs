@@ -1796,8 +1796,17 @@ namespace SollaTra.SysJob
                     }
                 }
                 
-                // The driver is aborted whatever the job type, and the dispenser is then marked
-                // idle so that JobManage can start the next pending job.
+                // A queued job only leaves the queue, as a suspended one does, and the job at work
+                // goes on: the processing one or, while its begin event runs, the queue's head.
+                ISysJobInfo jobAtWork = sysJobQueue.ActiveJobByDispenser() ?? sysJobQueue.Next(true);
+                if (sysjob.State == EnumJobState.jsPending && sysjob != jobAtWork)
+                {
+                    sysjob.State = EnumJobState.jsSuspended;
+                    return;
+                }
+
+                // For the job at work the driver is aborted whatever the job type, and the dispenser
+                // is then marked idle so that JobManage can start the next pending job.
                 dispenserDriver.Abort();
                 //任务中断
                 sysjob.State = EnumJobState.jsSuspended;

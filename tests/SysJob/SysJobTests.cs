@@ -378,6 +378,25 @@ namespace SollaTra.Tests
         }
 
         [Fact]
+        public void AbortingAQueuedJobLeavesTheRunningOneAndTheQueueGoesOn()
+        {
+            Start();
+            ISysJobInfo a = Formula("1L", Can("1").ComponentId, 20, Can("2").ComponentId, 10);
+            job.AddSysJob(a);
+            job.AddPurgeSingleJob("3");
+            job.AddResetDispenserJob();
+            int b = job.JobQueue[1].JobID, c = job.JobQueue[2].JobID;
+            WaitFor(() => a.State == EnumJobState.jsProcessing, "A at work");
+
+            job.AbortJob(b);
+            Assert.Equal(EnumJobState.jsSuspended, job.JobQueue.JobByID(b).State);
+            RunsToDone(c);
+            Assert.True(Has("Done:" + a.JobID + ":0") && Has("Done:" + c + ":0"));
+            Assert.Equal(100, a.CompletedPercentage);
+            Assert.Equal(new[] { a.JobID, c }, Begun());
+        }
+
+        [Fact]
         public void WithIntegratedControlADispenseIsFollowedByMixing()
         {
             Start((cca, lev) => Edit(cca, "Dispenser/IntegratedControl", "1"));
