@@ -33,7 +33,7 @@ namespace DispenseInterHost
             dispenser.ComOnInitializeDoneEvent += Dispenser_InitializeDone;
             dispenser.ComOnShutDownDoneEvent += Dispenser_ShutDownDone;
             Log("InitDispenser " + driverFile);
-            dispenser.InitDispenser(driverFile);
+            Call("InitDispenser", () => dispenser.InitDispenser(driverFile));
         }
 
         /// <summary>
@@ -80,36 +80,36 @@ namespace DispenseInterHost
             dispenser.ComponentStrings = txtComponents.Text;
             dispenser.AmountStrings = txtAmounts.Text;
             Log("AddTintJob " + txtComponents.Text + " / " + txtAmounts.Text);
-            dispenser.AddTintJob();
+            Call("AddTintJob", dispenser.AddTintJob);
         }
 
         private void btnJobStatus_Click(object sender, EventArgs e)
         {
-            dispenser.JobStatusShow();
+            Call("JobStatusShow", dispenser.JobStatusShow);
         }
 
         private void btnMaintenance_Click(object sender, EventArgs e)
         {
-            dispenser.MaintenanceShow();
+            Call("MaintenanceShow", dispenser.MaintenanceShow);
         }
 
         private void btnPurgeAll_Click(object sender, EventArgs e)
         {
             Log("AddPurgeAllJob");
-            dispenser.AddPurgeAllJob();
+            Call("AddPurgeAllJob", dispenser.AddPurgeAllJob);
         }
 
         private void btnSmartPurge_Click(object sender, EventArgs e)
         {
             Log("AddPurgeSmartJob");
-            dispenser.AddPurgeSmartJob();
+            Call("AddPurgeSmartJob", dispenser.AddPurgeSmartJob);
         }
 
         private void btnShutDown_Click(object sender, EventArgs e)
         {
             SetButtons(false);
             Log("ShutDownDispenser");
-            dispenser.ShutDownDispenser();
+            Call("ShutDownDispenser", dispenser.ShutDownDispenser);
         }
 
         /// <summary>
@@ -123,6 +123,22 @@ namespace DispenseInterHost
                 closing = true;
                 e.Cancel = true;
                 btnShutDown_Click(sender, e);
+            }
+        }
+
+        /// <summary>
+        /// An interface call as a COM caller makes it: what the call throws comes back to such a
+        /// caller as an error result, so it is written into the log and the host goes on.
+        /// </summary>
+        private void Call(string name, Action call)
+        {
+            try
+            {
+                call();
+            }
+            catch (Exception ex)
+            {
+                Log(name + " failed: " + ex.GetType().Name + " " + ex.Message);
             }
         }
 
