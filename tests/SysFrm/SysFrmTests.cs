@@ -26,6 +26,7 @@ namespace SollaTra.Tests
         readonly Dictionary<string, string> savedConfig = new Dictionary<string, string>();
         SysJobDispatch job;
         ManageFrm manage;
+        static int copies;
 
         // ---- set-up -------------------------------------------------------------------------
 
@@ -41,7 +42,8 @@ namespace SollaTra.Tests
             string dispensers = Path.Combine(root, "Dispenser");
             // The shipped demo machine, not another test's edited copy.
             string demo = Path.Combine(dispensers, "Demo", "Demo.CCA");
-            string dir = Path.Combine(dispensers, "SysFrm");
+            // A folder of its own: the driver keeps one loaded driver file per path for the process.
+            string dir = Path.Combine(dispensers, "SysFrm" + (++copies));
             if (Directory.Exists(dir)) Directory.Delete(dir, true);
             Directory.CreateDirectory(dir);
             foreach (string f in Directory.GetFiles(Path.GetDirectoryName(demo)))
@@ -53,7 +55,7 @@ namespace SollaTra.Tests
             {
                 job = new SysJobDispatch(0);
                 job.OnInitializeDoneEvent += (s, e) => init = e.ResultCode;
-                job.InitializeIDSM(ConfigurationMain.DispenserPath + "\\SysFrm\\" + Path.GetFileName(demo));
+                job.InitializeIDSM(ConfigurationMain.DispenserPath + "\\" + Path.GetFileName(dir) + "\\" + Path.GetFileName(demo));
             });
             Ui.WaitFor(() => init != -1, "init");
             Assert.Equal(0, init);
@@ -311,6 +313,27 @@ namespace SollaTra.Tests
         }
 
         [Fact]
+        public void MixingJobsLeaveTheMixerQueueWhenTheirMixerIsDone()
+        {
+            Start(null, null, "Dispenser/IntegratedControl=1");
+            ListView mixing = (ListView)Ui.Field(Status, "lvMixerJobQueue");
+            // The can's weight follows the ";": 1 L goes to Mixer 1 (2 s), 10 L only fits Mixer 2 (8 s).
+            SysJobInfo[] jobs = { Formula(Can("1").ComponentId, 5), Formula(Can("2").ComponentId, 5) };
+            jobs[0].SetAttribute("CanSize", "1L;1");
+            jobs[1].SetAttribute("CanSize", "10L;10");
+            foreach (SysJobInfo j in jobs)
+            {
+                On(() => manage.AddSysJob(j));
+                Assert.Contains(j.RelationJobID.ToString(), On(() => mixing.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray()));
+                RunsToDone(j.JobID);
+            }
+            Ui.WaitFor(() => job.MixerJobQueue.Count == 2 && job.MixerJobQueue[0].State == EnumJobState.jsDone
+                && job.MixerJobQueue[1].State == EnumJobState.jsDone, "mixers done");
+            Assert.Equal(new[] { "1", "2" }, new[] { 0, 1 }.Select(i => job.MixerJobQueue[i].GetAttribute("MixingCode")).ToArray());
+            Ui.WaitFor(() => On(() => mixing.Items.Count) == 0, "mixer queue empty", 5000);
+        }
+
+        [Fact]
         public void ARefillJobAtTheFillPositionFinishesThroughTheBarrelWindow()
         {
             Start();
@@ -324,6 +347,28 @@ namespace SollaTra.Tests
             Assert.Equal(Can("2").MaximumLevel, Can("2").CurrentLevel, 2);
             Assert.True(Can("2").LastRefill > before);
             Ui.WaitFor(() => Rows().Length == 0, "row removed");
+        }
+
+        [Fact]
+        public void FullInTheRefillWindowFillsTheCanisterToItsMaximum()
+        {
+            Start(null, null, "Dispenser/SplitBigColorant=1");
+            ICanister gn = Can("6");
+            int code; string text;
+            // 1.506 L: the gap to the 2 L maximum is no whole number of the 0.01 L shown.
+            gn.Refill(1.506 - gn.CurrentLevel, out code, out text);
+            On(() => manage.AddSysJob(Formula(gn.ComponentId, 2100)));
+            // A canister holds 1900 ml above its minimum: the dose goes as 1900 + 200 ml.
+            ISysJobInfo[] parts = Enumerable.Range(0, job.JobQueue.Count).Select(i => job.JobQueue[i]).Where(j => j.JobType == EnumJobType.jtDispense).ToArray();
+            Assert.Equal(new[] { 1900.0, 200.0 }, parts.Select(p => p.Ingredients[0].PreferredAmount).ToArray());
+            foreach (ISysJobInfo part in parts)
+            {
+                FrmBarrelInfo barrel = Ui.Shown<FrmBarrelInfo>();
+                Call(barrel, "btnFull_Click", barrel, EventArgs.Empty);
+                Call(barrel, "btnAdd_Click", barrel, EventArgs.Empty);
+                Assert.Equal(gn.MaximumLevel, gn.CurrentLevel, 6);
+                RunsToDone(part.JobID);
+            }
         }
 
         [Theory]
