@@ -435,17 +435,19 @@ namespace SollaTra.Tool.AllotCansColor
             for (int i = 0; i < dataGridView1.SelectedRows.Count; i++)
             {
                 int r = dataGridView1.SelectedRows[i].Index;
-                // Only rows carrying a disabled marker are cleared. Enabled rows keep their
-                // colorant.
+                // Only rows carrying a disabled marker are cleared and marked for saving. Enabled
+                // rows keep their colorant and level.
                 if (dataGridView1["ColorCode", r].Value.ToString() == Lang.TubOption || dataGridView1["ColorDensity", r].Value.ToString() == Lang.MuItem31_Text)
                 {
                     dataGridView1["ColorCode", r].Value = null;
                     dataGridView1["ColorDensity", r].Value = null;
+                    if (!CAN_ID.Contains(Convert.ToInt32(dataGridView1["Tubnumber", r].Value)))
+                        CAN_ID.Add(Convert.ToInt32(dataGridView1["Tubnumber", r].Value));
+                    SaveConfig = true;
                 }
             }
 
             Checked_Colors();
-            Save_Canid(0);
         }
         //桶编辑-桶禁用
         private void Tub_Disenabled()

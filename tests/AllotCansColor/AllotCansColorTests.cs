@@ -285,6 +285,25 @@ namespace SollaTra.Tests
         }
 
         [Fact]
+        public void StartToUseEmptiesOnlyTheCanistersItEnables()
+        {
+            Ui.Run(() =>
+            {
+                AllotCansColor f = Start();
+                string cca = Open(f);
+                Select(Grid(f, 1), 0, 2);
+                Call(f, "开启ToolStripMenuItem_Click");
+                Boxes(() => Call(f, "toolStripButton3_Click"));
+                Assert.Equal(new[] { "C1", "1.5", "", "0", "0" }, new[] { Item(cca, "Canister1/ComponentID"), Level(cca, 1), Item(cca, "Canister3/ComponentID"), Item(cca, "Canister3/Disabled"), Level(cca, 3) });
+
+                Select(Grid(f, 1), 0);
+                Call(f, "此桶启用ToolStripMenuItem_Click");
+                Assert.Empty(Boxes(() => f.Close()));
+                File.Delete(Components);
+            });
+        }
+
+        [Fact]
         public void SaveWritesCodesDensitiesAndColorantConfig()
         {
             Ui.Run(() =>
