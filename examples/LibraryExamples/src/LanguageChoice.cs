@@ -25,6 +25,11 @@ namespace LibraryExamples
 		{
 			string languages = ConfigurationMain.AppStartPath + "\\Language";
 			string project = new ProjectLanguage(ConfigurationMain.ConfigSetPath + "\\ProjectLanguageConfig.xml").GetProjectNameByCode(code);
+			if(project == "")
+			{
+				Console.WriteLine("project {0}: no such project in Config\\ProjectLanguageConfig.xml", code);
+				return;
+			}
 			Langmngr m = new Langmngr();
 			m.AppPath = languages;
 			m.ProjectName = project;
@@ -40,6 +45,9 @@ namespace LibraryExamples
 			select.LanguageSelectShow();
 			Console.WriteLine("project {0} ({1}): chosen language id {2}", code, project, select.LanguageSelectID);
 
+			// Each run works on a fresh copy: files left from an earlier run would take the calls too.
+			if(Directory.Exists(dir))
+				Directory.Delete(dir, true);
 			Directory.CreateDirectory(dir);
 			foreach(string file in Directory.GetFiles(languages, project + ".*.xml"))
 				File.Copy(file, Path.Combine(dir, Path.GetFileName(file)), true);
