@@ -471,7 +471,7 @@ namespace SollaTra.Tool.AllotCansColor
         {
             // Precondition: the canister grid has rows and its current cell is selected. Otherwise
             // nothing happens.
-            if (this.dataGridView2.SelectedCells != null && (this.dataGridView1.Rows.Count > 0 && this.dataGridView1.CurrentCell.Selected))
+            if (this.dataGridView2.CurrentCell != null && this.dataGridView2.SelectedCells != null && (this.dataGridView1.Rows.Count > 0 && this.dataGridView1.CurrentCell.Selected))
             {
                 int num = this.dataGridView2.CurrentCell.RowIndex;
 
@@ -826,6 +826,7 @@ namespace SollaTra.Tool.AllotCansColor
                     }
                     catch (Exception ex)
                     {
+                        b = false;
                         MessageBox.Show(ex.Message);
                     }
 
@@ -1047,8 +1048,8 @@ namespace SollaTra.Tool.AllotCansColor
         //左右侧添加色浆-左侧菜单
         private void MenuItem51_Click(object sender, EventArgs e)
         {
-            // Nothing happens until a driver file is open. Only the check marks and the unsaved
-            // flag change, not the driver document.
+            // Nothing happens until a driver file is open. The check marks and the unsaved flag
+            // change, and Save writes the fill offset.
             if (pathFile != null)
             {
                 if (!MenuItem51.Checked)
@@ -1056,6 +1057,7 @@ namespace SollaTra.Tool.AllotCansColor
                     MenuItem51.Checked = true;
                     MenuItem52.Checked = false;
                 }
+                applyFillOffset(leftAddColor);
                 SaveConfig = true;
             }
         }
@@ -1069,8 +1071,20 @@ namespace SollaTra.Tool.AllotCansColor
                     MenuItem51.Checked = false;
                     MenuItem52.Checked = true;
                 }
+                applyFillOffset(RightAddColor);
                 SaveConfig = true;
             }
+        }
+        //添加色浆位置,保存时写入桶及通道
+        private void applyFillOffset(int position)
+        {
+            if (Config.configSets.Count == 0)
+            {
+                viewDelayTime();
+                Config.configSets.Add(position.ToString());
+                Config.configSets.Add(Config.PurgeInterVal.ToString());
+            }
+            Config.configSets[0] = position.ToString();
         }
         //添加色浆位置
         private void addColorPosition(int position)
@@ -1188,11 +1202,12 @@ namespace SollaTra.Tool.AllotCansColor
 			{
 				if(SaveConfig==true)
 				{
-					// Yes saves and then lets the form close. No disposes the form without saving.
+					// Yes saves and lets the form close only if the save succeeds. No disposes the form without saving.
 					switch(MessageBox.Show(Lang.Message_Text8,Lang.Message_Option,MessageBoxButtons.YesNo,MessageBoxIcon.Question))
 					{
 						case DialogResult.Yes:
 							TubColors_Save();
+							e.Cancel = SaveConfig;
 							break;
 						case DialogResult.No:
 							this.Dispose();
