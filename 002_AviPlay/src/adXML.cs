@@ -74,8 +74,8 @@ namespace AviPlay
 		// 析构器；
 		~AviPlayControl()
 		{
-			// The finalizer is the only place in this class that disposes the player;
-			// Dispose(bool) releases only the designer components.
+			// The finalizer disposes the player only when Dispose(bool) has not already
+			// released it.
 			if(m_cAV != null)
 			{
 				m_cAV.Dispose();
@@ -164,6 +164,12 @@ namespace AviPlay
 				if(components != null)
 				{
 					components.Dispose();
+				}
+				if(m_cAV != null)
+				{
+					this.Init_cAv = false;
+					m_cAV.Dispose();
+					m_cAV = null;
 				}
 			}
 			base.Dispose( disposing );
