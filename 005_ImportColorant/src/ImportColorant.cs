@@ -375,6 +375,10 @@ namespace ImportColorant
                 else
                 {
                     int colorantCount = 0;
+                    btnImportDB.Enabled = false;
+                    contextMenuStrip1.Items[0].Enabled = false;
+                    contextMenuStrip1.Items[1].Enabled = false;
+                    contextMenuStrip1.Items[2].Enabled = false;
                     ds = data;
                     for (int m = 0; m < ds.Tables.Count; m++)
                     {
