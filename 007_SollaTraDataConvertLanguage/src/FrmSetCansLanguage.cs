@@ -19,10 +19,7 @@ namespace SollaTra.DataConvert.Language
         /// Class name under which these keys are looked up in the language file.
         /// </summary>
         private const string FROMNAME = "FrmSetCans";
-        /// <summary>
-        /// The lookup uses this string exactly as written, including its last character.
-        /// </summary>
-        private const string GROUP_TEXT = "group_Text ";
+        private const string GROUP_TEXT = "group_Text";
         private const string GROUP1_TEXT = "group1_Text";
         private const string MENUADD_TEXT = "menuAdd_Text";
         private const string MENUUPDATE_TEXT = "menuUpdate_Text";
