@@ -754,9 +754,9 @@ namespace SollaTra.DataConvert.Language
 				// The input is read in the machine format and written in the configured one. This
 				// is the reverse direction of ConvertDisStrToDateStr.
 				DateTime Dtm=DateTime.Parse(str);
-				// Passing only the format provider uses the general "G" format, so the result has
-				// the configured date part followed by the long time.
-				return Dtm.ToString(dfi);
+				// The "d" format with the changed short date pattern gives only the date in the
+				// configured pattern.
+				return Dtm.ToString("d", dfi);
 			}
 			catch(ArithmeticException Aex)
 			{
@@ -804,9 +804,9 @@ namespace SollaTra.DataConvert.Language
 				}
 
 				dfi.ShortDatePattern=dateFormat;
-				// Same as above: "G" with the changed short date pattern, so a time part follows
-				// the date.
-				return dt.ToString(dfi);
+				// Same as above: "d" with the changed short date pattern, so only the date is
+				// shown.
+				return dt.ToString("d", dfi);
 			}
 			catch(ArithmeticException Aex)
 			{
@@ -1092,7 +1092,7 @@ namespace SollaTra.DataConvert.Language
 				dfi.ShortTimePattern=timeFormat;
 				
 				DateTime Dtm=DateTime.Parse(str);
-				return Dtm.ToString(dfi);
+				return Dtm.ToString("t", dfi);
 			}
 			catch(ArithmeticException Aex)
 			{
@@ -1140,9 +1140,9 @@ namespace SollaTra.DataConvert.Language
 				}
 
 				dfi.ShortTimePattern=timeFormat;
-				// The output is in "G" format: the machine's short date, then the configured short
-				// time pattern in place of the long time.
-				return dt.ToString(dfi);
+				// The output is in "t" format: only the time, in the configured short time
+				// pattern.
+				return dt.ToString("t", dfi);
 			}
 			catch(ArithmeticException Aex)
 			{
