@@ -23,33 +23,37 @@ namespace SollaTra.DataConvert.Language
         /// </summary>
         public static LanguageInstance Instance(string langPath, string projectName, string classType) 
         {
+            LanguageInstance current;
             if (langInstance == null)
             {
                 lock (syncRoot)
                 {
-                    if (langInstance == null)
+                    if (langInstance == null || langInstance.ProjectName != projectName)
                     {
                         langInstance = new LanguageInstance(langPath, projectName, classType);
                     }
+                    langInstance.ClassType = classType;
+                    current = langInstance;
                 }
             }
             else
             {
                 // A different project name replaces the shared instance. Callers still holding the
                 // old reference keep using the old project.
-                if (langInstance.ProjectName != projectName)
+                lock (syncRoot)
                 {
-                    lock (syncRoot)
+                    if (langInstance.ProjectName != projectName)
                     {
                         langInstance = new LanguageInstance(langPath, projectName, classType);
                     }
-                }
 
-                // classType is overwritten on every call, so the last caller's value applies to
-                // everyone sharing this instance.
-                langInstance.ClassType = classType;
+                    // classType is overwritten on every call, so the last caller's value applies to
+                    // everyone sharing this instance.
+                    langInstance.ClassType = classType;
+                    current = langInstance;
+                }
             }
-            return langInstance;
+            return current;
         }
     }
 }
