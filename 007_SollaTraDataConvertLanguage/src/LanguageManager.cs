@@ -181,7 +181,9 @@ namespace SollaTra.DataConvert.Language
                         {
                             xn = xm2;
                             // A child with no "name" attribute, such as a comment or text node,
-                            // throws here. The catch below then turns the whole lookup into null.
+                            // is skipped.
+                            if (xn.Attributes == null || xn.Attributes["name"] == null)
+                                continue;
                             firstName = xn.Attributes["name"].Value.Trim();
                             originalStr1 = strSplit[count].ToString().Trim();
                             if (firstName == originalStr1)
@@ -326,8 +328,8 @@ namespace SollaTra.DataConvert.Language
         {
             try
             {
-                string projectName = "projectNameStr";
-                string appPath = "appPathStr";
+                string projectName = this.projectName;
+                string appPath = this.appPath;
                 projectLanguagesLocale = new ArrayList();
                 projectLanguagesDisplayName = new ArrayList();
                 string[] LangPaths = Directory.GetFiles(appPath, projectName+".*.xml");
