@@ -153,9 +153,9 @@ namespace SollaTra.Drivers
         }
         public List<CalibratorPoint> Points
         {
-            // The list is kept as the caller's own reference, so Add, Edit and Delete change the
-            // caller's list directly.
-            set { points = value; }
+            // The list is copied, so Add, Edit and Delete change only this dialog's list until
+            // the caller reads it back.
+            set { points = value == null ? null : new List<CalibratorPoint>(value); }
             get { return points; }
         }
         public List<String> Items
