@@ -330,7 +330,8 @@ namespace SollaTra.Drivers
                     if (g == null || gNow == null)
                     {
                         // Returns at once if a canister id has no node in the graph.
-                        // dispenserInfos then holds only the entries already ordered.
+                        // The entries not yet ordered are appended in their current order.
+                        dispenserInfos.AddRange(templDi);
                         return;
                     }
                     g.SetRank(null);
