@@ -386,7 +386,7 @@ namespace SollaTra.Drivers
                 // channel gets a job.
                 ChannelContorl tc = channelContorls.GetChannelContorlByCanisterId(CanisterId);
                 this.Add(new PurgeContorl(tc.CanisterID, tc.PurgeAmout, tc.GetSetpByCalibration(tc.PurgeAmout), tc.StepPerUpSpeed, tc.StepPerDownSpeed, tc.ExtraSteps, tc.MotorHome));
-                rValue = false;
+                rValue = true;
                 return rValue;
             }
             catch (ChannelContorlException eCus)
