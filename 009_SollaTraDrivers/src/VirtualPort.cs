@@ -243,10 +243,8 @@ namespace SollaTra.Drivers
                             break;
                         }
                     }
-                    // Exhausted resends and DOF set result to false, yet the code below sets it to
-                    // true again, so those paths still return true. Callers testing the return
-                    // value only ever see false from closed-port paths in other methods, never
-                    // from here.
+                    // Exhausted resends and DOF set result to false, and that value is returned
+                    // to the caller.
                     if (!resend)
                     {
                         break;
@@ -254,7 +252,6 @@ namespace SollaTra.Drivers
                 }
 
 
-                result = true;
                 return result;
             }
             catch (InvalidOperationException)
@@ -340,7 +337,7 @@ namespace SollaTra.Drivers
         /// Stepped dispense: SYN handshake, then each command with ACK, then BYE, then reads status
         /// lines until Done, throwing on any status starting with "E". The read timeout is raised
         /// to 20000 ms for the long dispense and restored to 8000 ms in finally. Event forwarding
-        /// is not turned back on here.
+        /// is turned back on in finally.
         /// </summary>
         public bool TransmittedStepCommand(List<string> commandList)
         {
@@ -363,8 +360,8 @@ namespace SollaTra.Drivers
             //步进指令第一阶段是握手
             i = 0;
             j = 0;
-            // Turns off event forwarding for the whole dispense. Nothing in this method sets it
-            // back, so it stays off until another method's finally runs.
+            // Turns off event forwarding for the whole dispense. The finally block below sets it
+            // back; an exception from the SYN loop, outside the try, leaves it off.
             isEventRead = false;
             // The SYN loop sits outside the try, so its busy PortException and any timeout reach
             // the caller without being wrapped. Resends here are counted with i against Count, so
@@ -411,12 +408,15 @@ namespace SollaTra.Drivers
             }
             //握手成功后发送执行命令
             cmdDesc = "";
-            // A failed SYN handshake still goes on to send the commands; result only records what
-            // happened.
+            // A failed SYN handshake sends no commands; the try below returns false at once.
             i = 0;
 
             try
             {
+                if (!result)
+                {
+                    return result;
+                }
                 while (i < Count)
                 {
                     //通信命令
@@ -531,6 +531,7 @@ namespace SollaTra.Drivers
             {
                 comPort.ReadTimeout = 8000;
                 commandList.Clear();
+                EventReadCom();
             }
         }
         /// <summary>
