@@ -145,11 +145,15 @@ namespace SollaTra
                             strCom = "";
                         }
                         // OLE DB lists a sheet's table name with a trailing underscore alongside
-                        // the name itself; stripping it makes both rows fill the same DataTable,
-                        // and a name ending in "_" in the sheet itself is shortened too.
+                        // the name itself; stripping it maps both rows to one DataTable, which is
+                        // read only once, and a name ending in "_" in the sheet itself is shortened too.
                         if (item[2].ToString().Trim().Substring(item[2].ToString().Trim().Length - 1, 1) == "_")
                         {
                             item[2] = item[2].ToString().Trim().Substring(0, item[2].ToString().Trim().Length - 1);
+                        }
+                        if (ds.Tables.Contains(item[2].ToString().Trim()))
+                        {
+                            continue;
                         }
                         strCom = "Select * From [" + item[2].ToString().Trim() + "]";
                         com = new OleDbCommand(strCom, conn);
