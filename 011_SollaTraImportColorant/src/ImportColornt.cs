@@ -114,10 +114,10 @@ namespace SollaTra.ImportColorant
                     }
                     else
                     {
-                        // Any other SQL error ends the whole import at this row. Rows already
+                        // Any other SQL error ends the whole import at this row and reaches the caller. Rows already
                         // inserted stay in the table, and queued rows are neither deleted nor
                         // re-inserted.
-                        return;
+                        throw;
                     }
                 }
                 catch (Exception ex)
@@ -192,7 +192,7 @@ namespace SollaTra.ImportColorant
                         sqlPara.Add(new SqlParameter("@component_surcharge", SqlDbType.Float));
 
 
-                        foreach (DataRow row in deletedt.Rows)
+                        foreach (DataRow row in deletedt.Rows.Cast<DataRow>().ToList())
                         {
                             sqlPara["@component_code"].Value = row["ColorantCode"];
                             sqlPara["@component_name"].Value = row["ColorantName"];
@@ -230,7 +230,7 @@ namespace SollaTra.ImportColorant
                                 }
                                 else
                                 {
-                                    return;
+                                    throw;
                                 }
                             }
                             catch (Exception ex)
