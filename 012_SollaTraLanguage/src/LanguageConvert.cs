@@ -543,7 +543,7 @@ public class LanguageConvert {
 				return str;
 			dfi.ShortDatePattern = dateFormat;
 			DateTime dt = DateTime.Parse(str);
-			return dt.ToString(dfi);
+			return dt.ToString("d", dfi);
 		}
 		catch (System.ArithmeticException e)
 		{
@@ -792,7 +792,7 @@ public class LanguageConvert {
 				return str;
 			dfi.ShortTimePattern = timeFormat;
 			DateTime dt = DateTime.Parse(str);
-			return dt.ToString(dfi);
+			return dt.ToString("t", dfi);
 		}
 		catch (System.ArithmeticException e)
 		{
@@ -827,7 +827,7 @@ public class LanguageConvert {
 			if (dfi.ShortTimePattern == timeFormat)
 				return dt.ToShortTimeString();
 			dfi.ShortTimePattern = timeFormat;
-			return dt.ToString(dfi);
+			return dt.ToString("t", dfi);
 		}
 		catch (System.ArithmeticException e)
 		{
