@@ -367,9 +367,10 @@ namespace SollaTra.Language
                     foreach (XmlNode curNode in nodeLst)
                     {
                         XmlNode node = curNode;
-                        // A child with no name attribute, such as a comment node, throws here. The
-                        // catch then returns null for the whole key, even if a later sibling would
-                        // match.
+                        // A child with no name attribute, such as a comment node, is skipped so a
+                        // later sibling can still match.
+                        if (node.Attributes == null || node.Attributes["name"] == null)
+                            continue;
                         string n = node.Attributes["name"].Value.Trim();
                         string c = oriStr[i].ToString().Trim();
                         if (n == c)
@@ -541,9 +542,9 @@ namespace SollaTra.Language
         {
             try
             {
-                // These are fixed literal strings, not the parameters of the overload above.
-                string projectName = "projectNameStr";
-                string appPath = "appPathStr";
+                // These come from the current project name and language path of this manager.
+                string projectName = this.projectName;
+                string appPath = this.appPath;
 
                 this.projectLanguagesLocale = new ArrayList();
                 this.projectLanguagesDisplayName = new ArrayList();
