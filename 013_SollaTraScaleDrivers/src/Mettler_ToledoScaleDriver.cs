@@ -240,6 +240,11 @@ namespace SollaTra.Scale.Drivers
                 Systems.Log.ApplicationLog.WriteLog(Systems.Log.ApplicationLog.ScaleDriverErrorLog, System.DateTime.Now.ToString(), "SollaTra.Scale.Drivers.Mettler_ToledoScaleDriver", ex.TargetSite.ToString(), ex.Message);
                 return false;
             }
+            catch (System.IO.IOException ex)
+            {
+                Systems.Log.ApplicationLog.WriteLog(Systems.Log.ApplicationLog.ScaleDriverErrorLog, System.DateTime.Now.ToString(), "SollaTra.Scale.Drivers.Mettler_ToledoScaleDriver", ex.TargetSite.ToString(), ex.Message);
+                return false;
+            }
 
         }
 
