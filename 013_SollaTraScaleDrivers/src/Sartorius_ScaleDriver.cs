@@ -243,12 +243,12 @@ namespace SollaTra.Scale.Drivers
                 weight=weight.Trim();
                 if (weight == "")
                     return 0.0;
-                // The length passed is the index of the last space, so the slice runs from index 1
-                // up to and including that space. With "+ 12.50 g" the last space is at 7,
-                // Substring(1, 7) gives " 12.50 ", and the result is 12.5. The character at index
-                // 0, such as a sign, is never parsed. A reply with no space gives -1 and throws,
+                // The length passed is the index of the last space, so the slice runs from index 0
+                // up to but not including that space. With "+ 12.50 g" the last space is at 7,
+                // Substring(0, 7) gives "+ 12.50", spaces are removed, and the result is 12.5. The
+                // sign at index 0 is kept. A reply with no space gives -1 and throws,
                 // which returns 0.
-                string resultString = weight.Substring(1, weight.LastIndexOf(" "));
+                string resultString = weight.Substring(0, weight.LastIndexOf(" ")).Replace(" ", "");
                 resultString = resultString.Trim();
                 // The "." separator is fixed so parsing is culture-independent.
                 NumberFormatInfo format = new NumberFormatInfo();

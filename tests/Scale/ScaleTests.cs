@@ -74,6 +74,8 @@ namespace SollaTra.Tests
                 Assert.Equal(0.0, scale.GetWeight());
                 balance.Load = 115.25;
                 Assert.Equal(2.75, scale.GetWeight(), 2);
+                balance.Load = 110.0;
+                Assert.Equal(-2.5, scale.GetWeight(), 2);
                 Assert.True(scale.CloseScale());
             }
         }
