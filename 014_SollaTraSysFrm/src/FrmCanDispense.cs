@@ -358,11 +358,11 @@ namespace SollaTra.SysFrm
 						}
 					}
 				}
-				// With no such sibling the method returns before AbortJob and Hide, so the dialog
-				// stays open.
+				// With no such sibling only this job is removed from the queue, as for a single
+				// job.
 				if(lstSubJob!=null&&lstSubJob.Count<=0)
 				{
-					return;
+					this.frmJobStatus.DelJobQueue(jobID);
 				}
 				
 				for(int i=0;i<lstSubJob.Count;i++)
