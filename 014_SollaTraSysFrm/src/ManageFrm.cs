@@ -432,7 +432,7 @@ namespace SollaTra.SysFrm
             {
                 this.JobStatusShow();
                 {
-                    this.sysJobDispatch.AddSysJob(sysJobInfo);
+                    this.sysJobDispatch.AddHightSysJob(sysJobInfo);
                 }
             }
             catch (SysJob.UnInitilizedException exp)
@@ -1575,10 +1575,10 @@ namespace SollaTra.SysFrm
                     errorMessage = resultCode.ToString() + ":" + errorText;
                     this.ErrorTextShow(jobID, errorMessage, 1);
                     break;
-                // Codes 2 and 3 get a leading zero. For example, code 2 with text "X" becomes
-                // "02:X". Every other code is written as is, such as "31:X".
+                // Code 3 gets a leading zero. For example, code 3 with text "X" becomes
+                // "03:X". Every other code is written as is, such as "2:X" or "31:X".
                 case 2:
-                    errorMessage = "0" + resultCode.ToString() + ":" + errorText;
+                    errorMessage = resultCode.ToString() + ":" + errorText;
                     this.ErrorTextShow(jobID, errorMessage, 1);
                     break;
                 case 3:
