@@ -56,8 +56,8 @@ namespace SollaTra.SysFrm
             {
                 this.btnPunch.Visible = false;
                 this.lblPunch.Visible = false;
-                this.btnDispernser.Location = new Point(0x22, 0x92);
-                this.btnCancel.Location = new Point(0xab, 0x92);
+                this.btnDispernser.Location = new Point(0x22, this.btnDispernser.Top);
+                this.btnCancel.Location = new Point(0xab, this.btnCancel.Top);
                 this.lblDispenser.Location = new Point(0x3b, 0x3a);
                 this.lblCancel.Location = new Point(0x3b, 0x55);
             }
