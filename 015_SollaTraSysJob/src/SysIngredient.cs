@@ -75,8 +75,8 @@ namespace SollaTra.SysJob
         private bool hasCompleted;
 
         /// <summary>
-        /// Read cursor for NextDisplayAttributeName; it starts at zero and is never reset, so it
-        /// only moves forward over the object's life.
+        /// Read cursor for NextDisplayAttributeName; it starts at zero and is set back to the
+        /// second entry by each call with first set to true.
         /// </summary>
         private int ingredientAttributeIndex;
 
@@ -231,15 +231,15 @@ namespace SollaTra.SysJob
             string result = "";
             if(first)
             {
-                // The first call reads index 0 without advancing the cursor, and throws
+                // The first call reads index 0 and moves the cursor to index 1, and throws
                 // ArgumentOutOfRangeException when the list is empty.
                 result = ingredientAttributes[0].Name.ToString();
+                ingredientAttributeIndex = 1;
             }
             else
             {
-                // Later calls start at the cursor, which is still 0, so after a first call the
-                // first name is returned a second time. For names A, B: true gives A, then false
-                // gives A, then B.
+                // Later calls start at the cursor, which a first call leaves at 1, so names
+                // follow in order. For names A, B: true gives A, then false gives B.
                 result = ingredientAttributes[ingredientAttributeIndex].Name.ToString();
                 ingredientAttributeIndex++;
             }
