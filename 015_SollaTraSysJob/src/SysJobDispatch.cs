@@ -1319,8 +1319,22 @@ namespace SollaTra.SysJob
                 // first.
                 if (beyondColorantList.Count > 0)
                 {
-                    // The split is keyed on the colourant with the largest preferred amount, not
-                    // on every colourant that exceeded its canister.
+                    // The split is keyed on the oversized colourant that needs the most canister
+                    // fills, not on every colourant that exceeded its canister.
+                    double maxRatio = 0;
+                    for (int k = 0; k < sysJob.IngredientCount; k++)
+                    {
+                        if (beyondColorantList.Contains(sysJob.Ingredients[k].ComponentID))
+                        {
+                            ICanister beyondCanister = dispenserDriver.GetCanisterByComponentId(sysJob.Ingredients[k].ComponentID);
+                            double ratio = sysJob.Ingredients[k].PreferredAmount / Math.Round((beyondCanister.MaximumLevel - beyondCanister.MinimumLevel) * 1000, 1);
+                            if (ratio > maxRatio)
+                            {
+                                maxRatio = ratio;
+                                maxIngredientColorant = sysJob.Ingredients[k].ComponentID;
+                            }
+                        }
+                    }
                     ICanister canister = dispenserDriver.GetCanisterByComponentId(maxIngredientColorant);
                     // The usable volume is (MaximumLevel - MinimumLevel) * 1000, rounded to 0.1.
                     // For example, levels of 2.0 and 0.5 give 1500.
@@ -1537,8 +1551,24 @@ namespace SollaTra.SysJob
             {
                 sysJobQueue.Add(sysJob);
                 this.OnQueueChanged();
+
+                if (this.dispenserDriver.GetDriverCfg().IntegratedControl == 1)
+                {
+                    if (mixerJobState == true)
+                    {
+                        mixerJobState = false;
+                        mixerThreadState = false;
+                        autoEvents.WaitOne();
+                        mixerThread = new Thread(new ThreadStart(MixerJobBegin));
+                        mixerThreadState = true;
+                        mixerThread.Start();
+                    }
+                }
+
+                JobManage();
                 return;
-            }           
+            }
+            AddSysJob(sysJob);
         }
         #endregion
         
@@ -2520,6 +2550,7 @@ namespace SollaTra.SysJob
         /// </summary>
         private void JobBegin()
         {
+            ISysJobInfo startedJob = null;
             try
             {
                 // This waits for the mixer thread to give up the port before the dispenser is
@@ -2538,19 +2569,24 @@ namespace SollaTra.SysJob
                 {
                 };  //删除单个机芯
 
-                if (busyIdle)
+                ISysJobInfo sysjob = null;
+                lock (syncPort)
                 {
-                    throw new JobException(ToString(), jobLanguage.BusyDispenser);
-                }
+                    if (busyIdle)
+                    {
+                        throw new JobException(ToString(), jobLanguage.BusyDispenser);
+                    }
 
-                //取出任务
-                ISysJobInfo sysjob = sysJobQueue.Next(true);
-                if (sysjob == null)
-                {
-                    return;
+                    //取出任务
+                    sysjob = sysJobQueue.Next(true);
+                    if (sysjob == null)
+                    {
+                        return;
+                    }
+                    //机芯工作状态设置为忙碌状态
+                    busyIdle = true;
+                    startedJob = sysjob;
                 }
-                //机芯工作状态设置为忙碌状态
-                busyIdle = true;
                 
                 // The job is shown as 10% once it starts. Dispense progress then adds up to 80%,
                 // and completion sets 100%.
@@ -2808,10 +2844,23 @@ namespace SollaTra.SysJob
             }
             catch (JobException)
             {
+                ReleaseFailedJob(startedJob);
             }
             catch (Exception)
             {
+                ReleaseFailedJob(startedJob);
             }
+        }
+
+        private void ReleaseFailedJob(ISysJobInfo failedJob)
+        {
+            if (failedJob == null)
+            {
+                return;
+            }
+            failedJob.State = EnumJobState.jsSuspended;
+            busyIdle = false;
+            JobManage();
         }
 
         /// <summary>

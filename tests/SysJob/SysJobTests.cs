@@ -221,8 +221,10 @@ namespace SollaTra.Tests
             Assert.Equal(0, job.JobQueue.Count);
         }
 
-        [Fact]
-        public void DoseLargerThanACanisterIsSplitIntoRelatedParts()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void DoseLargerThanACanisterIsSplitIntoRelatedParts(bool largerDoseFitsItsCanister)
         {
             Start((cca, lev) =>
             {
@@ -232,14 +234,15 @@ namespace SollaTra.Tests
             });
             string a = Can("1").ComponentId, b = Can("2").ComponentId;
             double cap = (Can("1").MaximumLevel - Can("1").MinimumLevel) * 1000;
-            job.AddSysJob(Formula("1L", a, cap * 1.5, b, 10));
+            double bAmount = largerDoseFitsItsCanister ? cap * 1.6 : 10;
+            job.AddSysJob(Formula("1L", a, cap * 1.5, b, bAmount));
 
             ISysJobInfo[] parts = Enumerable.Range(0, job.JobQueue.Count).Select(i => job.JobQueue[i])
                 .Where(j => j.JobType == EnumJobType.jtDispense).ToArray();
             Assert.Equal(new[] { "F", "L" }, parts.Select(p => p.SplitJobOrder).ToArray());
             Assert.True(parts[0].RelationJobID >= 10000 && parts.All(p => p.RelationJobID == parts[0].RelationJobID));
             Assert.Equal(cap * 1.5, parts.Sum(p => p.Ingredients.Where(i => i.ComponentID == a).Sum(i => i.PreferredAmount)), 3);
-            Assert.Equal(10, parts.Sum(p => p.Ingredients.Where(i => i.ComponentID == b).Sum(i => i.PreferredAmount)), 3);
+            Assert.Equal(bAmount, parts.Sum(p => p.Ingredients.Where(i => i.ComponentID == b).Sum(i => i.PreferredAmount)), 3);
             foreach (ISysJobInfo p in parts) RunsToDone(p.JobID);
         }
 
