@@ -79,8 +79,8 @@ namespace SollaTra.SysJob
         /// </summary>
         private bool punchNeeded;
         /// <summary>
-        /// Cursor for NextDisplayAttributeName over displayAttributes; it starts at 0 and only ever
-        /// increases.
+        /// Cursor for NextDisplayAttributeName over displayAttributes; a call with first=true sets
+        /// it to 1, later calls increase it.
         /// </summary>
         private int displayAttributeIndex;
 
@@ -156,7 +156,14 @@ namespace SollaTra.SysJob
         public int Sequence
         {
             get { return sequence; }
-            set { sequence = value; }
+            set
+            {
+                if (sequence != value)
+                {
+                    sequenceChanged = true;
+                }
+                sequence = value;
+            }
         }
 
 
@@ -209,8 +216,7 @@ namespace SollaTra.SysJob
         /// </summary>
         public bool SequenceChanged
         {
-            // No setter, and Sequence's setter does not change it, so this stays false whatever
-            // Sequence is set to.
+            // No setter; Sequence's setter marks it true once a different value is assigned.
             get { return sequenceChanged; }
         }
 
@@ -408,7 +414,7 @@ namespace SollaTra.SysJob
                     // result.
                     if(attributes[i].Name.ToString() == name)
                     {
-                        if (attributes[i].Value.ToString() != null)
+                        if (attributes[i].Value != null)
                         {
                             result = attributes[i].Value.ToString();
                             break;
@@ -454,9 +460,10 @@ namespace SollaTra.SysJob
             string result = "";
             if (first)
             {
-                // The first call returns the first name without moving the cursor and throws on an
-                // empty list.
+                // The first call returns the first name and moves the cursor past it; it throws on
+                // an empty list.
                 result = displayAttributes[0].DisplayName.ToString();
+                displayAttributeIndex = 1;
             }
             else
             {
