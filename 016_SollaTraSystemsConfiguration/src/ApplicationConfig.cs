@@ -494,9 +494,9 @@ namespace SollaTra.Systems.Configuration
         }
 
         /// <summary>
-        /// Reads the User, Shop and Client groups under Customer. The Update settings (Manual,
-        /// DateTime, Url, Protrol, Proxy) are not read here, so those properties return their field
-        /// defaults until set. Proxy Port, for example, stays 80.
+        /// Reads the User, Shop, Client and Update groups under Customer. Update groups (Manual,
+        /// DateTime, Url, Protrol, Proxy) missing from the file are skipped, so those properties
+        /// keep their field defaults. Proxy Port, for example, stays 80.
         /// </summary>
         public void GetCustomerConfig() 
         {
@@ -525,6 +525,47 @@ namespace SollaTra.Systems.Configuration
                 XmlHelper.GetItemValue(customerClient, CUSTOMER_CLIENT_NAME, ref customer_Client_Name);
                 XmlHelper.GetItemValue(customerClient, CUSTOMER_CLIENT_ISNET, ref customer_Client_IsNet);
                 XmlHelper.GetItemValue(customerClient, CUSTOMER_CLIENT_ISCPU, ref customer_Client_IsCpu);
+
+                // The Update groups use the same combined XPaths as their setters.
+                XmlNode customerUpdate = rootNode.SelectSingleNode("Customer" + CUSTOMER_UPDATE);
+                if (customerUpdate != null)
+                    XmlHelper.GetItemValue(customerUpdate, CUSTOMER_UPDATE_MANUAL, ref customer_Update_Manual);
+                XmlNode updateDateTime = rootNode.SelectSingleNode("Customer" + CUSTOMER_UPDATE + CUSTOMER_UPDATE_DT);
+                if (updateDateTime != null)
+                {
+                    XmlHelper.GetItemValue(updateDateTime, CUSTOMER_UPDATE_DT_INTEVAL, ref customer_Update_DateTime_Inteval);
+                    XmlHelper.GetItemValue(updateDateTime, CUSTOMER_UPDATE_DT_TIMER, ref customer_Update_DateTime_Timer);
+                }
+                XmlNode updateUrl = rootNode.SelectSingleNode("Customer" + CUSTOMER_UPDATE + CUSTOMER_UPDATE_URL);
+                if (updateUrl != null)
+                {
+                    XmlHelper.GetItemValue(updateUrl, CUSTOMER_UPDATE_URL_SOFTWARE, ref customer_Update_Url_Software);
+                    XmlHelper.GetItemValue(updateUrl, CUSTOMER_UPDATE_URL_FORMULA, ref customer_Update_Url_Formula);
+                }
+                XmlNode protrolSoftware = rootNode.SelectSingleNode("Customer" + CUSTOMER_UPDATE + CUSTOMER_UPDATE_PROTROL + CUSTOMER_UPDATE_PROTROL_SOFTWARE);
+                if (protrolSoftware != null)
+                {
+                    XmlHelper.GetItemValue(protrolSoftware, CUSTOMER_UPDATE_PROTROL_SOFTWARE_ADDRESS, ref customer_Update_Protrol_Software_Address);
+                    XmlHelper.GetItemValue(protrolSoftware, CUSTOMER_UPDATE_PROTROL_SOFTWARE_USER, ref customer_Update_Protrol_Software_User);
+                    XmlHelper.GetItemValue(protrolSoftware, CUSTOMER_UPDATE_PROTROL_SOFTWARE_PASS, ref customer_Update_Protrol_Software_Pass);
+                }
+                XmlNode protrolFormula = rootNode.SelectSingleNode("Customer" + CUSTOMER_UPDATE + CUSTOMER_UPDATE_PROTROL + CUSTOMER_UPDATE_PROTROL_FORMULA);
+                if (protrolFormula != null)
+                {
+                    XmlHelper.GetItemValue(protrolFormula, CUSTOMER_UPDATE_PROTROL_FORMULA_ADDRESS, ref customer_Update_Protrol_Formula_Address);
+                    XmlHelper.GetItemValue(protrolFormula, CUSTOMER_UPDATE_PROTROL_FORMULA_USER, ref customer_Update_Protrol_Formula_User);
+                    XmlHelper.GetItemValue(protrolFormula, CUSTOMER_UPDATE_PROTROL_FORMULA_PASS, ref customer_Update_Protrol_Formula_Pass);
+                }
+                XmlNode updateProxy = rootNode.SelectSingleNode("Customer" + CUSTOMER_UPDATE + CUSTOMER_UPDATE_PROXY);
+                if (updateProxy != null)
+                {
+                    XmlHelper.GetItemValue(updateProxy, CUSTOMER_UPDATE_PROXY_USE, ref customer_Update_Proxy_Use);
+                    XmlHelper.GetItemValue(updateProxy, CUSTOMER_UPDATE_PROXY_HOST, ref customer_Update_Proxy_Host);
+                    XmlHelper.GetItemValue(updateProxy, CUSTOMER_UPDATE_PROXY_PORT, ref customer_Update_Proxy_Port);
+                    XmlHelper.GetItemValue(updateProxy, CUSTOMER_UPDATE_PROXY_USER, ref customer_Update_Proxy_User);
+                    XmlHelper.GetItemValue(updateProxy, CUSTOMER_UPDATE_PROXY_PASS, ref customer_Update_Proxy_Pass);
+                    XmlHelper.GetItemValue(updateProxy, CUSTOMER_UPDATE_PROXY_DOMAIN, ref customer_Update_Proxy_Domain);
+                }
             }
             catch 
             {
@@ -1657,9 +1698,8 @@ namespace SollaTra.Systems.Configuration
             set
             {
                 customer_Update_Manual = value;
-                // The Update group is written by these setters but never read by
-                // GetCustomerConfig. After a restart, the fields return to their defaults unless
-                // some other code sets them.
+                // The Update group is written by these setters and read back by
+                // GetCustomerConfig.
                 SetItemValue("Customer" + CUSTOMER_UPDATE, CUSTOMER_UPDATE_MANUAL, customer_Update_Manual);
             }
         }
