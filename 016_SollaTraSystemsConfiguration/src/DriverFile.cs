@@ -232,7 +232,7 @@ namespace SollaTra.Systems.Configuration
                         levelConfigFile = GetLevelFile();
                         SetLevelFileValue();
                     }
-                    else if (i == 0)
+                    else if (i == 0 && !Path.IsPathRooted(levelConfigFile))
                     {
                         levelConfigFile = GetPath() + levelConfigFile;
                     }
@@ -280,7 +280,8 @@ namespace SollaTra.Systems.Configuration
                     }
                     else
                     {
-                        CreateLevelFile();
+                        if (!CreateLevelFile())
+                            throw new DriverFileException(className, lan.LevelFileFormatError);
                     }
                     continue;
                 }
