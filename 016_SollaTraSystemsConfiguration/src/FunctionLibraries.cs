@@ -43,9 +43,9 @@ namespace SollaTra.Systems.Configuration
         //校准单点转换为字符串xml格式
         public static string CalibratorPintToString(CalibratorPoint value)
         {
-            // Writes the four values joined by ';', with no leading character on any field. For
-            // example: "100;1.5;3;2".
-            string st = value.Amount.ToString() + ";" + value.offset.ToString() + ";" + value.degree.ToString() + ";" + value.Round.ToString();
+            // Writes the four values joined by ';', with the letters A, O and D before the first
+            // three fields, as the driver file stores them. For example: "A100;O1.5;D3;2".
+            string st = "A" + value.Amount.ToString() + ";O" + value.offset.ToString() + ";D" + value.degree.ToString() + ";" + value.Round.ToString();
          
             return st; 
         }
