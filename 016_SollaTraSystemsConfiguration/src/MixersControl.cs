@@ -109,9 +109,13 @@ namespace SollaTra.Systems.Configuration
         private bool InitWeightList()
         {
             int nWeightCount=0;
-            // If the MixingMixTime child is absent, weightNode is null and the SelectNodes call
-            // below throws NullReferenceException.
+            // If the MixingMixTime child is absent, weightNode is null and the list is left empty.
             weightNode = mixingNode.SelectSingleNode("MixingMixTime");
+            if (weightNode == null)
+            {
+                mixTimeList = new List<MixingTimeData>(nWeightCount);
+                return false;
+            }
 
             XmlNodeList xNodeList = weightNode.SelectNodes("Weight");
 
@@ -140,6 +144,11 @@ namespace SollaTra.Systems.Configuration
         private double GetWeight(string str)
         {
             if (string.IsNullOrEmpty(str))
+            {
+                return 0.0;
+            }
+
+            if (str.IndexOf(",") < 0)
             {
                 return 0.0;
             }
