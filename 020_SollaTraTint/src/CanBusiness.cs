@@ -173,13 +173,13 @@ namespace SollaTra.Tint
             
 
 
-            // The name lookup does not exclude the record being updated, so saving a can without
-            // renaming it finds itself and throws ExistNameException. On a clash, only the local
+            // A match with the PKID of the record being updated is that record itself, not a
+            // clash. On a clash, only the local
             // parameter is reassigned; the caller's object is unchanged.
             CanData dt = new CanData();
             dt = this.GetCanByKey(CanBusiness.KeyOfCan.NAME, name);
 
-            if (dt.Tables[CanData.CAN_TABLE].Rows.Count > 0)
+            if (dt.Tables[CanData.CAN_TABLE].Rows.Count > 0 && dt.Tables[CanData.CAN_TABLE].Rows[0][CanData.PKID_FIELD].ToString() != dr[CanData.PKID_FIELD].ToString())
             {
                 data = dt;
                 throw new ExistNameException(this.languageTint.ExistNameCan);

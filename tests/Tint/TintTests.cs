@@ -85,6 +85,9 @@ namespace SollaTra.Tests
             cans.Update(found);
             CanData renamed = cans.GetCanByKey(CanBusiness.KeyOfCan.NAME, "C-1.5L");
             Assert.Equal(Id(can), Id(renamed));
+            renamed.Tables[CanData.CAN_TABLE].Rows[0][CanData.SIZE_FIELD] = 2.0;
+            cans.Update(renamed);
+            Assert.Equal(2.0, cans.GetCanByKey(CanBusiness.KeyOfCan.NAME, "C-1.5L").Tables[CanData.CAN_TABLE].Rows[0][CanData.SIZE_FIELD]);
 
             cans.Del(renamed);
             Assert.Equal(0, cans.GetCanByKey(CanBusiness.KeyOfCan.ID, Id(can).ToString()).Tables[0].Rows.Count);
