@@ -272,7 +272,7 @@ namespace SollaTra.Tint
 			}
 
 			// A fresh row is built in dataOut rather than inserting the caller's set, so only the
-			// listed fields are copied; the note field is not carried over by this overload.
+			// listed fields are copied.
 			DataTable componentTable = dataOut.Tables[ComponentData.COMPONENT_TABLE];
 			DataRow newRow = componentTable.NewRow();
 			newRow[ComponentData.CODE_FIELD] = row[ComponentData.CODE_FIELD].ToString();
@@ -285,14 +285,14 @@ namespace SollaTra.Tint
 			newRow[ComponentData.KIND_FIELD] = int.Parse(row[ComponentData.KIND_FIELD].ToString());
 			newRow[ComponentData.PRODUCT_ID_FIELD] = int.Parse(row[ComponentData.PRODUCT_ID_FIELD].ToString());
 			newRow[ComponentData.COMPONENT_FIELD] = int.Parse(row[ComponentData.COMPONENT_FIELD].ToString());
-			// These tolerance fields are parsed as int although the other Add stores them as
-			// double, so a value such as 0.5 throws here.
-			newRow[ComponentData.TOLERANCE_ABS_OVER_DISPENSE_FIELD] = int.Parse(row[ComponentData.TOLERANCE_ABS_OVER_DISPENSE_FIELD].ToString());
-			newRow[ComponentData.TOLERANCE_ABS_UNDER_DISPENSE_FIELD] = int.Parse(row[ComponentData.TOLERANCE_ABS_UNDER_DISPENSE_FIELD].ToString());
-			newRow[ComponentData.TOLERANCE_REL_OVER_DISPENSE_FIELD] = int.Parse(row[ComponentData.TOLERANCE_REL_OVER_DISPENSE_FIELD].ToString());
-			newRow[ComponentData.TOLERANCE_REL_UNDER_DISPENSE_FIELD] = int.Parse(row[ComponentData.TOLERANCE_REL_UNDER_DISPENSE_FIELD].ToString());
-			newRow[ComponentData.MINIMUM_DISPENSE_AMOUNT_WARNING_FIELD] = int.Parse(row[ComponentData.MINIMUM_DISPENSE_AMOUNT_WARNING_FIELD].ToString());
+			// These tolerance fields are parsed as double, as the other Add stores them.
+			newRow[ComponentData.TOLERANCE_ABS_OVER_DISPENSE_FIELD] = double.Parse(row[ComponentData.TOLERANCE_ABS_OVER_DISPENSE_FIELD].ToString());
+			newRow[ComponentData.TOLERANCE_ABS_UNDER_DISPENSE_FIELD] = double.Parse(row[ComponentData.TOLERANCE_ABS_UNDER_DISPENSE_FIELD].ToString());
+			newRow[ComponentData.TOLERANCE_REL_OVER_DISPENSE_FIELD] = double.Parse(row[ComponentData.TOLERANCE_REL_OVER_DISPENSE_FIELD].ToString());
+			newRow[ComponentData.TOLERANCE_REL_UNDER_DISPENSE_FIELD] = double.Parse(row[ComponentData.TOLERANCE_REL_UNDER_DISPENSE_FIELD].ToString());
+			newRow[ComponentData.MINIMUM_DISPENSE_AMOUNT_WARNING_FIELD] = double.Parse(row[ComponentData.MINIMUM_DISPENSE_AMOUNT_WARNING_FIELD].ToString());
 			newRow[ComponentData.COMPATIBILITY_GROUP_FIELD] = row[ComponentData.COMPATIBILITY_GROUP_FIELD].ToString();
+			newRow[ComponentData.NOTE_FIELD] = row[ComponentData.NOTE_FIELD].ToString();
 			//Add row
 			componentTable.Rows.Add(newRow);
 			//Add Component
@@ -409,15 +409,13 @@ namespace SollaTra.Tint
 							tempRow[ComponentData.RGB_FIELD] = iRGB;
 							tempRow[ComponentData.SURCHARGE_FIELD] = double.Parse(row[ComponentData.SURCHARGE_FIELD].ToString());
 							tempRow[ComponentData.KIND_FIELD] = kind;
-							// The tolerance and minimum-dispense values are parsed with int.Parse,
-							// so a fractional value in the source row throws a FormatException
-							// here, outside the SqlException handler, after the primary update has
-							// committed.
-							tempRow[ComponentData.TOLERANCE_ABS_OVER_DISPENSE_FIELD] = int.Parse(row[ComponentData.TOLERANCE_ABS_OVER_DISPENSE_FIELD].ToString());
-							tempRow[ComponentData.TOLERANCE_ABS_UNDER_DISPENSE_FIELD] = int.Parse(row[ComponentData.TOLERANCE_ABS_UNDER_DISPENSE_FIELD].ToString());
-							tempRow[ComponentData.TOLERANCE_REL_OVER_DISPENSE_FIELD] = int.Parse(row[ComponentData.TOLERANCE_REL_OVER_DISPENSE_FIELD].ToString());
-							tempRow[ComponentData.TOLERANCE_REL_UNDER_DISPENSE_FIELD] = int.Parse(row[ComponentData.TOLERANCE_REL_UNDER_DISPENSE_FIELD].ToString());
-							tempRow[ComponentData.MINIMUM_DISPENSE_AMOUNT_WARNING_FIELD] = int.Parse(row[ComponentData.MINIMUM_DISPENSE_AMOUNT_WARNING_FIELD].ToString());
+							// The tolerance and minimum-dispense values are parsed with
+							// double.Parse, matching how Add stores them.
+							tempRow[ComponentData.TOLERANCE_ABS_OVER_DISPENSE_FIELD] = double.Parse(row[ComponentData.TOLERANCE_ABS_OVER_DISPENSE_FIELD].ToString());
+							tempRow[ComponentData.TOLERANCE_ABS_UNDER_DISPENSE_FIELD] = double.Parse(row[ComponentData.TOLERANCE_ABS_UNDER_DISPENSE_FIELD].ToString());
+							tempRow[ComponentData.TOLERANCE_REL_OVER_DISPENSE_FIELD] = double.Parse(row[ComponentData.TOLERANCE_REL_OVER_DISPENSE_FIELD].ToString());
+							tempRow[ComponentData.TOLERANCE_REL_UNDER_DISPENSE_FIELD] = double.Parse(row[ComponentData.TOLERANCE_REL_UNDER_DISPENSE_FIELD].ToString());
+							tempRow[ComponentData.MINIMUM_DISPENSE_AMOUNT_WARNING_FIELD] = double.Parse(row[ComponentData.MINIMUM_DISPENSE_AMOUNT_WARNING_FIELD].ToString());
 							tempRow[ComponentData.COMPATIBILITY_GROUP_FIELD] = row[ComponentData.COMPATIBILITY_GROUP_FIELD].ToString();
 							tempRow.EndEdit();
 							componentAccess.Update(tempComponentData);
