@@ -214,8 +214,8 @@ namespace SollaTra.Tint
         }
 
         /// <summary>
-        /// Validates only the first customer row. Update rejects only a negative discount, so a
-        /// value above 100 that Add would refuse passes here.
+        /// Validates only the first customer row. Update applies the same 0 to 100 discount range
+        /// as Add.
         /// </summary>
         public void Update(CustomerData data)
         {
@@ -227,7 +227,7 @@ namespace SollaTra.Tint
             // Parses the stored value as text in the current culture; a DBNull or blank discount
             // makes double.Parse throw FormatException, which is not converted to DBException.
             var num = double.Parse(row[CustomerData.DISCOUNT_FIELD].ToString());
-            if (num < 0.0)
+            if ((num < 0.0) || (num > 100.0))
             {
                 throw new CustomerInvalidDiscountException(this.languageTint.OverDiscountCustomer);
             }
