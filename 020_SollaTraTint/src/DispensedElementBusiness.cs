@@ -195,17 +195,15 @@ namespace SollaTra.Tint
             tableDispensed.Rows.Add(rowDispensed);
             //Agregamos los siguientes elementos
             int index;
-            // Every row after the first is stored with line 0, so only the first row (line 1)
-            // carries a real formula line. Line numbering is left to whatever reads these rows
-            // back.
+            // Each row is stored with its sequential formula line, starting at 1 for the first
+            // row.
             for (index = 1; index < listComponent.Count; index++)
             {
                 //Agregamos el elemento
                 rowDispensed = tableDispensed.NewRow();
                 rowDispensed[DispensedElementData.FORMULA_ID_FIELD] = idFormula;
-                // A fixed line of 0 means rows cannot be told apart by line, only by component.
                 // Nothing here checks listComponent for duplicate component IDs.
-                rowDispensed[DispensedElementData.FORMULA_LINE_FIELD] = 0;
+                rowDispensed[DispensedElementData.FORMULA_LINE_FIELD] = index + 1;
                 rowDispensed[DispensedElementData.COMPONENT_ID_FIELD] = listComponent[index];
                 rowDispensed[DispensedElementData.AMOUNT_FIELD] = listAmount[index];
                 tableDispensed.Rows.Add(rowDispensed);
