@@ -183,9 +183,8 @@ namespace SollaTra.Tint
             {
                 componentInfo = value;
                 amountTotal=0;
-                // amountTotal is recalculated only when this setter runs. Adding items through the
-                // getter, or calling Clear, leaves the old sum in place. Every item must be an
-                // InfoComponent, or the foreach throws InvalidCastException.
+                // amountTotal is recalculated here and again before the colour layers are drawn.
+                // Every item must be an InfoComponent, or the foreach throws InvalidCastException.
                 foreach(InfoComponent ic in componentInfo)
                 {
                     amountTotal+=ic.Amount;
@@ -593,6 +592,12 @@ namespace SollaTra.Tint
 				
 					if(arrColors.Count>0)
 					{
+						amountTotal=0;
+						foreach(object o in componentInfo)
+						{
+							if(o is InfoComponent)
+								amountTotal+=((InfoComponent)o).Amount;
+						}
 						GraphicsPath pathRGB=new GraphicsPath();
 						float colorFill=0;
 						float lastColorFill=0;
