@@ -39,6 +39,7 @@ namespace SollaTra.Tint
                     value = 0.0f;
                 }
                 colormum=value;
+                Invalidate();
             }
         }
 
