@@ -179,10 +179,9 @@ namespace SollaTra.Tint
 
       // Create the relationship
       DataRelation drelation = new DataRelation
-          (RELATION_FORMULA, funkey, ifunkey);
-      // The relation puts a unique constraint on the formula PKID, so two formula rows with the
-      // same PKID are rejected, and so are element lines whose FORMULA_ID matches no formula while
-      // constraints are enforced.
+          (RELATION_FORMULA, funkey, ifunkey, false);
+      // The relation creates no unique or foreign key constraint, so element lines may be loaded
+      // before their formula row or reference a formula not loaded into the set.
       Relations.Add(drelation);
     }
     #endregion
