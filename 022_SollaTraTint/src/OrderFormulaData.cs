@@ -173,9 +173,9 @@ namespace SollaTra.Tint
 
       // Create the relationship
       DataRelation drelation = new DataRelation
-          (RELATION_FORMULA, funkey, ifunkey);
-      // With this relation a formula PKID must be unique, and element lines must point to an
-      // existing formula while constraints are enforced.
+          (RELATION_FORMULA, funkey, ifunkey, false);
+      // This relation links element lines to their formula without creating unique or
+      // foreign key constraints.
       Relations.Add(drelation);
     }
     #endregion
