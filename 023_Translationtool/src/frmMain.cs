@@ -257,6 +257,7 @@ namespace Translation_tool
                             // rest stay open, and the flag tells the code below to keep the
                             // project open.
                             isCanClosePrj = true;
+                            this.FillInDataGridViewLangStr();
                             break;
                         }
                     }
@@ -351,7 +352,7 @@ namespace Translation_tool
             this.dataGridViewLangStr.EndEdit();
             // Column 0 is not a language, so a language must be chosen by selecting a cell in its
             // column.
-            if (this.dataGridViewLangStr.CurrentCell.ColumnIndex == 0)
+            if (this.dataGridViewLangStr.CurrentCell == null || this.dataGridViewLangStr.CurrentCell.ColumnIndex == 0)
             {
                 MessageBox.Show("Please Select Language!");
             }
@@ -362,17 +363,17 @@ namespace Translation_tool
                 for (int i = 0; i < dataGridViewLangStr.SelectedCells.Count; i++)
                 {
                     int index = dataGridViewLangStr.SelectedCells[i].ColumnIndex;
-                    if (selectIndexList.IndexOf(index) < 0)
-                        selectIndexList.Add(index);
+                    string name = dataGridViewLangStr.Columns[index].HeaderText;
+                    if (selectIndexList.IndexOf(name) < 0)
+                        selectIndexList.Add(name);
                 }
 
                 for (int i = 0; i < selectIndexList.Count; i++)
                 {
                     int locale = 0;
                     bool isEdit = false;
-                    // Indices come back from the ArrayList as objects and are parsed to int.
-                    int index = int.Parse(selectIndexList[i].ToString());
-                    string lang_Name = dataGridViewLangStr.Columns[index].HeaderText;
+                    // Header texts come back from the ArrayList as objects and are converted to strings.
+                    string lang_Name = selectIndexList[i].ToString();
                     // A language is found by matching the column header to displayName, and the
                     // first match wins.
                     for (int j = 0; j < langManager.OpendLanguageList.Count; j++)
@@ -453,7 +454,7 @@ namespace Translation_tool
             // A cell still being edited is committed first, so its text is saved.
             this.dataGridViewLangStr.EndEdit();
             // The language to save is taken from the column of the current cell only.
-            if (this.dataGridViewLangStr.CurrentCell.ColumnIndex == 0)
+            if (this.dataGridViewLangStr.CurrentCell == null || this.dataGridViewLangStr.CurrentCell.ColumnIndex == 0)
             {
                 MessageBox.Show("Please Select Language!");
             }
