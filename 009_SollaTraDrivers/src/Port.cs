@@ -489,6 +489,10 @@ namespace SollaTra.Drivers
             i = 0;
             try
             {
+                if (!result)
+                {
+                    return result;
+                }
                 // Same send loop and shared resend budget as TransmittedCommandGroup, without
                 // logging or ackState.
                 while (i < num)
@@ -603,6 +607,7 @@ namespace SollaTra.Drivers
             {
                 comPort.ReadTimeout = 8000;
                 commandList.Clear();
+                this.EventReadCom();
             }
         }
 
