@@ -146,10 +146,9 @@ namespace SollaTra.Tint
 
       // Create the relationship
       DataRelation drelation = new DataRelation
-          (RELATION_FORMULA, funkey, ifunkey);
-      // Adding the relation also adds a unique constraint on RECIPE_ID and a foreign key on
-      // FORMULA_ID, so duplicate recipe ids and element lines that point to a missing recipe are
-      // rejected while constraints are enforced.
+          (RELATION_FORMULA, funkey, ifunkey, false);
+      // The relation creates no unique or foreign key constraint, so element lines may be loaded
+      // before their recipe row or reference a recipe not loaded into the set.
       Relations.Add(drelation);
     }
     #endregion
