@@ -132,10 +132,10 @@ namespace SollaTra.Drivers
         /// <summary>
         /// 灌满CANISTER
         /// </summary> 
-        ///<param name="NewLevel"></param>
+        ///<param name="RefillAmount"></param>
         ///<param name="ResultCode"></param>
         ///<param name="ErrorText"></param>
-        public void Refill(double NewLevel, out int ResultCode, out string ErrorText)
+        public void Refill(double RefillAmount, out int ResultCode, out string ErrorText)
         {
             // These outputs are set to success before any work is done. A failure below throws an
             // exception instead of setting them.
@@ -143,7 +143,7 @@ namespace SollaTra.Drivers
             ErrorText = "";
             // The in-memory level is updated before the configuration write. If the lookup or
             // int.Parse throws, the object keeps the new level but the configuration does not.
-            this.currentLevel = NewLevel + this.currentLevel;
+            this.currentLevel = RefillAmount + this.currentLevel;
             // The configuration entry is looked up by this canister's id, which must parse as an
             // int.
             this.canisters.GetCanisterContorlByCanisterId(int.Parse(this.id)).CurrentAmount = this.currentLevel;

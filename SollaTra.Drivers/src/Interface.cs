@@ -80,7 +80,7 @@ namespace SollaTra.Drivers
         double ComponentDensity { get; set; }
         DateTime LastRefill { get; set; }
 
-        void Refill(double NewLevel, out int ResultCode, out string ErrorText);
+        void Refill(double RefillAmount, out int ResultCode, out string ErrorText);
 
         SollaTra.Systems.Configuration.CanisterContorls Canisters
         { 
