@@ -142,8 +142,7 @@ namespace SollaTra.Tool.AllotCansColor
 
                 //调用色浆数据服务
                 ComponentBusiness component = new ComponentBusiness(Sqlcon);
-                ComponentData componentInfo = new ComponentData();
-                componentInfo = (ComponentData)component.GetComponentByKey(ComponentBusiness.KeyOfComponent.KIND, "0");
+                ComponentData componentInfo = component.GetComponentByKey(ComponentBusiness.KeyOfComponent.KIND, "0");
                 
                 //显示数据
                 this.dataGridView2.DataSource = componentInfo;
@@ -749,7 +748,6 @@ namespace SollaTra.Tool.AllotCansColor
                                     }
                                     else
                                     {
-                                        string ddd = r.Cells["ColorCode"].Value.ToString();
                                         cc.ComponentId = r.Cells["ColorCode"].Value.ToString();
 
                                         float d = Convert.ToSingle(r.Cells["ColorDensity"].Value.ToString());
@@ -792,7 +790,6 @@ namespace SollaTra.Tool.AllotCansColor
                         // disabled canisters get empty Color and Density.
                         DSColor.Tables["info"].Clear();
 
-                        int j = DSColor.Tables["info"].Rows.Count;
 
                         foreach (DataGridViewRow r in dataGridView1.Rows)
                         {
