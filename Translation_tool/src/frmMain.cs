@@ -220,7 +220,7 @@ namespace Translation_tool
             // With no language open, nothing needs saving and the project closes at once.
             if (langManager.OpendLanguageList.Count > 0)
             {
-                bool isCanClosePrj = false;
+                bool cancelled = false;
                 // The loop walks a snapshot of the open languages, so CloseLanguage can change
                 // OpendLanguageList without shifting the indices still to be visited.
                 List<OpendLanguageInfo> temLanguageList = new List<OpendLanguageInfo>();
@@ -256,7 +256,7 @@ namespace Translation_tool
                             // Cancel stops the loop. Languages already handled stay closed and the
                             // rest stay open, and the flag tells the code below to keep the
                             // project open.
-                            isCanClosePrj = true;
+                            cancelled = true;
                             this.FillInDataGridViewLangStr();
                             break;
                         }
@@ -272,7 +272,7 @@ namespace Translation_tool
                     // The project stays open only if the user cancelled and the grid still has a
                     // language column beyond column 0. Otherwise everything is reset, even after a
                     // cancel.
-                    if (!(this.dataGridViewLangStr.Columns.Count > 1 && isCanClosePrj))
+                    if (!(this.dataGridViewLangStr.Columns.Count > 1 && cancelled))
                     {
                         this.comboBoxTree1.Text = "";
                         this.comboBoxTree1.Nodes.Clear();
@@ -295,7 +295,7 @@ namespace Translation_tool
                 {
                     // With the native column shown, columns 0 and 1 are not languages, so at least
                     // three columns are needed for a language to remain.
-                    if (!(this.dataGridViewLangStr.Columns.Count > 2 && isCanClosePrj))
+                    if (!(this.dataGridViewLangStr.Columns.Count > 2 && cancelled))
                     {
                         this.comboBoxTree1.Text = "";
                         this.comboBoxTree1.Nodes.Clear();
@@ -358,22 +358,22 @@ namespace Translation_tool
             }
             else
             {
-                ArrayList selectIndexList = new ArrayList();
+                ArrayList selectedHeaders = new ArrayList();
                 // Each column is collected once, however many of its cells are selected.
                 for (int i = 0; i < dataGridViewLangStr.SelectedCells.Count; i++)
                 {
                     int index = dataGridViewLangStr.SelectedCells[i].ColumnIndex;
                     string name = dataGridViewLangStr.Columns[index].HeaderText;
-                    if (selectIndexList.IndexOf(name) < 0)
-                        selectIndexList.Add(name);
+                    if (selectedHeaders.IndexOf(name) < 0)
+                        selectedHeaders.Add(name);
                 }
 
-                for (int i = 0; i < selectIndexList.Count; i++)
+                for (int i = 0; i < selectedHeaders.Count; i++)
                 {
                     int locale = 0;
                     bool isEdit = false;
                     // Header texts come back from the ArrayList as objects and are converted to strings.
-                    string lang_Name = selectIndexList[i].ToString();
+                    string lang_Name = selectedHeaders[i].ToString();
                     // A language is found by matching the column header to displayName, and the
                     // first match wins.
                     for (int j = 0; j < langManager.OpendLanguageList.Count; j++)
