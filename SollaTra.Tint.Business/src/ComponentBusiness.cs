@@ -112,7 +112,7 @@ namespace SollaTra.Tint
 			}
 			//Kiểm tra density
 			if((density <= 0 && kind == (int)TypeOfComponent.COLOR) ||
-				(density <= 0 && kind == (int)TypeOfComponent.PREFILL) || (density <= 0 && kind == 3))
+				(density <= 0 && kind == (int)TypeOfComponent.PREFILL) || (density <= 0 && kind == (int)ComponentType.MANUAL))
 			{
 				throw new ComponentZeroDensityException(languageTint.ZeroDensityComponent);
 			}
@@ -129,12 +129,12 @@ namespace SollaTra.Tint
 			ComponentData tempData = new ComponentData();
 			//Kiểm tra tồn tại
 			if(kind == (int)TypeOfComponent.COLOR ||
-				kind == 3)
+				kind == (int)ComponentType.MANUAL)
 			{
 				tempData = GetComponentByKeys(KeyOfComponent.CODE_KIND,code,((int)TypeOfComponent.COLOR).ToString());
 				// Merging both lookups into one set means a single row count covers both kinds; a
 				// duplicate in either is enough to refuse.
-				tempData.Merge(GetComponentByKeys(KeyOfComponent.CODE_KIND,code,"3"));
+				tempData.Merge(GetComponentByKeys(KeyOfComponent.CODE_KIND,code,((int)ComponentType.MANUAL).ToString()));
 				if(tempData.Tables[ComponentData.COMPONENT_TABLE].Rows.Count > 0)
 				{
 					// On a duplicate, the existing rows are handed back through the out parameter
@@ -143,7 +143,7 @@ namespace SollaTra.Tint
 					throw new ExistCodeException(languageTint.ExistCodeComponent);
 				}
 				tempData = GetComponentByKeys(KeyOfComponent.NAME_KIND,name,((int)TypeOfComponent.COLOR).ToString());
-				tempData.Merge(GetComponentByKeys(KeyOfComponent.NAME_KIND,name,"3"));
+				tempData.Merge(GetComponentByKeys(KeyOfComponent.NAME_KIND,name,((int)ComponentType.MANUAL).ToString()));
 				if(tempData.Tables[ComponentData.COMPONENT_TABLE].Rows.Count > 0)
 				{
 					data = tempData;
