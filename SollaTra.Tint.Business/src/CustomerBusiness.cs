@@ -226,24 +226,24 @@ namespace SollaTra.Tint
             var row = data.Tables[CustomerData.CUSTOMER_TABLE].Rows[0];
             // Parses the stored value as text in the current culture; a DBNull or blank discount
             // makes double.Parse throw FormatException, which is not converted to DBException.
-            var num = double.Parse(row[CustomerData.DISCOUNT_FIELD].ToString());
-            if ((num < 0.0) || (num > 100.0))
+            var discount = double.Parse(row[CustomerData.DISCOUNT_FIELD].ToString());
+            if ((discount < 0.0) || (discount > 100.0))
             {
                 throw new CustomerInvalidDiscountException(this.languageTint.OverDiscountCustomer);
             }
-            int num2 = 0;
+            int count = 0;
             try
             {
                 using (var access = new CustomerAccess(this.typeDataBase))
                 {
-                    num2 = access.Update(data);
+                    count = access.Update(data);
                 }
             }
             catch (SqlException exception2)
             {
                 throw new DBException(this.languagePublic.FailedDBOperation + "\r\n " + exception2.Message);
             }
-            if (num2 > 0)
+            if (count > 0)
             {
                 this.UpdateCompleted(null, new ItemEventArgs());
             }

@@ -441,13 +441,13 @@ namespace SollaTra.Tint {
             }
             // Values are read back through ToString and parsed with the current culture, so a
             // DBNull value or a culture-formatted decimal separator can make these parses throw.
-            double num2 = double.Parse(data.Tables[CustomerFormulaData.FORMULA_TABLE].Rows[0][CustomerFormulaData.BASE_AMOUNT_FIELD].ToString());
-            int num3 = int.Parse(data.Tables[CustomerFormulaData.FORMULA_TABLE].Rows[0][CustomerFormulaData.RGB_FIELD].ToString());
-            if (num2 <= 0.0) {
+            double baseAmount = double.Parse(data.Tables[CustomerFormulaData.FORMULA_TABLE].Rows[0][CustomerFormulaData.BASE_AMOUNT_FIELD].ToString());
+            int rgb = int.Parse(data.Tables[CustomerFormulaData.FORMULA_TABLE].Rows[0][CustomerFormulaData.RGB_FIELD].ToString());
+            if (baseAmount <= 0.0) {
                 throw new ZeroBaseAmountException(this.languageTint.ZeroAmountBaseFormula);
             }
             // Unlike Add, a negative colour value is rejected here instead of being clamped to 0.
-            if (num3 < 0) {
+            if (rgb < 0) {
                 throw new ZeroRgbException(this.languageTint.ZeroRGBFormula);
             }
             int num = 0;

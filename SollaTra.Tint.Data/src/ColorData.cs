@@ -50,18 +50,18 @@ namespace SollaTra.Tint
     private void BulidDataTables()
     {
       // Add color table schema
-      DataTable systems = new DataTable(COLOR_TABLE);
+      DataTable colors = new DataTable(COLOR_TABLE);
       // Get the column collection
-      DataColumnCollection SystemsCollection = systems.Columns;
+      DataColumnCollection colorColumns = colors.Columns;
 
       // Default Primary Key on PKID
-      DataColumn PK = SystemsCollection.Add(PKID_FIELD, typeof(Int32));
+      DataColumn PK = colorColumns.Add(PKID_FIELD, typeof(Int32));
       // Code and name are both required; a row with either one null is rejected.
-      SystemsCollection.Add(CODE_FIELD, typeof(System.String)).AllowDBNull = false;
-      SystemsCollection.Add(NAME_FIELD, typeof(System.String)).AllowDBNull = false;
+      colorColumns.Add(CODE_FIELD, typeof(System.String)).AllowDBNull = false;
+      colorColumns.Add(NAME_FIELD, typeof(System.String)).AllowDBNull = false;
 
       // Reached through Tables[COLOR_TABLE].
-      Tables.Add(systems);
+      Tables.Add(colors);
     }
     #endregion
   }// Class ColorData

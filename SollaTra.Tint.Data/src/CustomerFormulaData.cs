@@ -172,14 +172,14 @@ namespace SollaTra.Tint
       Tables.Add(tabElement);
 
       // Secondacy key items to constraint to primary key
-      DataColumn funkey = Tables[FORMULA_TABLE].Columns[PKID_FIELD];
+      DataColumn formulaPKID = Tables[FORMULA_TABLE].Columns[PKID_FIELD];
       // The relation links FORMULA_ID to the formula's PKID, so lines attach by PKID and not by
       // RECIPE_ID.
-      DataColumn ifunkey = Tables[ELEMENT_TABLE].Columns[FORMULA_ID_FIELD];
+      DataColumn elementFormulaID = Tables[ELEMENT_TABLE].Columns[FORMULA_ID_FIELD];
 
       // Create the relationship
       DataRelation drelation = new DataRelation
-          (RELATION_FORMULA, funkey, ifunkey, false);
+          (RELATION_FORMULA, formulaPKID, elementFormulaID, false);
       // The relation creates no unique or foreign key constraint, so element lines may be loaded
       // before their formula row or reference a formula not loaded into the set.
       Relations.Add(drelation);

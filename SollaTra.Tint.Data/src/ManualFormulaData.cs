@@ -140,13 +140,13 @@ namespace SollaTra.Tint
       Tables.Add(tabElement);
 
       // Secondacy key items to constraint to primary key
-      DataColumn funkey = Tables[FORMULA_TABLE].Columns[RECIPE_ID_FIELD];
+      DataColumn formulaPKID = Tables[FORMULA_TABLE].Columns[RECIPE_ID_FIELD];
       // Both columns are Int32, which the relation requires.
-      DataColumn ifunkey = Tables[ELEMENT_TABLE].Columns[FORMULA_ID_FIELD];
+      DataColumn elementFormulaID = Tables[ELEMENT_TABLE].Columns[FORMULA_ID_FIELD];
 
       // Create the relationship
       DataRelation drelation = new DataRelation
-          (RELATION_FORMULA, funkey, ifunkey, false);
+          (RELATION_FORMULA, formulaPKID, elementFormulaID, false);
       // The relation creates no unique or foreign key constraint, so element lines may be loaded
       // before their recipe row or reference a recipe not loaded into the set.
       Relations.Add(drelation);

@@ -167,13 +167,13 @@ namespace SollaTra.Tint
       Tables.Add(tabElement);
 
       // Secondacy key items to constraint to primary key
-      DataColumn funkey = Tables[FORMULA_TABLE].Columns[PKID_FIELD];
+      DataColumn formulaPKID = Tables[FORMULA_TABLE].Columns[PKID_FIELD];
       // Element lines attach to a formula through its PKID.
-      DataColumn ifunkey = Tables[ELEMENT_TABLE].Columns[FORMULA_ID_FIELD];
+      DataColumn elementFormulaID = Tables[ELEMENT_TABLE].Columns[FORMULA_ID_FIELD];
 
       // Create the relationship
       DataRelation drelation = new DataRelation
-          (RELATION_FORMULA, funkey, ifunkey, false);
+          (RELATION_FORMULA, formulaPKID, elementFormulaID, false);
       // This relation links element lines to their formula without creating unique or
       // foreign key constraints.
       Relations.Add(drelation);
