@@ -1582,7 +1582,6 @@ namespace SollaTra.SysJob
             //验证Sysjob中组份是否大于最大剂量
             int count = sysjob.Ingredients.Count;
             bool beyond = false;
-            string BeyondColorant = "";
             string BeyondInfo = "";
             beyondColorantList.Clear();
             double maxVolume = 0;
@@ -1603,7 +1602,6 @@ namespace SollaTra.SysJob
                 if (sysIngredient.PreferredAmount > maxCanVolume)
                 {
                     beyondColorantList.Add(sysIngredient.ComponentID);
-                    BeyondColorant += sysIngredient.ComponentID + " ";
                     // The message lists each oversized canister with its usable volume, separated
                     // by spaces.
                     BeyondInfo += jobLanguage.BarrelsNumber + canister.Id.ToString() + ":" + maxCanVolume.ToString() + "ml ";
