@@ -1311,8 +1311,8 @@ namespace SollaTra.SysJob
                 List<ISysJobInfo> itemList = new List<ISysJobInfo>();
                 ISysJobInfo jobInfo = null;
                 ISysIngredient ingredient = null;
-                Random ran = null;
-                int rn = 0;
+                Random random = null;
+                int splitGroupID = 0;
 
                 // beyondColorantList and maxIngredientColorant were both filled by the
                 // CheckColorForMax call just above. This branch depends on that call having run
@@ -1346,10 +1346,10 @@ namespace SollaTra.SysJob
                         {
                             // Seeding from a new GUID avoids two Random instances created in quick
                             // succession producing the same value.
-                            ran = new Random(System.Guid.NewGuid().GetHashCode());
+                            random = new Random(System.Guid.NewGuid().GetHashCode());
                             // The group ID falls in 10000..29999. Because it is above 100,
                             // JobManage never creates a mixer job for these split parts.
-                            rn = ran.Next(10000, 30000);
+                            splitGroupID = random.Next(10000, 30000);
 
                             double preferweight = sysJob.Ingredients[i].PreferredAmount;
 
@@ -1366,7 +1366,7 @@ namespace SollaTra.SysJob
                                 jobInfo.Sequence = jobSequence;
                                 jobInfo.State = EnumJobState.jsPending;
                                 jobInfo.Priority = EnumPriority.pPrimary;
-                                jobInfo.RelationJobID = rn;
+                                jobInfo.RelationJobID = splitGroupID;
 
                                 itemList.Add(jobInfo);
 
@@ -1396,7 +1396,7 @@ namespace SollaTra.SysJob
                             jobInfo.Sequence = jobSequence;
                             jobInfo.State = EnumJobState.jsPending;
                             jobInfo.Priority = EnumPriority.pPrimary;
-                            jobInfo.RelationJobID = rn;
+                            jobInfo.RelationJobID = splitGroupID;
 
                             itemList.Add(jobInfo);
 
@@ -1694,19 +1694,19 @@ namespace SollaTra.SysJob
                             // of the canisters holds more than the dose.
                             if (dispenserDriver.LargeDefineAmount > sysIngredient.PreferredAmount)
                             {
-                                bool NeedRefillAll = false;
+                                bool anyCanisterHoldsDose = false;
                                 for (int j = 0; j < CanisterS.Count; j++)
                                 {
                                     double CanisterIDWeight = (Math.Round(CanisterS[j].CurrentLevel, 3) - CanisterS[j].MinimumLevel) * 1000;
                                     if (sysIngredient.PreferredAmount < Math.Round(CanisterIDWeight, 3))
                                     {
-                                        NeedRefillAll = true;
+                                        anyCanisterHoldsDose = true;
                                     }
                                 }
 
                                 // If any canister can cover the dose, no refill is requested for
                                 // this ingredient.
-                                if (NeedRefillAll == false)
+                                if (anyCanisterHoldsDose == false)
                                 {
                                     lstCanisterID.Add(CanisterS[0].Id);
                                 }
@@ -2250,12 +2250,12 @@ namespace SollaTra.SysJob
                 return;
             }      
             int jobID = sysjob.JobID;
-            double totalPercentage =0;
+            double totalPreferredAmount =0;
             // The sum of all preferred amounts is the base for progress. If it is 0, the
             // percentage is undefined and Convert throws.
             for(int i =0; i < sysjob.Ingredients.Count ;i ++)
             {
-                totalPercentage += sysjob.Ingredients[i].PreferredAmount; 
+                totalPreferredAmount += sysjob.Ingredients[i].PreferredAmount; 
             }
 
             for(int i =0; i < sysjob.Ingredients.Count ;i ++)
@@ -2267,20 +2267,21 @@ namespace SollaTra.SysJob
                     sysjob.Ingredients[i].AmountUnit = e.AmountDispensedUnit;
                     // An ingredient's share of 80 is based on its dispensed amount. For example,
                     // 50 of a 200 total gives 20.
-                    percentage1 = Convert.ToInt16(e.AmountDispensed /totalPercentage* 80);
+                    ingredientPercentage = Convert.ToInt16(e.AmountDispensed /totalPreferredAmount* 80);
                 }    
             }            
             
             if(e.Completed)
             { 
-                // percentage2 builds up the shares of finished ingredients, so the next one starts
-                // from there. For example, 10 + 0 + 20 gives 30, after which percentage2 is 20.
-                sysjob.CompletedPercentage = 10 + percentage2 + percentage1;
-                percentage2 += percentage1;
+                // finishedIngredientsPercentage builds up the shares of finished ingredients, so the
+                // next one starts from there. For example, 10 + 0 + 20 gives 30, after which
+                // finishedIngredientsPercentage is 20.
+                sysjob.CompletedPercentage = 10 + finishedIngredientsPercentage + ingredientPercentage;
+                finishedIngredientsPercentage += ingredientPercentage;
             }
             else
             {    
-                sysjob.CompletedPercentage = 10 + percentage2 + percentage1;
+                sysjob.CompletedPercentage = 10 + finishedIngredientsPercentage + ingredientPercentage;
             }
             JobDispenseProgressEventArgs args = new JobDispenseProgressEventArgs(jobID,e.IngredientIndex,e.IngredientComponentId, e.AmountDispensed,e.AmountDispensedUnit,e.CanisterId,e.Completed);               
             this.OnDispenseProgress (sender, args);    
@@ -2336,8 +2337,8 @@ namespace SollaTra.SysJob
             this.OnFinishDispenseDone (sender,args);
             // The accumulated progress is reset for the next dispense, whether or not it
             // succeeded.
-            percentage1 = 0;
-            percentage2 = 0;
+            ingredientPercentage = 0;
+            finishedIngredientsPercentage = 0;
             if (e.ResultCode == 0)
             {
                 BeginNextJob(jobID);               
@@ -2809,15 +2810,15 @@ namespace SollaTra.SysJob
                             {
                                 throw new JobException(ToString(), jobLanguage.NoCanister);
                             }
-                            string[] backTypeS = id.Split(',');
-                            channelIndexs = new int[backTypeS.Length];
-                            for (int q = 0; q < backTypeS.Length; q++)
+                            string[] strChannels = id.Split(',');
+                            channelIndexs = new int[strChannels.Length];
+                            for (int q = 0; q < strChannels.Length; q++)
                             {
                                 // Empty entries, for example from a trailing comma, are left as
                                 // channel 0 in the array.
-                                if (backTypeS[q] != "")
+                                if (strChannels[q] != "")
                                 {
-                                    channelIndexs[q] = Convert.ToInt32(backTypeS[q]);
+                                    channelIndexs[q] = Convert.ToInt32(strChannels[q]);
                                 }
                             }
                             dispenserDriver.SetRecirculation(channelIndexs);
@@ -3003,8 +3004,8 @@ namespace SollaTra.SysJob
         private bool busyIdle;
 
         
-        private int percentage1;
-        private int percentage2;
+        private int ingredientPercentage;
+        private int finishedIngredientsPercentage;
         
         //机芯驱动类的语言类
         private JobLanguage jobLanguage;                    
