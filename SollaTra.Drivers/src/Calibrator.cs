@@ -104,7 +104,7 @@ namespace SollaTra.Drivers
                 calibratorDriver = new CalibratorDriver(calibratorFile, channelContorls);
                 // The scale driver is chosen by the configured scale type. With NONE no scale
                 // driver is created, and the sampling code avoids scale calls in that case.
-                switch ((ScaleType)(scaleCfg.CurrentScale))
+                switch (scaleCfg.CurrentScale)
                 {
                     case ScaleType.AS220Scale:
                         scaleDriver = new Mettler_ToledoScaleDriver();
@@ -138,7 +138,7 @@ namespace SollaTra.Drivers
 
                 CalibrationState state = CalibrationState.csUnknown;
                 // Only the stored values 0, 1 and 2 are mapped. Any other value gives csUnknown.
-                switch ((int)item.CalibrationState)
+                switch (item.CalibrationState)
                 {
                     case 0:
                         state = CalibrationState.csUnknown;
@@ -346,7 +346,7 @@ namespace SollaTra.Drivers
             int j = 0;
             int calibratorStep = 0;
             int CalibratorPoints = 0;
-            int nauType = 1;
+            int roundCounter = 1;
             int readCounter = 1;
             int tempCounter = 1;
             double addendNum = 0;
@@ -442,7 +442,7 @@ namespace SollaTra.Drivers
                         continue;
                     }
                     double SumAmount = 0;
-                    nauType = 1;
+                    roundCounter = 1;
 
                     for (int m = 1; m <= item.degree; m++)//循环次数
                     {
@@ -515,16 +515,16 @@ namespace SollaTra.Drivers
                                 // counter reaches item.Round, and 1 on that sample, after which
                                 // the counter restarts. With Round 3 the samples use modes 2, 2,
                                 // 1, 2, 2, 1. The counter restarts at 1 for every point.
-                                if (nauType == item.Round)//进程最大次数
+                                if (roundCounter == item.Round)//进程最大次数
                                 {
                                     calibratorDriver.StartCalibrator(currentChannelID, calibratorStep, 1, openOrClosenType, MoisturizingType);
-                                    nauType = 1;
+                                    roundCounter = 1;
                                 }
                                 else
                                 {
                                     calibratorDriver.StartCalibrator(currentChannelID, calibratorStep, 2, openOrClosenType, MoisturizingType);
 
-                                    nauType++;
+                                    roundCounter++;
                                 }
                                 break;
                             case DispenserProtocol.PistonPumpAndInjected://正逆一体泵
@@ -741,7 +741,7 @@ namespace SollaTra.Drivers
             int j = 0;
             int calibratorStep = 0;
             int CalibratorPoints = 0;
-            int nauType = 1;
+            int roundCounter = 1;
             int readCounter = 1;
             int tempCounter = 1;
             double addendNum = 0;
@@ -839,7 +839,7 @@ namespace SollaTra.Drivers
                     // Math.Round takes to the even neighbour, 408.
                     calibratorStep = (int)Math.Round((item.Amount / CalibratorBigRate), 0);
                     double SumAmount = 0;
-                    nauType = 1;
+                    roundCounter = 1;
 
                     for (int m = 1; m <= item.degree; m++)//循环次数
                     {
@@ -899,16 +899,16 @@ namespace SollaTra.Drivers
                         switch (calibratorDriver.DispenserType)
                         {
                             case DispenserProtocol.PistonPump:
-                                if (nauType == item.Round)//进程最大次数
+                                if (roundCounter == item.Round)//进程最大次数
                                 {
                                     calibratorDriver.StartCalibrator(currentChannelID, calibratorStep, 1, openOrClosenType, MoisturizingType);
-                                    nauType = 1;
+                                    roundCounter = 1;
                                 }
                                 else
                                 {
                                     calibratorDriver.StartCalibrator(currentChannelID, calibratorStep, 2, openOrClosenType, MoisturizingType);
 
-                                    nauType++;
+                                    roundCounter++;
                                 }
                                 break;
                             case DispenserProtocol.PistonPumpAndInjected:
@@ -1088,7 +1088,7 @@ namespace SollaTra.Drivers
             int j = 0;
             int calibratorStep = 0;
             int CalibratorPoints = 0;
-            int nauType = 1;
+            int roundCounter = 1;
             int readCounter = 1;
             int tempCounter = 1;
             double addendNum = 0;
@@ -1183,7 +1183,7 @@ namespace SollaTra.Drivers
                     str1[0] = item.Amount.ToString();
                     str1[1] = item.offset.ToString();
                     str1[2] = item.variability.ToString();
-                    nauType = 1;
+                    roundCounter = 1;
 
                     for (int m = 1; m <= item.degree; m++)//循环次数
                     {
@@ -1236,19 +1236,19 @@ namespace SollaTra.Drivers
                         switch (calibratorDriver.DispenserType)
                         {
                             case DispenserProtocol.PistonPump:
-                                if (nauType == item.Round)//进程最大次数
+                                if (roundCounter == item.Round)//进程最大次数
                                 {
                                     // The step count is passed by ref, so the value recorded in
                                     // feedback and in the table is whatever the driver returns,
                                     // not the estimate worked out above.
                                     calibratorDriver.StartVerification(currentChannelID, item.Amount, ref calibratorStep, 1, openOrClosenType, MoisturizingType);
-                                    nauType = 1;
+                                    roundCounter = 1;
                                 }
                                 else
                                 {
                                     calibratorDriver.StartVerification(currentChannelID, item.Amount, ref calibratorStep, 2, openOrClosenType, MoisturizingType);
 
-                                    nauType++;
+                                    roundCounter++;
                                 }
                                 break;
                             case DispenserProtocol.PistonPumpAndInjected:
@@ -1415,7 +1415,7 @@ namespace SollaTra.Drivers
             {
 
                 scaleCfg = new ScaleInfoConfig();
-                switch ((ScaleType)(scaleCfg.CurrentScale))
+                switch (scaleCfg.CurrentScale)
                 {
                     case ScaleType.AS220Scale:
                         scaleDriver = new Mettler_ToledoScaleDriver();

@@ -4390,7 +4390,7 @@ namespace SollaTra.Drivers
         public string StartPollingMixers()
         {
             int ret = -1;
-            string errIndex = "";
+            string errorMessages = "";
             try
             {
                 for (int n = 0; n < mixerInfo.Count; n++)
@@ -4416,7 +4416,7 @@ namespace SollaTra.Drivers
                             if (ret == 2)
                             {
                                 mixerInfo[n].MixerStatus = 0;
-                                errIndex = errIndex + string.Format(lang.MixerCommunicationAnomaly, mixerInfo[n].MixerCode) + "\r\n";
+                                errorMessages = errorMessages + string.Format(lang.MixerCommunicationAnomaly, mixerInfo[n].MixerCode) + "\r\n";
                             }
                         }
                     }
@@ -4426,7 +4426,7 @@ namespace SollaTra.Drivers
             {
                 throw ex;
             }
-            return errIndex;
+            return errorMessages;
         }
         #endregion		
 	}

@@ -66,7 +66,7 @@ namespace SollaTra.Drivers
 				throw new DispenserJobException("DispenserJob", ex.Message);
 			}
 			
-			return returnItem as IIngredient;
+			return returnItem;
 		}
 		/// <summary>
 		/// Get an ingredient by it's index in the dispenser job.
@@ -77,7 +77,7 @@ namespace SollaTra.Drivers
 		{
 			// An index at or past the end returns null instead of throwing.
 			if (Index < ingredients.Count)
-				return ((IIngredient)ingredients[Index]);
+				return ingredients[Index];
 
 			return null;
 		}
@@ -106,9 +106,9 @@ namespace SollaTra.Drivers
 			// missing name and a stored null both return null.
 			for (int i = 0; i < attributes.Count; i++)
 			{
-				if (((Attribute)attributes[i]).Name == Name)
+				if (attributes[i].Name == Name)
 				{
-					return ((Attribute)attributes[i]).Value;
+					return attributes[i].Value;
 				}
 			}
 			return null;

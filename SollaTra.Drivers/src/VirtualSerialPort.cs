@@ -207,33 +207,33 @@ namespace SollaTra.Drivers
                 }
                 if (serialData.Substring(1, 2) == "HC")///cmd[3, 4]是类容机号。
                 {
-                    string sss = serialData.Substring(3, 3);
+                    string mixerCode = serialData.Substring(3, 3);
                     sessionMixer = true;
-                    Reply((IsMixing(sss) ? "\u0002EHC" : "\u0002SHC") + sss);
+                    Reply((IsMixing(mixerCode) ? "\u0002EHC" : "\u0002SHC") + mixerCode);
                     return;
                 }
                 
                 if (serialData.Substring(1, 2) == "HY")
                 {
                     //HY（搅拌/以重量搅拌）: code, seconds, weight
-                    string sss = serialData.Substring(3, 3);
+                    string mixerCode = serialData.Substring(3, 3);
                     int seconds = int.Parse(serialData.Substring(6, 4));
                     sessionMixer = true;
                     lock (syncRoot)
                     {
-                        mixerBusyUntil[sss] = DateTime.Now.AddSeconds(seconds);
+                        mixerBusyUntil[mixerCode] = DateTime.Now.AddSeconds(seconds);
                     }
                     return;
                 }
                 if (serialData.Substring(1, 2) == "HS")
                 {
                     //HS（停止搅拌）
-                    string sss = serialData.Substring(3, 3);
+                    string mixerCode = serialData.Substring(3, 3);
                     lock (syncRoot)
                     {
-                        mixerBusyUntil.Remove(sss);
+                        mixerBusyUntil.Remove(mixerCode);
                     }
-                    Reply("\x02SHS" + sss);
+                    Reply("\x02SHS" + mixerCode);
                     return;
                 }
                 if (serialData == "")
