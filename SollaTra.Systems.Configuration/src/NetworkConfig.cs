@@ -599,9 +599,7 @@ namespace SollaTra.Systems.Configuration
       set
       {
         network_Update_Software_Pass = value;
-        // The constant is the formula one, but its text "Pass" matches the one the software
-        // section is read with, so the value goes to the Software section's Pass element.
-        SetItemValue(NETWORK + NETWORK_UPDATE + NETWORK_UPDATE_SOFTWARE, NETWORK_UPDATE_FORMULA_PASS, network_Update_Software_Pass);
+        SetItemValue(NETWORK + NETWORK_UPDATE + NETWORK_UPDATE_SOFTWARE, NETWORK_UPDATE_SOFTWARE_PASS, network_Update_Software_Pass);
       }
     }
     /// <summary>
@@ -1419,13 +1417,8 @@ namespace SollaTra.Systems.Configuration
         XmlHelper.GetItemValue(temp, NETWORK_UPDATE_SOFTWARE_TYPE, ref network_Update_Software_Type);
         XmlHelper.GetItemValue(temp, NETWORK_UPDATE_SOFTWARE_ADDRESS, ref network_Update_Software_Address);
         XmlHelper.GetItemValue(temp, NETWORK_UPDATE_SOFTWARE_USER, ref network_Update_Software_User);
-        // The setter writes under NETWORK_UPDATE_FORMULA_PASS, and this read uses
-        // NETWORK_UPDATE_SOFTWARE_PASS. Both are "Pass", so they name the same element only while
-        // the two constants keep the same text.
         XmlHelper.GetItemValue(temp, NETWORK_UPDATE_SOFTWARE_PASS, ref network_Update_Software_Pass);
-        // NETWORK_UPDATE_FORMULA_OUTTIME and NETWORK_UPDATE_SOFTWARE_OUTTIME both hold "OutTime".
-        // This read finds the element the setter writes only while the two strings stay equal.
-        XmlHelper.GetItemValue(temp, NETWORK_UPDATE_FORMULA_OUTTIME, ref network_Update_Software_OutTime);
+        XmlHelper.GetItemValue(temp, NETWORK_UPDATE_SOFTWARE_OUTTIME, ref network_Update_Software_OutTime);
         XmlHelper.GetItemValue(temp, NETWORK_UPDATE_SOFTWARE_TRYNUMBER, ref network_Update_Software_TryNumber);
         XmlHelper.GetItemValue(temp, NETWORK_UPDATE_SOFTWARE_INTERVAL, ref network_Update_Software_Interval);
 
