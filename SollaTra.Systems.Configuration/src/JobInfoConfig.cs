@@ -95,11 +95,11 @@ namespace SollaTra.Systems.Configuration
             {
                 XmlElement root = this.xmlApp.DocumentElement; //得到根节点 
                 // The General node is looked up directly under the document root.
-                XmlNode MaintenanceTimerNode = root.SelectSingleNode(G);
-                XmlHelper.GetItemValue(MaintenanceTimerNode, G_JOBID, ref g_JobID);
-                XmlHelper.GetItemValue(MaintenanceTimerNode, G_JOBSEQUENCE, ref g_JobSequence);
-                XmlHelper.GetItemValue(MaintenanceTimerNode, G_SMARTPURGE, ref g_SmartPurge);
-                XmlHelper.GetItemValue(MaintenanceTimerNode, G_HINTINFO, ref g_HintInfo);
+                XmlNode generalNode = root.SelectSingleNode(G);
+                XmlHelper.GetItemValue(generalNode, G_JOBID, ref g_JobID);
+                XmlHelper.GetItemValue(generalNode, G_JOBSEQUENCE, ref g_JobSequence);
+                XmlHelper.GetItemValue(generalNode, G_SMARTPURGE, ref g_SmartPurge);
+                XmlHelper.GetItemValue(generalNode, G_HINTINFO, ref g_HintInfo);
             }
             catch
             {

@@ -410,18 +410,18 @@ namespace SollaTra.Systems.Configuration
                 XmlElement root = this.xmlApp.DocumentElement; //得到根节点 
                 // The section is looked up directly under the root. If it is absent the node is
                 // null, and any exception that follows ends in the catch below.
-                XmlNode MaintenanceTimerNode = root.SelectSingleNode(G);
-                XmlHelper.GetItemValue(MaintenanceTimerNode, G_CANISERSEQUENCE, ref g_CaniserSequence);
-                XmlHelper.GetItemValue(MaintenanceTimerNode, G_COLORCODEDISPLAY, ref g_ColorCodeDisplay);
-                XmlHelper.GetItemValue(MaintenanceTimerNode, G_COLORNAMEDISPLAY, ref g_ColorNameDisplay);
-                XmlHelper.GetItemValue(MaintenanceTimerNode, G_COLORAMOUNTDISPLAY, ref g_ColorAmountDisplay);
-                XmlHelper.GetItemValue(MaintenanceTimerNode, G_COLORPERCENTDISPLAY, ref g_ColorPercentDisplay);
-                XmlHelper.GetItemValue(MaintenanceTimerNode, G_JOBSTATUS, ref g_JobStatus);
-                XmlHelper.GetItemValue(MaintenanceTimerNode, G_COLORAMOUNTDISPLAY, ref g_ColorAmountDisplay);
-                XmlHelper.GetItemValue(MaintenanceTimerNode, G_COLORANTLOGDISPLAY, ref g_ColorantLogDisplay);
-                XmlHelper.GetItemValue(MaintenanceTimerNode, PUNCHDIALOG, ref punchDialog);
-                XmlHelper.GetItemValue(MaintenanceTimerNode, G_ISShOWCANSIZE, ref g_IsShowCanSize);
-                XmlHelper.GetItemValue(MaintenanceTimerNode, G_CANSIZETYPE, ref g_CanSizeType);
+                XmlNode sectionNode = root.SelectSingleNode(G);
+                XmlHelper.GetItemValue(sectionNode, G_CANISERSEQUENCE, ref g_CaniserSequence);
+                XmlHelper.GetItemValue(sectionNode, G_COLORCODEDISPLAY, ref g_ColorCodeDisplay);
+                XmlHelper.GetItemValue(sectionNode, G_COLORNAMEDISPLAY, ref g_ColorNameDisplay);
+                XmlHelper.GetItemValue(sectionNode, G_COLORAMOUNTDISPLAY, ref g_ColorAmountDisplay);
+                XmlHelper.GetItemValue(sectionNode, G_COLORPERCENTDISPLAY, ref g_ColorPercentDisplay);
+                XmlHelper.GetItemValue(sectionNode, G_JOBSTATUS, ref g_JobStatus);
+                XmlHelper.GetItemValue(sectionNode, G_COLORAMOUNTDISPLAY, ref g_ColorAmountDisplay);
+                XmlHelper.GetItemValue(sectionNode, G_COLORANTLOGDISPLAY, ref g_ColorantLogDisplay);
+                XmlHelper.GetItemValue(sectionNode, PUNCHDIALOG, ref punchDialog);
+                XmlHelper.GetItemValue(sectionNode, G_ISShOWCANSIZE, ref g_IsShowCanSize);
+                XmlHelper.GetItemValue(sectionNode, G_CANSIZETYPE, ref g_CanSizeType);
             }
             catch
             {
@@ -436,12 +436,12 @@ namespace SollaTra.Systems.Configuration
             try
             {
                 XmlElement root = this.xmlApp.DocumentElement; //得到根节点 
-                XmlNode MaintenanceTimerNode = root.SelectSingleNode(R);
-                XmlHelper.GetItemValue(MaintenanceTimerNode, R_REFILLPERCENT, ref r_RefillPercent);
-                XmlHelper.GetItemValue(MaintenanceTimerNode, R_REFILLAMOUNT, ref r_RefillAmount);
-                XmlHelper.GetItemValue(MaintenanceTimerNode, R_REFILLAMOUNTUNIT, ref r_RefillAmountUnit);
-                XmlHelper.GetItemValue(MaintenanceTimerNode, R_REFILLUNITGENE, ref r_RefillUnitGene);
-                XmlHelper.GetItemValue(MaintenanceTimerNode, R_REFILLPOINTNUM, ref r_RefillPointNum);
+                XmlNode sectionNode = root.SelectSingleNode(R);
+                XmlHelper.GetItemValue(sectionNode, R_REFILLPERCENT, ref r_RefillPercent);
+                XmlHelper.GetItemValue(sectionNode, R_REFILLAMOUNT, ref r_RefillAmount);
+                XmlHelper.GetItemValue(sectionNode, R_REFILLAMOUNTUNIT, ref r_RefillAmountUnit);
+                XmlHelper.GetItemValue(sectionNode, R_REFILLUNITGENE, ref r_RefillUnitGene);
+                XmlHelper.GetItemValue(sectionNode, R_REFILLPOINTNUM, ref r_RefillPointNum);
             }
             catch
             {
@@ -452,8 +452,8 @@ namespace SollaTra.Systems.Configuration
             try
             {
                 XmlElement root = this.xmlApp.DocumentElement; //得到根节点 
-                XmlNode MaintenanceTimerNode = root.SelectSingleNode(T);
-                XmlHelper.GetItemValue(MaintenanceTimerNode, T_BARCODE, ref t_BarCode);
+                XmlNode sectionNode = root.SelectSingleNode(T);
+                XmlHelper.GetItemValue(sectionNode, T_BARCODE, ref t_BarCode);
             }
             catch
             {
@@ -468,12 +468,12 @@ namespace SollaTra.Systems.Configuration
             try
             {
                 XmlElement root = this.xmlApp.DocumentElement; //得到根节点 
-                XmlNode MaintenanceTimerNode = root.SelectSingleNode(J);
-                XmlHelper.GetItemValue(MaintenanceTimerNode, J_TIMERENABLED, ref j_TimerEnabled);
-                XmlHelper.GetItemValue(MaintenanceTimerNode, J_TIMERINTERVAL, ref j_TimerInterval);
-                XmlHelper.GetItemValue(MaintenanceTimerNode, J_WINDOWSTOPMOST, ref j_WindowsTopMost);
-                XmlHelper.GetItemValue(MaintenanceTimerNode, J_HIDEAFTERLASTJOB, ref j_HideAfterLastJob);
-                XmlHelper.GetItemValue(MaintenanceTimerNode, J_SHOWAFTERNEWJOB, ref j_ShowAfterNewJob);
+                XmlNode sectionNode = root.SelectSingleNode(J);
+                XmlHelper.GetItemValue(sectionNode, J_TIMERENABLED, ref j_TimerEnabled);
+                XmlHelper.GetItemValue(sectionNode, J_TIMERINTERVAL, ref j_TimerInterval);
+                XmlHelper.GetItemValue(sectionNode, J_WINDOWSTOPMOST, ref j_WindowsTopMost);
+                XmlHelper.GetItemValue(sectionNode, J_HIDEAFTERLASTJOB, ref j_HideAfterLastJob);
+                XmlHelper.GetItemValue(sectionNode, J_SHOWAFTERNEWJOB, ref j_ShowAfterNewJob);
             }
             catch
             {
@@ -492,8 +492,8 @@ namespace SollaTra.Systems.Configuration
                 if (xmlApp != null)
                 {
                     XmlElement root = xmlApp.DocumentElement; //得到根节点 
-                    XmlNode MaintenanceTimerNode = root.SelectSingleNode(valueNode);
-                    XmlHelper.SetItemValue(MaintenanceTimerNode, valueItem, valueKey);
+                    XmlNode sectionNode = root.SelectSingleNode(valueNode);
+                    XmlHelper.SetItemValue(sectionNode, valueItem, valueKey);
                     xmlApp.Save(nameXmlApp);
                 }
             }
@@ -508,8 +508,8 @@ namespace SollaTra.Systems.Configuration
                 if (xmlApp != null)
                 {
                     XmlElement root = xmlApp.DocumentElement; //得到根节点 
-                    XmlNode MaintenanceTimerNode = root.SelectSingleNode(valueNode);
-                    XmlHelper.SetItemValue(MaintenanceTimerNode, valueItem, valueKey);
+                    XmlNode sectionNode = root.SelectSingleNode(valueNode);
+                    XmlHelper.SetItemValue(sectionNode, valueItem, valueKey);
                     xmlApp.Save(nameXmlApp);
                 }
             }
@@ -524,8 +524,8 @@ namespace SollaTra.Systems.Configuration
                 if (xmlApp != null)
                 {
                     XmlElement root = xmlApp.DocumentElement; //得到根节点 
-                    XmlNode MaintenanceTimerNode = root.SelectSingleNode(valueNode);
-                    XmlHelper.SetItemValue(MaintenanceTimerNode, valueItem, valueKey);
+                    XmlNode sectionNode = root.SelectSingleNode(valueNode);
+                    XmlHelper.SetItemValue(sectionNode, valueItem, valueKey);
                     xmlApp.Save(nameXmlApp);
                 }
             }
