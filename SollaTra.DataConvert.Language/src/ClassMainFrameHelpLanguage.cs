@@ -280,7 +280,7 @@ namespace SollaTra.DataConvert.Language
         /// Volatile so that a thread taking the fast path in Instance without the lock never sees a
         /// reference to an object whose constructor has not finished.
         /// </summary>
-        private static volatile ClassMainFrameHelpLanguage langUnitETD = null;    
+        private static volatile ClassMainFrameHelpLanguage langMainFrameHelp = null;    
         /// <summary>
         /// Lock object used only for the first creation in Instance, not for language changes or
         /// property reads.
@@ -1592,7 +1592,7 @@ namespace SollaTra.DataConvert.Language
         {
             // Fast path without the lock once the instance exists. The volatile field makes this
             // read see a fully built object.
-            if (langUnitETD == null)
+            if (langMainFrameHelp == null)
             {               
                 // Only the first creation takes the lock, so two threads arriving together cannot
                 // both run the constructor.
@@ -1600,12 +1600,12 @@ namespace SollaTra.DataConvert.Language
                 {                   
                     // Checked again inside the lock because another thread may have created the
                     // instance while this one was waiting.
-                    if (langUnitETD == null)
-                        langUnitETD = new ClassMainFrameHelpLanguage();                   
+                    if (langMainFrameHelp == null)
+                        langMainFrameHelp = new ClassMainFrameHelpLanguage();                   
                 }
             }
 
-            return langUnitETD;
+            return langMainFrameHelp;
         }      
         
         /// <summary>

@@ -11,7 +11,7 @@ namespace SollaTra.DataConvert.Language
         /// <summary>
         /// 唯一实例
         /// </summary>
-        private static volatile FrmImportFormulaLanguage langFrmFormulaIn = null;
+        private static volatile FrmImportFormulaLanguage langFrmImportFormula = null;
         /// <summary>
         /// 简单线程同步
         /// </summary>
@@ -997,19 +997,19 @@ namespace SollaTra.DataConvert.Language
             // Double-checked locking. The outer test skips the lock once the instance exists, and
             // the inner test stops two threads that both saw null from each building an instance.
             // The field is volatile so a thread never sees a reference to a partly built object.
-            if (langFrmFormulaIn == null)
+            if (langFrmImportFormula == null)
             {
                 lock (syncRoot)
                 {
-                    if (langFrmFormulaIn == null)
+                    if (langFrmImportFormula == null)
                     {
-                        langFrmFormulaIn = new FrmImportFormulaLanguage();
+                        langFrmImportFormula = new FrmImportFormulaLanguage();
                     }
                 }
             }
             // All callers share this one instance, so a language change made through it is seen by
             // every window that reads these texts.
-            return langFrmFormulaIn;
+            return langFrmImportFormula;
         }
         /// <summary>
         /// 构造函数

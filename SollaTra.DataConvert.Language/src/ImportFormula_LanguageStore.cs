@@ -18,7 +18,7 @@ namespace SollaTra.DataConvert.Language
         {
             // Fast path without the lock; the field is volatile, so once one thread has published
             // the instance every other thread sees a fully built object and skips locking.
-            if (langUnitETD == null)
+            if (langImportFormula == null)
             {
                 // All three language classes lock on their own syncRoot, so building one never
                 // blocks building another.
@@ -27,15 +27,15 @@ namespace SollaTra.DataConvert.Language
                     // Checked again under the lock because a second thread may have built the
                     // instance while this one waited; without it two instances could exist and a
                     // LanguageID set on one would not show in the other.
-                    if (langUnitETD == null)
+                    if (langImportFormula == null)
                     {
-                        langUnitETD = new ClassImportFormulaLanguage();
+                        langImportFormula = new ClassImportFormulaLanguage();
                     }
                 }
             }
             // Every caller shares this one instance, so a LanguageID set anywhere changes the
             // texts for all readers of this class.
-            return langUnitETD;
+            return langImportFormula;
         }
         #endregion
         #region private var
@@ -105,7 +105,7 @@ namespace SollaTra.DataConvert.Language
         private const string MESSINFO32_TEXT = "messInfo32_Text";
         
         //singleton instance for this persistence
-        private static volatile ClassImportFormulaLanguage langUnitETD = null;
+        private static volatile ClassImportFormulaLanguage langImportFormula = null;
         /// <summary>
         /// Guards only the creation of the singleton; the LanguageID setter and the text reloads
         /// take no lock.
