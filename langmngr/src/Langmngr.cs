@@ -241,12 +241,12 @@ namespace langmngr
             XmlNode root = xmlDoc.DocumentElement.SelectSingleNode("//languages//Info");
             // An XPath starting with "//" searches the whole document, not only below Info. The
             // first locale, version, date and author elements anywhere in the file are used.
-            XmlNode nodeCount = root.SelectSingleNode("//locale");
-            XmlNode nodeLocale = root.SelectSingleNode("//version");
+            XmlNode nodeLocale = root.SelectSingleNode("//locale");
+            XmlNode nodeVersion = root.SelectSingleNode("//version");
             XmlNode nodeDate = root.SelectSingleNode("//date");
             XmlNode nodeAuthor = root.SelectSingleNode("//author");
 
-            nodeCount.InnerText = newlocale.ToString();
+            nodeLocale.InnerText = newlocale.ToString();
             // The invariant culture keeps the date format independent of the machine's regional
             // settings. GetLangInfo parses it back with DateTime.Parse.
             nodeDate.InnerText = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", DateTimeFormatInfo.InvariantInfo);
@@ -282,12 +282,12 @@ namespace langmngr
                 XmlDocument xmlDoc = new XmlDocument();
                 xmlDoc.Load(langFile);
                 XmlNode root = xmlDoc.DocumentElement.SelectSingleNode("//languages//Info");
-                XmlNode nodeCount = root.SelectSingleNode("//locale");
-                XmlNode nodeLocale = root.SelectSingleNode("//version");
+                XmlNode nodeLocale = root.SelectSingleNode("//locale");
+                XmlNode nodeVersion = root.SelectSingleNode("//version");
                 XmlNode nodeDate = root.SelectSingleNode("//date");
                 XmlNode nodeAuthor = root.SelectSingleNode("//author");
 
-                nodeCount.InnerText = newlocale.ToString();
+                nodeLocale.InnerText = newlocale.ToString();
                 nodeDate.InnerText = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", DateTimeFormatInfo.InvariantInfo);
                 xmlDoc.Save(langFile);
                 return true;
@@ -681,15 +681,15 @@ namespace langmngr
             XmlDocument xmlDoc = new XmlDocument();
             xmlDoc.Load(LangPath);
             XmlNode root = xmlDoc.DocumentElement.SelectSingleNode("//languages//Info");
-            XmlNode nodeCount = root.SelectSingleNode("//locale");
-            XmlNode nodeLocale = root.SelectSingleNode("//version");
+            XmlNode nodeLocale = root.SelectSingleNode("//locale");
+            XmlNode nodeVersion = root.SelectSingleNode("//version");
             XmlNode nodeDate = root.SelectSingleNode("//date");
             XmlNode nodeAuthor = root.SelectSingleNode("//author");
 
             // A missing or non-numeric locale or date throws here. Callers such as
             // ProjectLanguages catch it and return null.
-            litem.locale = int.Parse(nodeCount.InnerText);
-            litem.version = nodeLocale.InnerText;
+            litem.locale = int.Parse(nodeLocale.InnerText);
+            litem.version = nodeVersion.InnerText;
             litem.date = DateTime.Parse(nodeDate.InnerText);
             litem.author = nodeAuthor.InnerText;
 
