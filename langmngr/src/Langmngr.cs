@@ -380,8 +380,6 @@ namespace langmngr
             {
                 while (n != null)
                 {
-                    string nn = n.Attributes["name"].Value;
-                    string xy= nodePath[i].ToString();
                     if (n.Attributes["name"].Value.ToString() == nodePath[i].ToString())
                     {
                         xpath += n.Name.ToString() + "//";
@@ -433,8 +431,6 @@ namespace langmngr
             {
                 while (n != null)
                 {
-                    string bb = n.Attributes["name"].Value;
-                    string dd = nodePath[i].ToString();
                     if (n.Attributes["name"].Value.ToString() == nodePath[i].ToString())
                     {
 
@@ -706,7 +702,6 @@ namespace langmngr
             try
             {
                 bool flag = false;
-                ArrayList fileListdll = new ArrayList();
                 // The pattern projectName + ".*.xml" matches the native file and every language
                 // file, so the check covers all of them.
                 string[] fileListstr = Directory.GetFiles(appPath, projectName + ".*.xml");
@@ -743,7 +738,6 @@ namespace langmngr
         {
             try
             {
-                ArrayList fileListdll = new ArrayList();
                 string[] fileListstr = Directory.GetFiles(appPath, projectName + ".*.xml");
                 foreach (string s in fileListstr)
                 {
@@ -782,7 +776,6 @@ namespace langmngr
         {
             try
             {
-                ArrayList fileListdll = new ArrayList();
                 string[] fileListstr = Directory.GetFiles(appPath, projectName + ".*.xml");
                 foreach (string s in fileListstr)
                 {
@@ -816,7 +809,6 @@ namespace langmngr
         {
             try
             {
-                ArrayList fileListdll = new ArrayList();
                 string[] fileListstr = Directory.GetFiles(appPath, projectName + ".*.xml");
                 foreach (string s in fileListstr)
                 {//遍历所选择的语言文件
@@ -857,7 +849,6 @@ namespace langmngr
             try
             {
                 bool flag = false;
-                ArrayList fileListdll = new ArrayList();
                 string[] fileListstr = Directory.GetFiles(appPath, projectName + ".*.xml");
                 foreach (string s in fileListstr)
                 {
@@ -891,7 +882,6 @@ namespace langmngr
         {
             try
             {
-                ArrayList fileListdll = new ArrayList();
                 string[] fileListstr = Directory.GetFiles(appPath, projectName + ".*.xml");
                 foreach (string s in fileListstr)
                 {
@@ -926,7 +916,6 @@ namespace langmngr
         {
             try
             {
-                ArrayList fileListdll = new ArrayList();
                 string[] fileListstr = Directory.GetFiles(appPath, projectName + ".*.xml");
                 foreach (string s in fileListstr)
                 {
@@ -959,7 +948,6 @@ namespace langmngr
         {
             try
             {
-                ArrayList fileListdll = new ArrayList();
                 string[] fileListstr = Directory.GetFiles(appPath, projectName + ".*.xml");
                 foreach (string s in fileListstr)
                 {//遍历所选择的语言文件
@@ -990,7 +978,6 @@ namespace langmngr
         {
             try
             {
-                ArrayList fileListdll = new ArrayList();
                 string[] fileListstr = Directory.GetFiles(appPath, projectName + ".*.xml");
                 foreach (string s in fileListstr)
                 {//遍历所选择的语言文件
@@ -1025,7 +1012,6 @@ namespace langmngr
             try
             {
                 bool flag = false;
-                ArrayList fileListdll = new ArrayList();
                 string[] fileListstr = Directory.GetFiles(appPath, projectName + ".*.xml");
                 foreach (string s in fileListstr)
                 {
@@ -1064,7 +1050,6 @@ namespace langmngr
         {
             try
             {
-                ArrayList fileListdll = new ArrayList();
                 string[] fileListstr = Directory.GetFiles(appPath, projectName + ".*.xml");
                 foreach (string s in fileListstr)
                 {
@@ -1100,7 +1085,6 @@ namespace langmngr
         {
             try
             {
-                ArrayList fileListdll = new ArrayList();
                 string[] fileListstr = Directory.GetFiles(appPath, projectName + ".*.xml");
                 foreach (string s in fileListstr)
                 {
@@ -1138,7 +1122,6 @@ namespace langmngr
         {
             try
             {
-                ArrayList fileListdll = new ArrayList();
                 string[] fileListstr = Directory.GetFiles(appPath, projectName + ".*.xml");
                 foreach (string s in fileListstr)
                 {//遍历所选择的语言文件
@@ -1175,7 +1158,6 @@ namespace langmngr
             try
             {
                 bool flag = false;
-                ArrayList fileListdll = new ArrayList();
                 string[] fileListstr = Directory.GetFiles(appPath, projectName + ".*.xml");
                 foreach (string s in fileListstr)
                 {
@@ -1212,7 +1194,6 @@ namespace langmngr
         {
             try
             {
-                ArrayList fileListdll = new ArrayList();
                 string[] fileListstr = Directory.GetFiles(appPath, projectName + ".*.xml");
                 foreach (string s in fileListstr)
                 {
@@ -1249,7 +1230,6 @@ namespace langmngr
         {
             try
             {
-                ArrayList fileListdll = new ArrayList();
                 string[] fileListstr = Directory.GetFiles(appPath, projectName + ".*.xml");
                 foreach (string s in fileListstr)
                 {
@@ -1288,7 +1268,6 @@ namespace langmngr
         {
             try
             {
-                ArrayList fileListdll = new ArrayList();
                 string[] fileListstr = Directory.GetFiles(appPath, projectName + ".*.xml");
                 foreach (string s in fileListstr)
                 {//遍历所选择的语言文件
@@ -1327,7 +1306,6 @@ namespace langmngr
         {
             try
             {
-                ArrayList fileListdll = new ArrayList();
                 string[] fileListstr = Directory.GetFiles(appPath, projectName + ".*.xml");
                 foreach (string s in fileListstr)
                 {//遍历所选择的语言文件
