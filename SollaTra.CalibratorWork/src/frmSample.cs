@@ -926,11 +926,10 @@ namespace SollaTra.CalibratorWork
                 }
                 if (DialogResult.Yes == MessageBox.Show("Are you sure to delete all of the same point", "Hint info", MessageBoxButtons.YesNo, MessageBoxIcon.Question))
                 {
-                    // Despite its name, this holds the Steps column, not the sample ID. All rows
-                    // with the same Steps value are removed.
-                    int sampleID = int.Parse(listView1.SelectedItems[0].SubItems[1].Text.Trim());
+                    // All rows with the same Steps value are removed.
+                    int step = int.Parse(listView1.SelectedItems[0].SubItems[1].Text.Trim());
                     listView1.SelectedItems[0].Remove();
-                    calibrator.DeleteAllSamePoint(sampleID);
+                    calibrator.DeleteAllSamePoint(step);
 
                     //删除全部
                     int goon;
@@ -942,7 +941,7 @@ namespace SollaTra.CalibratorWork
                         goon = 0;
                         for (int i = 0; i < listView1.Items.Count; i++)
                         {
-                            if (listView1.Items[i].SubItems[1].Text.Trim().Equals (sampleID.ToString ()))
+                            if (listView1.Items[i].SubItems[1].Text.Trim().Equals (step.ToString ()))
                             {
                                 listView1.Items[i].Remove();
                                 goon = 0;
