@@ -334,7 +334,7 @@ namespace SollaTra.SysFrm
 
 		/// <summary>
 		/// Aborts this dialog's job. A RelationJobID of 10000 or more groups jobs, so every queued
-		/// job sharing that ID that is still Fulfilled or Prepared is removed and marked Aborting,
+		/// job sharing that ID that is still jsPending or jsProcessing is removed and marked jsSuspended,
 		/// instead of only this one.
 		/// </summary>
 		private void btnAbort_Click(object sender, System.EventArgs e)

@@ -472,8 +472,8 @@ namespace SollaTra.SysFrm
                 case DispenserProtocol.ReversiblePumpAndInjected:
                     break;
             }
-            // Only DispenserTub keeps the progress bar after this point. DispenserCan also loses
-            // the suspend button above.
+            // PistonPumpAndInjected and ReversiblePumpAndInjected lose the progress bar here; the
+            // former also loses the suspend button above.
             if ((sysJobDispatch.Dispenser.DispenserType == DispenserProtocol.PistonPumpAndInjected)||
                 (sysJobDispatch.Dispenser.DispenserType == DispenserProtocol.ReversiblePumpAndInjected))
             {
@@ -1234,8 +1234,8 @@ namespace SollaTra.SysFrm
         {
             if (listViewJobQueue.Items.Count == 0)
             {
-                // The animation is only prepared while no job is listed. For DispenserTub the
-                // preparing animation is loaded but kept hidden. DispenserCan just hides the
+                // The animation is only prepared while no job is listed. For PistonPump the
+                // preparing animation is loaded but kept hidden. PistonPumpAndInjected just hides the
                 // browser, and other types are left as they are.
                 switch (sysJobDispatch.Dispenser.DispenserType)
                 {

@@ -658,8 +658,8 @@ namespace SollaTra.SysFrm
                             this.frmJobStatus.ReDrawColorBar(jobInfo, true);
                             frmJobStatus.ReDrawBaseCan(jobInfo, true);
                         }
-                        // MicroMotion dispensers get no animation here; Tintmeter plays turning
-                        // and Echo plays pumping.
+                        // ReversiblePumpAndInjected dispensers get no animation here; PistonPump plays turning
+                        // and PistonPumpAndInjected plays pumping.
                         switch (this.sysJobDispatch.Dispenser.DispenserType)
                         {
                             case DispenserProtocol.ReversiblePumpAndInjected:
@@ -674,7 +674,7 @@ namespace SollaTra.SysFrm
                                 break;
                         }
                         break;
-                    // Dispense4CS always plays the turning animation, whatever the dispenser type.
+                    // jtMultiDispense always plays the turning animation, whatever the dispenser type.
                     case SysJob.EnumJobType.jtMultiDispense:
                         this.frmJobStatus.CompletedPercentage = jobInfo.CompletedPercentage;
                         this.frmJobStatus.TubShow = false;
@@ -983,7 +983,7 @@ namespace SollaTra.SysFrm
                 {
                     switch (this.sysJobDispatch.DispenserProto)
                     {
-                        // Only Tintmeter and Echo dispensers open the refill dialog. For other
+                        // Only PistonPump and PistonPumpAndInjected dispensers open the refill dialog. For other
                         // types, only the preparing animation below runs.
                         case DispenserProtocol.PistonPump:
                             int jobID = e.JobID;
@@ -1051,7 +1051,7 @@ namespace SollaTra.SysFrm
 
                             #endregion
                             this.frmBarrelInfo = new FrmBarrelInfo(this.sysJobDispatch.LocaleID);
-                            // Echo sets RefillMode to 0 before the dialog; the Tintmeter branch
+                            // PistonPumpAndInjected sets RefillMode to 0 before the dialog; the PistonPump branch
                             // leaves the form's default.
                             this.frmBarrelInfo.RefillMode = 0;
                             this.frmBarrelInfo.JobID = jobID;
@@ -1144,7 +1144,7 @@ namespace SollaTra.SysFrm
                 int jobID = e.JobID;
                 SysJob.ISysJobInfo jobInfo = this.JobByID(this.sysJobDispatch, jobID);
                 SysJob.EnumJobType eType = jobInfo.JobType;
-                // Dialog requests for a job that is no longer PROCESSING are dropped. A late
+                // Dialog requests for a job that is no longer jsProcessing are dropped. A late
                 // request after an abort therefore opens nothing.
                 if (jobInfo.State != SysJob.EnumJobState.jsProcessing)
                 {
@@ -1173,7 +1173,7 @@ namespace SollaTra.SysFrm
                         }
                         break;
                     case SysJob.EnumJobType.jtMultiDispense:
-                        // Dispense4CS jobs open the dispense window for every message ID.
+                        // jtMultiDispense jobs open the dispense window for every message ID.
                         FrmCanDispenseShow(jobInfo, e);
                         break;
                     case SysJob.EnumJobType.jtPurgeSingleChannels:
@@ -1601,7 +1601,7 @@ namespace SollaTra.SysFrm
                 switch (eType)
                 {
                     case SysJob.EnumJobType.jtDispense:
-                        // On a Tintmeter dispenser, a first field of exactly "2" uses button style
+                        // On a PistonPump dispenser, a first field of exactly "2" uses button style
                         // 3 instead of the caller's.
                         string[] strErrCode = message.Split(new char[] { ':' });
                         switch (this.sysJobDispatch.Dispenser.DispenserType)
@@ -1642,7 +1642,7 @@ namespace SollaTra.SysFrm
         }
 
         /// <summary>
-        /// Only READY and PROCESSING jobs are collected. A missing queue gives an empty list. The
+        /// Only jsPending and jsProcessing jobs are collected. A missing queue gives an empty list. The
         /// parameter hides the field of the same name.
         /// </summary>
         public List<SysJob.ISysJobInfo> GetJobListByRelationID(SysJob.ISysJobDispatch sysJobDispatch, int relationJobID)
@@ -1691,7 +1691,7 @@ namespace SollaTra.SysFrm
                             case DispenserProtocol.PistonPump:
                                 if (MessageBox.Show(this.frmJobStatus, jobLanguage.MouthCleanHint, jobLanguage.HintInfo, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                                 {
-                                    // Builds a new IMMEDIATE job that carries only what is still
+                                    // Builds a new pSecondary job that carries only what is still
                                     // owed. For an ingredient with 10 preferred and 4 dispensed,
                                     // the new job gets 6 preferred and 0 dispensed. Ingredients
                                     // with nothing left are skipped.
@@ -1771,14 +1771,14 @@ namespace SollaTra.SysFrm
 
                         int relationJobID = jobInfo.RelationJobID;
 
-                        // Relation IDs of 10000 or more are handled as a group. Every READY or
-                        // PROCESSING job sharing the ID is removed from the list and marked
+                        // Relation IDs of 10000 or more are handled as a group. Every jsPending or
+                        // jsProcessing job sharing the ID is removed from the list and marked
                         // FAILED. Only the first one is then suspended and aborted through the
                         // dispatcher.
                         if (relationJobID >= 10000)
                         {
                             jobRelationList = GetJobListByRelationID(this.sysJobDispatch, relationJobID);
-                            // When no job of the group is still READY or PROCESSING, the method
+                            // When no job of the group is still jsPending or jsProcessing, the method
                             // returns here, and the dispense window is not hidden.
                             if (jobRelationList != null && jobRelationList.Count <= 0)
                             {

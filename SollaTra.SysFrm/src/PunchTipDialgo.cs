@@ -73,7 +73,7 @@ namespace SollaTra.SysFrm
         }
 
         /// <summary>
-        /// If no radio button is checked, canSize keeps the BigSize value set in Load.
+        /// If no radio button is checked, canSize keeps the CanBig value set in Load.
         /// </summary>
         private void btnPunch_Click(object sender, EventArgs e)
         {
@@ -134,7 +134,7 @@ namespace SollaTra.SysFrm
 
         private void PunchTipDialgo_Load(object sender, EventArgs e)
         {
-            // Matches rbCanBig, which is checked in the designer, so the default reads as BigSize
+            // Matches rbCanBig, which is checked in the designer, so the default reads as CanBig
             // even if the operator never changes the selection.
             this.canSize = CanSize.CanBig;
 

@@ -322,7 +322,7 @@ namespace SollaTra.SysFrm
 				if(btn.TextComponent != "")
 				{
 				    string canaName = btn.Name;
-				    // Port and USB drivers open the detail dialog for this canister. Other
+				    // PistonPump and PistonPumpAndInjected dispensers open the detail dialog for this canister. Other
 				    // dispensers queue a refill job for it at once.
 				    if(sysJobDispatch.DispenserProto == DispenserProtocol.PistonPump || sysJobDispatch.DispenserProto == DispenserProtocol.PistonPumpAndInjected)
 				    {
@@ -704,7 +704,7 @@ namespace SollaTra.SysFrm
 			}
 		}
 		/// <summary>
-		/// Port and USB drivers open the refill dialog for all canisters and ignore the selection.
+		/// PistonPump and PistonPumpAndInjected dispensers open the refill dialog for all canisters and ignore the selection.
 		/// Other dispensers need a selection and get one refill job per selected canister.
 		/// </summary>
 		private void tSBRefill_Click(object sender, EventArgs e)
@@ -755,7 +755,7 @@ namespace SollaTra.SysFrm
 		}
        
 		/// <summary>
-		/// For port and USB drivers, exactly one selected canister opens its detail dialog. Any
+		/// For PistonPump and PistonPumpAndInjected dispensers, exactly one selected canister opens its detail dialog. Any
 		/// other count opens the dialog for all canisters.
 		/// </summary>
 		private void tSMICMSRefill_Click(object sender, EventArgs e)
@@ -909,8 +909,8 @@ namespace SollaTra.SysFrm
 		}
 
         /// <summary>
-        /// MCM dispensers get one job with no IDs. Port drivers get the IDs of every listed
-        /// canister, in display order. USB drivers get nothing.
+        /// ReversiblePumpAndInjected dispensers get one job with no IDs. PistonPump dispensers get the IDs of every listed
+        /// canister, in display order. PistonPumpAndInjected dispensers get nothing.
         /// </summary>
         private void TSMIStartAgitation_Click(object sender, EventArgs e)
         {
