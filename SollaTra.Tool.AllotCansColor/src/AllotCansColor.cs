@@ -1088,16 +1088,16 @@ namespace SollaTra.Tool.AllotCansColor
         {
             try
             {
-                String FChannelxPath = "DriverInfo/ChannelDefaults/FillOffset";
+                String fillOffsetPath = "DriverInfo/ChannelDefaults/FillOffset";
                 // The default offset is written first, then Canister1, Canister2 and so on until
                 // the first missing node. A gap in the numbering stops the loop. The changes stay
                 // in the in-memory document.
-                findElement.SelectSingleNode(FChannelxPath).InnerText = position.ToString();
-                String FCanxPath = "DriverInfo/Canister{0}/FillOffset";
+                findElement.SelectSingleNode(fillOffsetPath).InnerText = position.ToString();
+                String canisterFillOffsetPath = "DriverInfo/Canister{0}/FillOffset";
                 int i = 1;
-                while (findElement.SelectSingleNode(string.Format(FCanxPath, i)) != null)
+                while (findElement.SelectSingleNode(string.Format(canisterFillOffsetPath, i)) != null)
                 {
-                    findElement.SelectSingleNode(string.Format(FCanxPath, i)).InnerText = position.ToString();
+                    findElement.SelectSingleNode(string.Format(canisterFillOffsetPath, i)).InnerText = position.ToString();
                     i++;
                 }
             }
@@ -1117,15 +1117,15 @@ namespace SollaTra.Tool.AllotCansColor
                     // findElement are replaced.
                     AllotCansColor.findElement.Load(pathFile);
 
-                    string FChannelxPath = "DriverInfo/ChannelDefaults/FillOffset";
-                    XmlNode FC = findElement.SelectSingleNode(FChannelxPath);
-                    int FChannelx = Convert.ToInt32(FC.InnerText);
+                    string fillOffsetPath = "DriverInfo/ChannelDefaults/FillOffset";
+                    XmlNode fillOffsetNode = findElement.SelectSingleNode(fillOffsetPath);
+                    int fillOffset = Convert.ToInt32(fillOffsetNode.InnerText);
 
-                    if (FChannelx == leftAddColor)
+                    if (fillOffset == leftAddColor)
                     {
                         Config.rbchecked = 1;
                     }
-                    else if (FChannelx == RightAddColor)
+                    else if (fillOffset == RightAddColor)
                     {
                         Config.rbchecked = 2;
                     }
@@ -1135,15 +1135,15 @@ namespace SollaTra.Tool.AllotCansColor
                     }
 
                     //读取FC1通道添加间隔时间
-                    string PIChanxPath1 = "DriverInfo/Channel1/PurgeInterVal";
-                    XmlNode PIC1 = findElement.SelectSingleNode(PIChanxPath1);
-                    int PIChanx1 = Convert.ToInt32(PIC1.InnerText);
+                    string purgeIntervalPath = "DriverInfo/Channel1/PurgeInterVal";
+                    XmlNode purgeIntervalNode = findElement.SelectSingleNode(purgeIntervalPath);
+                    int purgeInterval = Convert.ToInt32(purgeIntervalNode.InnerText);
 
                     // Only intervals from 1 to 240 are taken. Any other value leaves
                     // Config.PurgeInterVal unchanged.
-                    if (PIChanx1 > 0 && PIChanx1 <= 240)
+                    if (purgeInterval > 0 && purgeInterval <= 240)
                     {
-                        Config.PurgeInterVal = PIChanx1;
+                        Config.PurgeInterVal = purgeInterval;
                     }
 
                     Config.readfile = true;
