@@ -1321,20 +1321,6 @@ namespace SollaTra.SysJob
                 {
                     // The split is keyed on the oversized colourant that needs the most canister
                     // fills, not on every colourant that exceeded its canister.
-                    double maxRatio = 0;
-                    for (int k = 0; k < sysJob.IngredientCount; k++)
-                    {
-                        if (beyondColorantList.Contains(sysJob.Ingredients[k].ComponentID))
-                        {
-                            ICanister beyondCanister = dispenserDriver.GetCanisterByComponentId(sysJob.Ingredients[k].ComponentID);
-                            double ratio = sysJob.Ingredients[k].PreferredAmount / Math.Round((beyondCanister.MaximumLevel - beyondCanister.MinimumLevel) * 1000, 1);
-                            if (ratio > maxRatio)
-                            {
-                                maxRatio = ratio;
-                                maxIngredientColorant = sysJob.Ingredients[k].ComponentID;
-                            }
-                        }
-                    }
                     ICanister canister = dispenserDriver.GetCanisterByComponentId(maxIngredientColorant);
                     // The usable volume is (MaximumLevel - MinimumLevel) * 1000, rounded to 0.1.
                     // For example, levels of 2.0 and 0.5 give 1500.
@@ -1584,7 +1570,7 @@ namespace SollaTra.SysJob
             bool beyond = false;
             string BeyondInfo = "";
             beyondColorantList.Clear();
-            double maxVolume = 0;
+            double maxRatio = 0;
             for (int i = 0; i < count; i++)
             {
                 ISysIngredient sysIngredient = sysjob.Ingredients[i];
@@ -1606,14 +1592,14 @@ namespace SollaTra.SysJob
                     // by spaces.
                     BeyondInfo += jobLanguage.BarrelsNumber + canister.Id.ToString() + ":" + maxCanVolume.ToString() + "ml ";
                     beyond = true;
-                }
 
-                // maxIngredientColorant is left unchanged when every preferred amount is 0 or
-                // less, because maxVolume starts at 0.
-                if (sysIngredient.PreferredAmount > maxVolume)
-                {
-                    maxVolume = sysIngredient.PreferredAmount;
-                    maxIngredientColorant = sysIngredient.ComponentID;
+                    // maxIngredientColorant is the oversized dose that fills its canister the
+                    // most times; the split is keyed on it.
+                    if (sysIngredient.PreferredAmount / maxCanVolume > maxRatio)
+                    {
+                        maxRatio = sysIngredient.PreferredAmount / maxCanVolume;
+                        maxIngredientColorant = sysIngredient.ComponentID;
+                    }
                 }
             }
 
