@@ -180,10 +180,9 @@ namespace SollaTra.Drivers
                 foreach (CheckData i in calibratorTableValue)
                 {
                     m_Table = ParamsDoc.CreateElement("Point");
-                    // Each point is stored as "step,total", the summed amount of all its samples.
-                    // The sample count is not written, and ReadCalibratorFile loads each total
-                    // back with a count of 1.
-                    m_Table.InnerText = i.Step + "," + i.Amount;
+                    // Each point is stored as "step,average", its summed amount divided by its
+                    // sample count, as ReadCalibratorFile loads each point back with a count of 1.
+                    m_Table.InnerText = i.Step + "," + i.Amount / i.degree;
                     Root.AppendChild(m_Table);
                 }
                 ParamsDoc.Save(FileName);
@@ -415,6 +414,16 @@ namespace SollaTra.Drivers
                     j = CalibratorPoints - 1;
                 }
                 int openOrClosenType = 0;
+                // The samples of the points re-run, so that the lid opens on the first of them
+                // and closes on the last.
+                int reRunSamples = 0;
+                foreach (CalibratorPoint point in calibratorInfo.CurrentCalibratorPoints)
+                {
+                    if (htReReadStep.Contains(point.Amount.ToString()))
+                    {
+                        reRunSamples += point.degree;
+                    }
+                }
                 while (i <= CalibratorPoints - 1)
                 {
                     openOrClosenType = 0;
@@ -426,8 +435,7 @@ namespace SollaTra.Drivers
                     calibratorStep = (int)Math.Round((item.Amount / CalibratorBigRate), 0);
                     // A re-run dispenses only the points whose amount, as text, is a key in
                     // HtReReadStep. The key must match Amount.ToString() exactly. All other points
-                    // are skipped without dispensing, but they still count toward the first/last
-                    // lid decision through i.
+                    // are skipped without dispensing.
                     if (!htReReadStep.Contains(item.Amount.ToString()))
                     {
                         if (pcf.StepOrder == 0)
@@ -451,15 +459,15 @@ namespace SollaTra.Drivers
                         {
 
                             openOrClosenType = 0;//打开和关闭
-                            // Lid codes: 1 on the first sample of the whole run, 2 on the last
-                            // sample of the last point, 0 in between, and 3 when the lid is kept
-                            // closed. If a run has a single point with a single sample, both
-                            // conditions hold and 2 wins because it is assigned last.
-                            if (i == 0 && m == 1)//第一点
+                            // Lid codes: 1 on the first sample of the re-run, 2 on its last
+                            // sample, 0 in between, and 3 when the lid is kept closed. If a
+                            // re-run has a single sample, both conditions hold and 2 wins because
+                            // it is assigned last.
+                            if (intLevel == 1)//第一点
                             {
                                 openOrClosenType = 1;//保护盖打开-打开
                             }
-                            if (i == CalibratorPoints - 1 && m == item.degree)//最后一点
+                            if (intLevel == reRunSamples)//最后一点
                             {
                                 openOrClosenType = 2;//保护盖打开-关闭
                             }
@@ -496,13 +504,14 @@ namespace SollaTra.Drivers
                         // The scale check works on weight: the amount times the density plus the
                         // weight read so far. For example, with an amount of 50, a density of 1.2,
                         // 150 already read and ScaleMostWeight 200, the check is 60 + 150 = 210 ≥
-                        // 200, so the operator is asked to empty the can and sumNum is reset. Note
-                        // that addendNum is not reset on this path.
+                        // 200, so the operator is asked to empty the can, and sumNum and the
+                        // cumulative-reading baseline addendNum are reset.
                         if (((item.Amount * density_inner) + sumNum - (pcf.ScaleMostWeight)) >= 0)//累加和超过最大天平称值
                         {
                             //超出了最大称值
                             System.Windows.Forms.MessageBox.Show("Bigger than the maximum capacity of the scale,please empty the can");
                             sumNum = 0;
+                            addendNum = 0;
                             if (scaleCfg.CurrentScale != ScaleType.NONE)//天平不为空的情况下。
                             {
                                 scaleDriver.ThrowTare(); //去皮
@@ -677,17 +686,17 @@ namespace SollaTra.Drivers
                     temp.Amount = SumAmount;
                     temp.degree = item.degree;
                     // The re-measured total replaces the entry with the same step, and the new
-                    // entry goes to the end of the list. A step not already in the table is not
-                    // added by a re-run.
+                    // entry goes to the end of the list. A step no longer in the table, its
+                    // samples deleted, is added again.
                     for (int m = 0; m < calibratorTableValue.Count; m++)
                     {//替换已有的同一步数
                         if (calibratorTableValue[m].Step.ToString().Trim() == temp.Step.ToString())
                         {
                             calibratorTableValue.Remove(calibratorTableValue[m]);
-                            calibratorTableValue.Add(temp);
                             break;
                         }
                     }
+                    calibratorTableValue.Add(temp);
                     if (pcf.StepOrder == 0)
                     {
                         j++; i++;
@@ -890,6 +899,7 @@ namespace SollaTra.Drivers
                             //超出了最大称值
                             System.Windows.Forms.MessageBox.Show("Bigger than the maximum capacity of the scale, please empty the can");
                             sumNum = 0;
+                            addendNum = 0;
                             if (scaleCfg.CurrentScale != ScaleType.NONE)//天平不为空的情况下。
                             {
                                 scaleDriver.ThrowTare(); //去皮
@@ -1228,6 +1238,7 @@ namespace SollaTra.Drivers
                             //超出了最大称值
                             System.Windows.Forms.MessageBox.Show("Bigger than the maximum capacity of the scale, please empty the can");
                             sumNum = 0;
+                            addendNum = 0;
                             if (scaleCfg.CurrentScale != ScaleType.NONE)//天平不为空的情况下。
                             {
                                 scaleDriver.ThrowTare(); //去皮

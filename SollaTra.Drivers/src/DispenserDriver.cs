@@ -2676,7 +2676,7 @@ namespace SollaTra.Drivers
 				}
 				commandState = JobType.StartMoveToCleaningPosition;
 				dispensers.CurrentCanister = int.Parse(CanisterId);
-				comPort.TransmittedCommand(command.MoveToFillPosition(channelInfo.GetPosByCanisterId(int.Parse(CanisterId)), canisterInfo.GetCanisterContorlByCanisterId(int.Parse(CanisterId)).FillOffset));
+				comPort.TransmittedCommand(command.MoveToCleaningPosition(channelInfo.GetPosByCanisterId(int.Parse(CanisterId)), dispensers.CleanOffice));
 			}
 			catch (PortException pe)
 			{

@@ -37,9 +37,9 @@ namespace SollaTra.Drivers
         /// </summary>
         private DelayParameters delayParameters;
         /// <summary>
-        /// 下位机应答状态（0：未接收，1：已接收）
+        /// 下位机应答状态（0：未接收，1：已接收）; no command is awaited before the first send
         /// </summary>
-        private int ackState;
+        private int ackState = 1;
 
         /// <summary>
         /// 出现对话框（外部可以访问的事件句柄）
@@ -415,6 +415,8 @@ namespace SollaTra.Drivers
             finally
             {
                 this.EventReadCom();
+                // Whatever the outcome, no reply is awaited any more.
+                this.ackState = 1;
                 // Once the try block is entered, the caller's list is emptied on every outcome;
                 // the early returns above leave it intact.
                 commandList.Clear();
@@ -841,6 +843,7 @@ namespace SollaTra.Drivers
             finally
             {
                 EventReadCom();
+                ackState = 1;
             }
         }
 
@@ -862,8 +865,9 @@ namespace SollaTra.Drivers
                     // With type 0, each attempt waits 500 ms first, resends included.
                     if (type == 0)
                         System.Threading.Thread.Sleep(500);
-                    // Writes only while ackState is 1, which the ACK of an earlier command through
-                    // TransmittedCommand, TransmittedCommandGroup or this method sets.
+                    // Writes only while ackState is 1: TransmittedCommand, TransmittedCommandGroup
+                    // and this method set it to 0 while they wait for a reply, and back to 1 when
+                    // they end.
                     if (this.ackState == 1)//确定下位机已经接收数据
                     {
                         ackState = 0;   //未接收到下位机设置成未接收//发送之前设置状态为没有接收
@@ -916,6 +920,7 @@ namespace SollaTra.Drivers
             finally
             {
                 this.EventReadCom();
+                ackState = 1;
             }
         }
 
@@ -988,6 +993,7 @@ namespace SollaTra.Drivers
                         str1 = CmddeFiniens.GetProtocolCommand(this.comPort.ReadLine());
                         if (str1 == CmddeFiniens.GetProtocolCommand(CmddeFiniens.HandACK))
                         {
+                            result = true;
                             break;
                         }
                         if (str1 == CmddeFiniens.GetProtocolCommand(CmddeFiniens.HandBusy))
@@ -1007,7 +1013,7 @@ namespace SollaTra.Drivers
                     while (str1 != CmddeFiniens.GetProtocolCommand(CmddeFiniens.HandDOF));
                 }
                 while (resend);
-                result = true;
+                // Only an ACK succeeds; DOF, or Resend past the retries, returns false.
                 return result;
             }
             catch (InvalidOperationException)

@@ -762,6 +762,7 @@ namespace SollaTra.SysFrm
             {
                 this.listViewJobQueue.Items.Clear();
                 this.listViewJobQueue.BeginUpdate();
+                this.listViewJobQueue.EndUpdate();
             }
             catch (Exception err)
             {
@@ -961,6 +962,10 @@ namespace SollaTra.SysFrm
                 {
                     int jobID = Convert.ToInt32(listViewItem.Text);
                     ISysJobInfo sysjob = sysJobDispatch.JobQueue.JobByID(jobID);
+                    if (sysjob == null)
+                    {
+                        return;
+                    }
                     if (sysJobDispatch.Dispenser.GetDriverCfg().IntegratedControl == 1)
                     {
                         if (sysjob.JobType == EnumJobType.jtMultiDispense || sysjob.JobType == EnumJobType.jtDispense)
@@ -977,10 +982,6 @@ namespace SollaTra.SysFrm
                                 }
                             }
                         }
-                    }
-                    if (sysjob == null)
-                    {
-                        return;
                     }
 
                     // An executing job cannot be cancelled from the queue list.
@@ -1010,11 +1011,15 @@ namespace SollaTra.SysFrm
                             {
                                 // Only RelationJobID values above 100 are treated as links to a
                                 // mixer job. The mixer job is aborted only while it is still
-                                // queued. An executing mixer job is left to btnMixerDel.
+                                // queued. An executing mixer job, and its row, are left to
+                                // btnMixerDel.
                                 if (sysjob.RelationJobID > 100)
                                 {
-                                    DelMixerJobQueue(sysjob.RelationJobID);
                                     ISysJobInfo sysMixingjob = sysJobDispatch.MixerJobQueue.JobByID(sysjob.RelationJobID);
+                                    if (sysMixingjob == null || sysMixingjob.State != EnumJobState.jsProcessing)
+                                    {
+                                        DelMixerJobQueue(sysjob.RelationJobID);
+                                    }
                                     if (sysMixingjob != null && sysMixingjob.State == EnumJobState.jsPending)
                                     {
                                         sysMixingjob.State = EnumJobState.jsSuspended;

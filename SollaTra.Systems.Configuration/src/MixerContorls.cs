@@ -156,14 +156,13 @@ namespace SollaTra.Systems.Configuration {
                 if ( xmlNodeMixTime != null ) {
                     XmlNode xmlNewWeight = xmlConfig.CreateElement( "Weight" );
                     xmlNewWeight.InnerText = weight + "," + times;
-                    // The node is appended before the numbers are parsed, so a weight or times
-                    // that fails to convert leaves the new node in the document while MixTimeList
-                    // is unchanged and false is returned.
-                    xmlNodeMixTime.AppendChild( xmlNewWeight );
-
+                    // The numbers are parsed before the node is appended, so a weight or times
+                    // that fails to convert leaves the document and MixTimeList unchanged and
+                    // false is returned.
                     MixingTimeData mixTime = new MixingTimeData();
                     mixTime.weight = Convert.ToDouble( weight );
                     mixTime.times = Convert.ToInt32( times );
+                    xmlNodeMixTime.AppendChild( xmlNewWeight );
                     control.MixTimeList.Add( mixTime );
                 }
                 return true;
@@ -179,13 +178,12 @@ namespace SollaTra.Systems.Configuration {
         public bool EditWeightTimes( MixersControl control, int index, XmlNode node, string weight, string times ) {
             try {
                 if ( node != null ) {
-                    // The node text is changed before parsing, so bad input updates the XML but
-                    // not MixTimeList[index], leaving the two out of step.
-                    node.InnerText = weight + "," + times;
-
+                    // The node text is changed after parsing, so bad input changes neither the
+                    // XML nor MixTimeList[index].
                     MixingTimeData mixTime = new MixingTimeData();
                     mixTime.weight = Convert.ToDouble( weight );
                     mixTime.times = Convert.ToInt32( times );
+                    node.InnerText = weight + "," + times;
                     // The index must point at the list entry that belongs to this node; nothing
                     // here checks that they match.
                     control.MixTimeList[index] = mixTime;

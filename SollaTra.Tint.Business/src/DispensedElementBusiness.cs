@@ -116,9 +116,8 @@ namespace SollaTra.Tint
         public void Add(int idFormula, int lineFormula, int idComponent, double amountComponent, out DispensedElementData data)
         {
             data = new DispensedElementData();
-            // Zero is accepted; only a negative amount throws, even though the exception type and
-            // message name zero.
-            if (amountComponent < 0)
+            // Zero and negative amounts are rejected.
+            if (amountComponent <= 0)
                 throw new ZeroBaseAmountException(this.languageTint.ZeroAmountComponentElement);
             //Verificamos que no exista un elemento igual en la base de datos
             DispensedElementData dataBase = new DispensedElementData();

@@ -106,8 +106,8 @@ namespace SollaTra.Tint
             // The out parameter is always assigned first, so callers get a non-null dataset even
             // when an exception follows.
             data = new StandElementData();
-            // Zero is accepted; only negative amounts are rejected, despite the exception name.
-            if (amountComponent < 0.0)
+            // Zero and negative amounts are rejected.
+            if (amountComponent <= 0.0)
             {
                 throw new ZeroBaseAmountException(languageTint.ZeroAmountComponentElement);
             }

@@ -141,6 +141,9 @@ namespace SollaTra.Tint
                 throw new UnitZeroRatioException(languageTint.ZeroRatioUnit);
 
 
+            // The name before this change, which the Stand copy still has; the update below
+            // accepts the changes.
+            string oldName = rowUpdate.HasVersion(DataRowVersion.Original) ? rowUpdate[UnitData.NAME_FIELD, DataRowVersion.Original].ToString().Trim() : name;
             int count = 0;
             try
             {
@@ -162,13 +165,12 @@ namespace SollaTra.Tint
 
             //Update stand DB
             UnitData standData = new UnitData();
-            // The Stand row is found by the new name. If the name was changed, no Stand row
-            // matches and the Stand copy is left unchanged.
+            // The Stand row is found by the name it had before this change.
             using (UnitAccess op = new UnitAccess(DataBaseType.Standard))
             {
                 // This lookup sits outside the try, so a SqlException from it propagates
                 // unwrapped.
-                standData = op.GetUnitByName(name);
+                standData = op.GetUnitByName(oldName);
                 try
                 {
                     if (standData.Tables[UnitData.UNIT_TABLE].Rows.Count > 0)

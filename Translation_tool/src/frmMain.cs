@@ -410,6 +410,7 @@ namespace Translation_tool
                         else if (result == DialogResult.No)
                         {
                             langManager.CloseLanguage(locale);
+                            this.FillInDataGridViewLangStr();
                         }
                         else if (result == DialogResult.Cancel)
                         {

@@ -402,6 +402,36 @@ namespace SollaTra.Tests
         }
 
         [Fact]
+        public void ManualReadingsWithoutTaringStartAgainFromTheEmptiedCan()
+        {
+            Ui.Run(() =>
+            {
+                double d = Density(2);
+                ParameterConfig pcf = ParameterConfig.Instance;
+                pcf.IsTare = 0;
+                pcf.ScaleMostWeight = 3.5 * d;
+                // Readings add up on the pan. The 2 ml sample would pass the scale's limit: the can
+                // is emptied and read from zero, twice, as the first is refused as not above the last.
+                Queue<string> typed = new Queue<string>(new[] { d, 2 * d, 2 * d, 2 * d }.Select(w => w.ToString("0.000")));
+                // A reading asked for beyond these (a retest of the 2 ml sample) is given right.
+                Dictionary<string, Action<Form>> answers = new Dictionary<string, Action<Form>>
+                {
+                    { "frmInPut", f => { Get<TextBox>(f, "tbWeight").Text = typed.Count == 0 ? (2 * d).ToString("0.000") : typed.Dequeue(); Get<Button>(f, "btOk").PerformClick(); } }
+                };
+                new ScaleInfoConfig().CurrentScale = ScaleType.NONE;
+                using (Operator op = new Operator(answers))
+                {
+                    frmSample frm = Open("2", OperatorMode.CalibratorMode);
+                    Run(frm);
+                    Assert.True(op.Saw("Bigger than the maximum capacity of the scale, please empty the can"));
+                    Assert.Empty(typed);
+                    Assert.Equal(new[] { 1.0, 1.0, 2.0 }, Rows(frm).Select(r => Math.Round(Num(r[3]), 2)).ToArray());
+                    Close(frm);
+                }
+            });
+        }
+
+        [Fact]
         public void ProfileEditorChangesAPointOfTheProfile()
         {
             Ui.Run(() =>

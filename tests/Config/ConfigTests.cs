@@ -214,6 +214,12 @@ namespace SollaTra.Tests
             Assert.Equal(5.5, m7.MixTimeList[1].weight);
             Assert.Equal(120, m7.MixTimeList[1].times);
 
+            // A weight that is no number changes neither the file nor the list.
+            Assert.False(mixers.AddWeightTimes(m7, "ten", "300"));
+            Assert.False(mixers.EditWeightTimes(m7, 0, mixers.GetNodeByText("7", "1", "60"), "two", "90"));
+            Assert.Null(mixers.GetNodeByText("7", "ten", "300"));
+            Assert.NotNull(mixers.GetNodeByText("7", "1", "60"));
+            Assert.Equal(2, m7.MixTimeList.Count);
             Assert.True(mixers.AddWeightTimes(m7, "10", "300"));
             Assert.True(mixers.EditWeightTimes(m7, 0, mixers.GetNodeByText("7", "1", "60"), "2", "90"));
             Assert.True(mixers.DelWeightTimes(m7, 1, mixers.GetNodeByText("7", "5.5", "120")));

@@ -216,6 +216,19 @@ namespace SollaTra.Tests
         }
 
         [Fact]
+        public void CanisterMovesToItsCleaningPositionNotToItsFillPosition()
+        {
+            Start();
+            CanisterContorls cans = (CanisterContorls)typeof(DispenserDriver).GetField("canisterInfo", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(driver);
+            cans.GetCanisterContorlByCanisterId(4).FillOffset = 1;
+            driver.MoveToCleaningPositionDone += (s, e) => Log("AtCleaning:" + e.ResultCode);
+            driver.StartMoveToCleaningPosition("4");
+            WaitFor(() => Starting("AtCleaning:").Length > 0, "cleaning position");
+            Assert.Equal(new[] { "AtCleaning:0" }, Starting("AtCleaning:"));
+            Assert.Equal(new[] { "GT04" }, Received());
+        }
+
+        [Fact]
         public void AgitationIsSwitchedOnAndOff()
         {
             Start();

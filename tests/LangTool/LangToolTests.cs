@@ -170,8 +170,10 @@ namespace SollaTra.Tests
             });
         }
 
-        [Fact]
-        public void ClosingAnEditedLanguageAsksAndSavesTheCellBeingEdited()
+        [Theory]
+        [InlineData(DialogResult.Yes)]
+        [InlineData(DialogResult.No)]
+        public void ClosingAnEditedLanguageAsksAndSavesTheCellBeingEdited(DialogResult answer)
         {
             Ui.Run(() =>
             {
@@ -184,12 +186,12 @@ namespace SollaTra.Tests
                     grid.BeginEdit(true);
                     grid.EditingControl.Text = "Farbmittelinfo";
                     string asked = null;
-                    WhenShown("MessageBoxForm", m => { asked = m.Text; m.DialogResult = DialogResult.Yes; });
+                    WhenShown("MessageBoxForm", m => { asked = m.Text; m.DialogResult = answer; });
                     Click(f, "closeLanguageToolStripMenuItem_Click");
                     Assert.Equal("Confirm", asked);
                     Assert.Empty(f.langManager.OpendLanguageList);
                     Assert.Equal(2, grid.ColumnCount);
-                    Assert.Equal("Farbmittelinfo", Translated(dir, "groupbox2_text"));
+                    Assert.Equal(answer == DialogResult.Yes, Translated(dir, "groupbox2_text") == "Farbmittelinfo");
                 }
             });
         }

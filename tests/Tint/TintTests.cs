@@ -54,6 +54,14 @@ namespace SollaTra.Tests
             units.Update(data);
             Assert.Equal(1000.0, units.GetUnitByKey(UnitBusiness.KeyOfUnit.NAME, "U-litre").Tables[0].Rows[0][UnitData.RATIO_FIELD]);
 
+            // A unit renamed in the dispensed database is renamed in its standard copy too.
+            AddUnit(Std, "U-gal");
+            int renamed = AddUnit(DataBaseType.Dispensed, "U-gal");
+            UnitData dispensed = new UnitBusiness(DataBaseType.Dispensed).GetUnitByKey(UnitBusiness.KeyOfUnit.ID, renamed.ToString());
+            dispensed.Tables[UnitData.UNIT_TABLE].Rows[0][UnitData.NAME_FIELD] = "U-gallon";
+            new UnitBusiness(DataBaseType.Dispensed).Update(dispensed);
+            Assert.Equal(1, units.GetUnitByKey(UnitBusiness.KeyOfUnit.NAME, "U-gallon").Tables[0].Rows.Count);
+
             CanData can;
             new CanBusiness(Std).Add("U-can", 1, id, out can);
             Assert.Throws<UnitForbidedDeleteForCanException>(() => units.Del(data));
@@ -214,6 +222,9 @@ namespace SollaTra.Tests
             Assert.Equal(Id(product), Id(new ProductBusiness(Std).GetProductByKey(ProductBusiness.KeyOfProduct.SYSTEM_COLOR, "S-Deco", "S-101")));
             Assert.Equal(Id(system), Id(new SystemBusiness(Std).GetSystemByKeys(SystemBusiness.KeyOfSystem.PROD_COLOR, "S-Matt", "S-101")));
 
+            StandElementData element;
+            Assert.Throws<ZeroBaseAmountException>(() => new StandElementBusiness(Std).Add(Id(found), 3, AddComponent(Std, "S-c3", 3), 0, out element));
+
             formulas.DeleteById(found);
             Assert.Equal(0, formulas.GetFormulaByKey(StandFormulaBusiness.KeyOfFormula.ID, Id(found).ToString()).Tables[0].Rows.Count);
             Assert.Equal(0, new StandElementBusiness(Std).GetStandElementByKey(StandElementBusiness.KeyOfElement.ID, recipe.ToString()).Tables[0].Rows.Count);
@@ -291,6 +302,7 @@ namespace SollaTra.Tests
             DispensedElementBusiness elements = new DispensedElementBusiness(db);
             DispensedElementData lines;
             elements.Add(id, new List<int> { 11, 12 }, new List<double> { 0.4, 0.6 }, out lines);
+            Assert.Throws<ZeroBaseAmountException>(() => elements.Add(id, 3, 13, 0, out lines));
             elements.Update(id, 12, 0.59);
 
             DispensedFormulaData found = formulas.GetFormulaByKeys(DispensedFormulaBusiness.KeyOfFormula.IDS, "1", "2", "3", "4", "5",
