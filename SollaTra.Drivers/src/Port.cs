@@ -910,7 +910,6 @@ namespace SollaTra.Drivers
             }
             catch (TimeoutException)
             {
-                ackState = 1; //通讯超时后恢复接收状态，以便后续命令可以继续发送
                 throw new PortException(className, this.lang.PortCommunicationsOvertime);
             }
             catch (Exception exception1)
