@@ -182,7 +182,8 @@ namespace SollaTra.Drivers
                     m_Table = ParamsDoc.CreateElement("Point");
                     // Each point is stored as "step,average", its summed amount divided by its
                     // sample count, as ReadCalibratorFile loads each point back with a count of 1.
-                    m_Table.InnerText = i.Step + "," + i.Amount / i.degree;
+                    // The average is written in the config's fixed number format.
+                    m_Table.InnerText = i.Step + "," + SollaTra.Language.LanguageConvert.ConvertDouToConfigStr(i.Amount / i.degree);
                     Root.AppendChild(m_Table);
                 }
                 ParamsDoc.Save(FileName);
@@ -223,10 +224,10 @@ namespace SollaTra.Drivers
                 while (node != null)
                 {
                     ss = node.InnerText.Split(',');
-                    // Step and amount are separated by a comma and parsed with the current
-                    // culture's number format.
+                    // Step and amount are separated by a comma; the amount is parsed in the config's
+                    // fixed number format, as WriteCalibrationFile writes it.
                     item.Step = int.Parse(ss[0]);
-                    item.Amount = double.Parse(ss[1]);
+                    item.Amount = SollaTra.Language.LanguageConvert.ConvertConfigStrToDou(ss[1]);
                     // Loaded points count as one sample each, so their amount is used directly as
                     // the average in validation.
                     item.degree = 1;
@@ -1653,9 +1654,11 @@ namespace SollaTra.Drivers
                 }
                 CheckData temp;
                 // The 1000 and 50ml pump types get a zero point (step 0, amount 0) at the head of
-                // the table. This is inserted only after validation, because the positive-average
-                // rule above would reject a zero amount. An unknown pump type makes Enum.Parse
-                // throw, and the catch below then returns false.
+                // the table that is stored. This is inserted only after validation, because the
+                // positive-average rule above would reject a zero amount, and into a copy, so the
+                // session's own table passes validation again on another write. An unknown pump
+                // type makes Enum.Parse throw, and the catch below then returns false.
+                List<CheckData> table = new List<CheckData>(calibratorTableValue);
                 if (((ChannelNum)Enum.Parse(typeof(ChannelNum), "Channel" + calibratorInfo.PumpType.Trim(), true) == ChannelNum.Channel1000)
                     || ((ChannelNum)Enum.Parse(typeof(ChannelNum), "Channel" + calibratorInfo.PumpType.Trim(), true) == ChannelNum.Channel50ml))
                 {
@@ -1663,17 +1666,17 @@ namespace SollaTra.Drivers
                     temp.Amount = 0;
                     temp.Step = 0;
                     temp.degree = 1;
-                    calibratorTableValue.Insert(0, temp);
+                    table.Insert(0, temp);
                 }
                 // The table is stored against the channel found by canister id, while the
                 // calibration date is set on the channel found by channel id. Both lookups use the
                 // same number.
-                if (channelContorls.GetChannelContorlByCanisterId(int.Parse(ChannelId)).EditCalibrationValue(calibratorTableValue))
+                if (channelContorls.GetChannelContorlByCanisterId(int.Parse(ChannelId)).EditCalibrationValue(table))
                 {
                     channelContorls.GetChannelContorlByChannelId(int.Parse(ChannelId)).CalibrationDate = System.DateTime.Now;
                     return true;
                 }
-                return true;
+                return false;
             }
             catch (Exception ex)
             {

@@ -2812,14 +2812,14 @@ namespace SollaTra.Drivers
 			catch (PortException pe)
 			{
 				ErrorInfoAnalyze(pe.Message, out errorCode, out errorText);
-				DoDispenserDone(this, errorCode, errorText, "StartDispenser");
+				DoRecirculationDone(this, errorCode, errorText, "StartRecirculation");
 				commandState = JobType.NoTask;
 				ApplicationLog.WriteLog(ApplicationLog.DriverErrorLog, DateTime.Now.ToString(), pe.Source, pe.TargetSite.ToString(), pe.Message);
 			}
 			catch (Exception e)
 			{
 				ErrorInfoAnalyze(lang.UnbeknownError, out errorCode, out errorText);
-				DoDispenserDone(this, errorCode, errorText + "\r\n" + e.TargetSite.ToString() + "\n\r" + e.Message, "StartDispensr");
+				DoRecirculationDone(this, errorCode, errorText + "\r\n" + e.TargetSite.ToString() + "\n\r" + e.Message, "StartRecirculation");
 				commandState = JobType.NoTask;
 				ApplicationLog.WriteLog(ApplicationLog.DriverErrorLog, DateTime.Now.ToString(), e.Source, e.TargetSite.ToString(), e.Message);
 			}

@@ -286,12 +286,17 @@ namespace SollaTra.Drivers
                     comPort.Close();
                 }
                 serialCode = portCode[i];
-                // The && makes the handshake run only on a port that opened. The handshake throws
-                // on Busy or timeout, and that exception leaves the search instead of moving on to
-                // the next port.
-                if ((SetComInfo() == 0 && TransmittedHandshakeProtocol(CmddeFiniens.HandSYN)))
+                // The && makes the handshake run only on a port that opened. A port whose handshake
+                // throws (Busy or timeout) is passed over, and the search moves on to the next port.
+                try
                 {
-                    return serialCode;
+                    if ((SetComInfo() == 0 && TransmittedHandshakeProtocol(CmddeFiniens.HandSYN)))
+                    {
+                        return serialCode;
+                    }
+                }
+                catch (PortException)
+                {
                 }
             }
             // No port answered: serialCode stays set to the last port tried.
@@ -445,52 +450,54 @@ namespace SollaTra.Drivers
             {
                 return result;
             }
-            //和xmlport重复的命令1，握手
-            i = 0;
-            n = 0;
-            isEventRead = false;
-            while (true)
-            {
-                comPort.Write(CmddeFiniens.HandSYN);
-                bool handshakeAcked = false;
-                do
-                {
-                    str1 = CmddeFiniens.GetProtocolCommand(this.comPort.ReadLine());
-                    if (str1 == CmddeFiniens.GetProtocolCommand(CmddeFiniens.HandACK))
-                    {
-                        handshakeAcked = true;
-                        break;
-                    }
-                    if (str1 == CmddeFiniens.GetProtocolCommand(CmddeFiniens.HandBusy))
-                    {
-                        throw new PortException(className, this.lang.DispenserBusy);
-                    }
-                }
-                while (str1 != CmddeFiniens.GetProtocolCommand(CmddeFiniens.HandResend));
-                if (handshakeAcked)
-                {
-                    result = true;
-                    break;
-                }
-                // Handshake retries are bounded by the number of commands. With three commands, up
-                // to three Resend replies resend SYN and the fourth ends the loop with result
-                // false; with an empty list the first Resend ends it.
-                if (i >= num)
-                {
-                    result = false;
-                    break;
-                }
-                else
-                {
-                    i++;
-                    str1 = "";
-                }
-            }
-            //发送，发送一次或连续发送3次
-            str1 = "";
-            i = 0;
+            // The opening handshake runs inside the try, so its failures are wrapped and the
+            // finally puts ReadTimeout back.
             try
             {
+                //和xmlport重复的命令1，握手
+                i = 0;
+                n = 0;
+                isEventRead = false;
+                while (true)
+                {
+                    comPort.Write(CmddeFiniens.HandSYN);
+                    bool handshakeAcked = false;
+                    do
+                    {
+                        str1 = CmddeFiniens.GetProtocolCommand(this.comPort.ReadLine());
+                        if (str1 == CmddeFiniens.GetProtocolCommand(CmddeFiniens.HandACK))
+                        {
+                            handshakeAcked = true;
+                            break;
+                        }
+                        if (str1 == CmddeFiniens.GetProtocolCommand(CmddeFiniens.HandBusy))
+                        {
+                            throw new PortException(className, this.lang.DispenserBusy);
+                        }
+                    }
+                    while (str1 != CmddeFiniens.GetProtocolCommand(CmddeFiniens.HandResend));
+                    if (handshakeAcked)
+                    {
+                        result = true;
+                        break;
+                    }
+                    // Handshake retries are bounded by the number of commands. With three commands, up
+                    // to three Resend replies resend SYN and the fourth ends the loop with result
+                    // false; with an empty list the first Resend ends it.
+                    if (i >= num)
+                    {
+                        result = false;
+                        break;
+                    }
+                    else
+                    {
+                        i++;
+                        str1 = "";
+                    }
+                }
+                //发送，发送一次或连续发送3次
+                str1 = "";
+                i = 0;
                 if (!result)
                 {
                     return result;
@@ -566,6 +573,10 @@ namespace SollaTra.Drivers
                         i++;
                         str1 = "";
                     }
+                }
+                if (!result)
+                {
+                    return result;
                 }
                 // After BYE, lines are read until the controller reports done. Any reply whose
                 // state begins with "E" ends the step with a PortException whose source is

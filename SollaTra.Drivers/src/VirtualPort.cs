@@ -661,8 +661,8 @@ namespace SollaTra.Drivers
         }
 
         /// <summary>
-        /// No SYN/BYE around the command, and type is unused. Replies are polled with BytesToRead,
-        /// so ReadTimeout never fires while nothing arrives; the loop spins until a reply comes.
+        /// No SYN/BYE around the command, and type is unused. Each reply is read with ReadLine, so
+        /// a silent device ends the wait with a timeout after ReadTimeout.
         /// </summary>
         public bool TransmittedCCorJSCommand(string cmd, int type)
         {
@@ -679,31 +679,28 @@ namespace SollaTra.Drivers
                     comPort.Write(cmd);
                     while (true)
                     {
-                        if (comPort.BytesToRead > 0)
+                        cmdDesc = CmddeFiniens.GetProtocolCommand(comPort.ReadLine());
+                        //握手成功
+                        if (cmdDesc == CmddeFiniens.GetProtocolCommand(CmddeFiniens.HandACK))
                         {
-                            cmdDesc = CmddeFiniens.GetProtocolCommand(comPort.ReadLine());
-                            //握手成功
-                            if (cmdDesc == CmddeFiniens.GetProtocolCommand(CmddeFiniens.HandACK))
+                            result = true;
+                            break;
+                        }
+                        else if (cmdDesc == CmddeFiniens.GetProtocolCommand(CmddeFiniens.HandResend))
+                        {
+                            if (j < 3)
                             {
-                                result = true;
+                                j++;
                                 break;
                             }
-                            else if (cmdDesc == CmddeFiniens.GetProtocolCommand(CmddeFiniens.HandResend))
+                            else
                             {
-                                if (j < 3)
-                                {
-                                    j++;
-                                    break;
-                                }
-                                else
-                                {
-                                    throw new PortException(className, lang.ResendDataError);
-                                }
+                                throw new PortException(className, lang.ResendDataError);
                             }
-                            else if (cmdDesc == CmddeFiniens.GetProtocolCommand(CmddeFiniens.HandBusy))
-                            {
-                                throw new PortException(className, string.Format(lang.DispenserBusy, id));
-                            }
+                        }
+                        else if (cmdDesc == CmddeFiniens.GetProtocolCommand(CmddeFiniens.HandBusy))
+                        {
+                            throw new PortException(className, string.Format(lang.DispenserBusy, id));
                         }
                     }
 

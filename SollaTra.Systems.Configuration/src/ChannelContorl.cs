@@ -1028,10 +1028,11 @@ namespace SollaTra.Systems.Configuration
                 {
                     CheckData temp = new CheckData();
                     nodeCalibration.AppendChild(CreateNode(string.Format("CD{0}", i), htCalibrationDatas[string.Format("CD{0}", i)].ToString()));
-                    // Entries are "step,amount". A missing comma or a non-number throws, and the
-                    // method returns false before anything is saved.
+                    // Entries are "step,amount", the amount in the config's number format as the
+                    // loader reads it. A missing comma or a non-number throws, and the method
+                    // returns false before anything is saved.
                     int setp = Convert.ToInt32(htCalibrationDatas[string.Format("CD{0}", i)].ToString().Split(',')[0]);
-                    double amount = Convert.ToDouble(htCalibrationDatas[string.Format("CD{0}", i)].ToString().Split(',')[1]);
+                    double amount = LanguageConvert.ConvertConfigStrToDou(htCalibrationDatas[string.Format("CD{0}", i)].ToString().Split(',')[1]);
                     temp.Step = setp;
                     temp.Amount = amount;
                     Temps.Add(temp);
@@ -1110,8 +1111,8 @@ namespace SollaTra.Systems.Configuration
                     }
                 }
                 xmlConfig.Save(configFile);
-                // The in-memory table is rebuilt only after the file has been saved. It takes
-                // every point of the sorted list, including those with degree 0.
+                // The in-memory table is rebuilt only after the file has been saved, from the
+                // same points the file holds: those with degree 0 are left out.
                 UpdateCalibratorData(value);
                 return true;
             }
@@ -1137,6 +1138,10 @@ namespace SollaTra.Systems.Configuration
                 calibrationData.Clear();
                 for (int i = 0; i < values.Count; i++)
                 {
+                    if (values[i].degree == 0)
+                    {
+                        continue;
+                    }
                     CheckData checkData = new CheckData();
                     checkData.Step = values[i].Step;
                     checkData.Amount = Math.Round(values[i].Amount / values[i].degree, 3);

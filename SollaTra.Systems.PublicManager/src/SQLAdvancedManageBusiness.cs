@@ -95,6 +95,7 @@ namespace SollaTra.Systems.PublicManager
                 catch
                 {
                     // The provider's error detail is dropped; callers only see code 9002.
+                    conn.Close();
                     throw new SQLException(this.ToString(), 9002L, "SQL执行失败!");
                 }
                 
@@ -109,10 +110,11 @@ namespace SollaTra.Systems.PublicManager
                 }
                 catch 
                 {
+                    conn.Close();
                     throw new SQLException(this.ToString(), 9002L, "SQL执行失败!");
                 }
             }
-            // Reached only on success; when an exception is thrown the connection is left open.
+            // Reached only on success; a failing statement closes the connection in its catch.
             conn.Close();
         }
     }//类定义结束

@@ -210,6 +210,9 @@ namespace langmngr
             bool exist = false;
             ArrayList cLocales = new ArrayList();
             cLocales = ProjectLanguages();
+            // A list that could not be read (null) holds no language, as for frmCreate's list.
+            if (cLocales == null)
+                return exist;
             foreach (int cLocale in cLocales)
             {
                 if (cLocale == locale)

@@ -515,5 +515,30 @@ namespace SollaTra.Tests
                 ParameterConfig.Instance.CanCapacity = 100;
             });
         }
+
+        [Fact]
+        public void CalibrationFileReadsBackTheSameUnderADecimalComma()
+        {
+            Ui.Run(() =>
+            {
+                frmSample frm = Program.CreateSample(machine.Driver, machine.Cca, "1", OperatorMode.CalibratorMode);
+                Calibrator calibrator = Get<Calibrator>(frm, "calibrator");
+                string file = TestRoot.File("CalibrationTests/Channel1.cal");
+                File.WriteAllText(file, "<CalibratorTable><Point>407,1.5</Point></CalibratorTable>");
+                CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+                try
+                {
+                    calibrator.LoadCalibrationFromFile("1", file);
+                    calibrator.SaveCalibrationToFile("1", file);
+                }
+                finally
+                {
+                    Thread.CurrentThread.CurrentCulture = culture;
+                }
+                Assert.Equal("407,1.5", Load(file).SelectSingleNode("CalibratorTable/Point").InnerText);
+                frm.Dispose();
+            });
+        }
     }
 }

@@ -406,6 +406,28 @@ namespace SollaTra.Tests
             // above the last point the last two points are extended
             Assert.Equal(6500, channel.GetSetpByCalibration(5));
             Assert.Equal(4, channel.GetCalibrationMax());
+
+            // an edited point without samples (degree 0) is left out of the steps as out of the file
+            Assert.True(channel.EditCalibrationValue(new List<CheckData> {
+                new CheckData { Step = 1000, Amount = 1.5, degree = 1 }, new CheckData { Step = 2000, Amount = 2, degree = 0 },
+                new CheckData { Step = 4000, Amount = 7, degree = 2 } }));
+            Assert.Equal(3.5, channel.GetCalibrationMax());
+            Assert.Equal(2500, channel.GetSetpByCalibration(2.5));
+            // a copied table pastes back with the same amounts under a decimal comma
+            System.Collections.Hashtable copied = new System.Collections.Hashtable();
+            Assert.True(channel.CopyCalibrationValue(ref copied));
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                Assert.True(channel.PasteCalibrationValue(copied));
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+            Assert.Equal(3.5, channel.GetCalibrationMax());
+            Assert.Equal(2500, channel.GetSetpByCalibration(2.5));
         }
 
         [Fact]

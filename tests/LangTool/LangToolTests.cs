@@ -197,6 +197,21 @@ namespace SollaTra.Tests
         }
 
         [Fact]
+        public void ALanguageIsCreatedBesideALanguageFileWhoseInfoCannotBeRead()
+        {
+            Ui.Run(() =>
+            {
+                string dir = CopyOfNative();
+                File.WriteAllText(Path.Combine(dir, Project + ".fr-FR.xml"), "<languages><Info><locale>French</locale></Info></languages>");
+                using (frmMain f = OpenProject(dir))
+                {
+                    CreateGerman(f);
+                    Assert.True(File.Exists(Path.Combine(dir, Project + ".de-DE.xml")));
+                }
+            });
+        }
+
+        [Fact]
         public void FormPropUnitAndConstGoIntoEveryLanguageFile()
         {
             Ui.Run(() =>

@@ -366,7 +366,13 @@ namespace SollaTra.Tests
             Assert.Equal("UNIT_NAME", ((DataColumn)Assert.Single(result.Columns)).ColumnName);
             Assert.Equal("Q-Gallon", Assert.Single(result.Rows.Cast<DataRow>())["UNIT_NAME"]);
 
+            // A failing statement closes its connection: the database has as many attachments after it.
+            console.Sql = "select count(*) from mon$attachments";
+            object attachments = console.DataResult.Tables[0].Rows[0][0];
             Assert.Equal(9002L, Assert.Throws<SQLException>(() => console.Sql = "selec unit_name from units").Code);
+            Assert.Equal(9002L, Assert.Throws<SQLException>(() => console.Sql = "select nothing from units").Code);
+            console.Sql = "select count(*) from mon$attachments";
+            Assert.Equal(attachments, console.DataResult.Tables[0].Rows[0][0]);
         }
     }
 }
